@@ -1,0 +1,94 @@
+using System;
+using System.Text;
+
+namespace Raldafen.SQLite
+{
+    /// <summary>
+    /// Sends each call to the 32-bit or 64-bit native library based on the pointer size of the
+    /// process, so the same managed code runs on either.
+    /// </summary>
+    public class SQLiteAPI
+    {
+        /// <summary>
+        /// Open a new sqlite database handle
+        /// </summary>
+        /// <param name="fileName">database file name,if the database is not exist,will created automatically</param>
+        /// <param name="mode">0 normal</param>
+        /// <param name="error">error msg returned by the sqlite api</param>
+        /// <returns>database handle</returns>
+        public static IntPtr SQLiteOpen(string fileName, int mode, out string[] error)
+        {
+            // A pointer size of 4 bytes means a 32-bit process, and any other size selects the
+            // 64-bit library.
+            if (IntPtr.Size == 4) //32bit platform
+                return SQLiteAPI32.SQLiteOpen(fileName, mode, out error);
+            else
+                return SQLiteAPI64.SQLiteOpen(fileName, mode, out error);
+        }
+
+        /// <summary>
+        ///  Close a opended database
+        /// </summary>
+        /// <param name="sqlite">database handle</param>
+        public static void SQLiteClose(IntPtr sqlite)
+        {
+            if (IntPtr.Size == 4)
+                SQLiteAPI32.SQLiteClose(sqlite);
+            else
+                SQLiteAPI64.SQLiteClose(sqlite);
+        }
+
+        /// <summary>
+        /// Execute sql command, and return the first table to the caller
+        /// </summary>
+        /// <param name="sqlite">database handle</param>
+        /// <param name="sql">sql query command</param>
+        /// <param name="table">the pointer point to the table</param>
+        /// <param name="row">the number of return rows</param>
+        /// <param name="column">the number of return columns</param>
+        /// <param name="error">error msg returned by the sqlite api</param>
+        /// <returns>0 successful, others errorcode</returns>
+        public static int SQLiteGetTable(IntPtr sqlite, string sql, IntPtr table, ref int row, ref int column, out string[] error)
+        {
+            // SQLiteGetTable passes the SQL as a managed string, unlike SQLiteExec, which converts
+            // it to UTF-8 bytes itself.
+            if (IntPtr.Size == 4)
+                return SQLiteAPI32.SQLiteGetTable(sqlite, sql, table, ref row, ref column, out error);
+            else
+                return SQLiteAPI64.SQLiteGetTable(sqlite, sql, table, ref row, ref column, out error);
+        }
+
+        /// <summary>
+        /// Free the sql query results from sqlite_get_table
+        /// </summary>
+        /// <param name="table">table pointer</param>
+        public static void SQLiteFreeTable(IntPtr table)
+        {
+            if (IntPtr.Size == 4)
+                SQLiteAPI32.SQLiteFreeTable(table);
+            else
+                SQLiteAPI64.SQLiteFreeTable(table);
+        }
+
+        /// <summary>
+        /// Parses and executes zero or more SQL statements.
+        /// </summary>
+        /// <param name="sqlite">database handle</param>
+        /// <param name="sql">sql command</param>
+        /// <param name="callBack">call back function,default is null</param>
+        /// <param name="param">callback first parameter,default is null</param>
+        /// <param name="error">the error msg returned by api</param>
+        /// <returns>0 successful,others error code</returns>
+        public static int SQLiteExec(IntPtr sqlite, string sql, IntPtr callBack, object param, out string[] error)
+        {
+            // The SQL is encoded with the system ANSI code page and then re-encoded to UTF-8,
+            // because the native exec expects UTF-8 bytes.
+            byte[] gbkbyte = Encoding.Default.GetBytes(sql);
+            byte[] utf8byte = Encoding.Convert(Encoding.Default, Encoding.UTF8, gbkbyte);
+            if (IntPtr.Size == 4)
+                return SQLiteAPI32.SQLiteExec(sqlite, utf8byte, callBack, param, out error);
+            else
+                return SQLiteAPI64.SQLiteExec(sqlite, utf8byte, callBack, param, out error);
+        }
+    }
+}
