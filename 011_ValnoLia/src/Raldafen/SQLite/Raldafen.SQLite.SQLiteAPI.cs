@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Raldafen.SQLite
@@ -20,10 +21,22 @@ namespace Raldafen.SQLite
         {
             // A pointer size of 4 bytes means a 32-bit process, and any other size selects the
             // 64-bit library.
+            IntPtr err;
+            IntPtr db;
             if (IntPtr.Size == 4) //32bit platform
-                return SQLiteAPI32.SQLiteOpen(fileName, mode, out error);
+                db = SQLiteAPI32.SQLiteOpen(fileName, mode, out err);
             else
-                return SQLiteAPI64.SQLiteOpen(fileName, mode, out error);
+                db = SQLiteAPI64.SQLiteOpen(fileName, mode, out err);
+            error = ToError(err);
+            return db;
+        }
+
+        /// <summary>
+        /// The native char* error text as the one-element array the callers read; null when none
+        /// </summary>
+        private static string[] ToError(IntPtr err)
+        {
+            return err == IntPtr.Zero ? null : new string[] { Marshal.PtrToStringAnsi(err) };
         }
 
         /// <summary>
@@ -52,10 +65,14 @@ namespace Raldafen.SQLite
         {
             // SQLiteGetTable passes the SQL as a managed string, unlike SQLiteExec, which converts
             // it to UTF-8 bytes itself.
+            IntPtr err;
+            int ret;
             if (IntPtr.Size == 4)
-                return SQLiteAPI32.SQLiteGetTable(sqlite, sql, table, ref row, ref column, out error);
+                ret = SQLiteAPI32.SQLiteGetTable(sqlite, sql, table, ref row, ref column, out err);
             else
-                return SQLiteAPI64.SQLiteGetTable(sqlite, sql, table, ref row, ref column, out error);
+                ret = SQLiteAPI64.SQLiteGetTable(sqlite, sql, table, ref row, ref column, out err);
+            error = ToError(err);
+            return ret;
         }
 
         /// <summary>
@@ -85,10 +102,16 @@ namespace Raldafen.SQLite
             // because the native exec expects UTF-8 bytes.
             byte[] gbkbyte = Encoding.Default.GetBytes(sql);
             byte[] utf8byte = Encoding.Convert(Encoding.Default, Encoding.UTF8, gbkbyte);
+            // param can't be marshalled as a native pointer; only a callback would read it, and
+            // callers pass none.
+            IntPtr err;
+            int ret;
             if (IntPtr.Size == 4)
-                return SQLiteAPI32.SQLiteExec(sqlite, utf8byte, callBack, param, out error);
+                ret = SQLiteAPI32.SQLiteExec(sqlite, utf8byte, callBack, IntPtr.Zero, out err);
             else
-                return SQLiteAPI64.SQLiteExec(sqlite, utf8byte, callBack, param, out error);
+                ret = SQLiteAPI64.SQLiteExec(sqlite, utf8byte, callBack, IntPtr.Zero, out err);
+            error = ToError(err);
+            return ret;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Raldafen.SQLite
         /// <param name="error">error msg returned by the sqlite api</param>
         /// <returns>database handle</returns>
         [DllImport("SQLiteDll.dll", EntryPoint = "sqlite_open", CallingConvention = CallingConvention.Cdecl)]
-        public static extern IntPtr SQLiteOpen(string fileName, int mode, out string[] error);
+        public static extern IntPtr SQLiteOpen(string fileName, int mode, out IntPtr error);
 
         /// <summary>
         ///  Close a opended database
@@ -37,7 +37,7 @@ namespace Raldafen.SQLite
         /// <param name="error">error msg returned by the sqlite api</param>
         /// <returns>0 successful, others errorcode</returns>
         [DllImport("SQLiteDll.dll", EntryPoint = "sqlite_get_table", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SQLiteGetTable(IntPtr sqlite, string sql, IntPtr table, ref int row, ref int column, out string[] error);
+        public static extern int SQLiteGetTable(IntPtr sqlite, string sql, IntPtr table, ref int row, ref int column, out IntPtr error);
 
         /// <summary>
         /// Free the sql query results from sqlite_get_table
@@ -56,7 +56,7 @@ namespace Raldafen.SQLite
         /// <param name="error">the error msg returned by api</param>
         /// <returns>0 successful,others error code</returns>
         [DllImport("SQLiteDll.dll", EntryPoint = "sqlite_exec", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int SQLiteExec(IntPtr sqlite, byte[] sql, IntPtr callBack, object param, out string[] error);
+        public static extern int SQLiteExec(IntPtr sqlite, byte[] sql, IntPtr callBack, IntPtr param, out IntPtr error);
 
 
     }

@@ -140,6 +140,13 @@ namespace ValnoLia.U3.SQLite
             }
         }
         /// <summary>
+        /// 执行查询语句，得到不带表名的DataTable
+        /// </summary>
+        public DataTable ExcDataTable(string sql)
+        {
+            return ExcDataTable(sql, "");
+        }
+        /// <summary>
         /// 执行查询语句
         /// </summary>
         /// <param name="sql"></param>

@@ -73,7 +73,7 @@ namespace ValnoLia.U3.SQLite
 				}
 
 				// On the first UNIQUE, FOREIGN KEY or PRIMARY KEY chunk the method returns, so no
-				// column after it is added.
+				// column after it is added; a PRIMARY KEY(...) chunk names the table's key.
 				if (curTxt.ToLower().IndexOf("unique") >= 0)
 				{//不处理 唯一
 					return;
@@ -84,6 +84,7 @@ namespace ValnoLia.U3.SQLite
 				}
 				if (curTxt.ToLower().IndexOf("primary key") >= 0)
 				{
+					ParsePrimartKey(st, curTxt);
 					return;
 				}
 				// A comment after a column's comma is still in the remaining text; when it comes

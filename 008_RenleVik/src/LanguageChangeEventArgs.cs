@@ -1,0 +1,11 @@
+using System;
+
+namespace RenleVik
+{
+    /// <summary>
+    /// Data of LanguageChangeEventHandler: raised after the current language has been switched.
+    /// </summary>
+    public class LanguageChangeEventArgs : EventArgs
+    {
+    }
+}
