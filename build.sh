@@ -11,6 +11,7 @@ install() {
     export DEBIAN_FRONTEND=noninteractive
     $sudo apt-get update -q
     $sudo apt-get install -y -q mono-complete libgdiplus xvfb xauth gcc make libsqlite3-dev >/dev/null
+    $sudo apt-get install -y -q libbcg729-dev vsftpd python3-aiosmtpd >/dev/null
 }
 
 build() {
@@ -18,7 +19,23 @@ build() {
     dotnet build U4PPS.sln -nologo -v q
 }
 
+# Local servers on 127.0.0.1 (as root: ports 21 and 25) for the log upload and EmailSender: FTP
+# (vsftpd; user u4pps, password u4pps, its home folder is the FTP root) and SMTP (aiosmtpd; mail
+# kept in the Maildir run/mail); mail.u4pps.test names the SMTP host.
+servers() {
+    mkdir -p run /var/run/vsftpd/empty
+    id u4pps >/dev/null 2>&1 || { useradd -m -s /bin/sh u4pps && echo u4pps:u4pps | chpasswd; }
+    grep -q " mail.u4pps.test" /etc/hosts || echo "127.0.0.1 mail.u4pps.test" >> /etc/hosts
+    printf '%s\n' listen=YES listen_address=127.0.0.1 local_enable=YES write_enable=YES \
+        pam_service_name=vsftpd secure_chroot_dir=/var/run/vsftpd/empty seccomp_sandbox=NO >run/vsftpd.conf
+    listening 21 || nohup vsftpd "$ROOT/run/vsftpd.conf" </dev/null >run/ftp.log 2>&1 &
+    listening 25 || nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$ROOT/run/mail" </dev/null >run/smtp.log 2>&1 &
+    for _ in $(seq 50); do listening 21 && listening 25 && return; sleep 0.2; done
+}
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
 run_tests() {
+    servers
     local runner
     runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
     export MONO_IOMAP=all

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.IO;
 
-using ValnoLia.U3.BussinessLayer;
 using ValnoLiaLog.Log;
 
 namespace LogExtraction

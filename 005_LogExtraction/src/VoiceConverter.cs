@@ -7,8 +7,8 @@ namespace LogExtraction
     public class VoiceConverter
     {
         /// <summary>
-        /// Takes the input and output paths as character arrays. A result of 0 means success and
-        /// any other value means failure.
+        /// Takes the input and output paths as character arrays, each ending in a NUL (the
+        /// marshaller adds none). A result of 0 means success and any other value means failure.
         /// </summary>
         [DllImport("CodecG729ab.dll")]
         public static extern short G729Decoder(char[] src, char[] dst, short s_useSyncWord);
@@ -36,7 +36,7 @@ namespace LogExtraction
                 sFilePath = Path.GetDirectoryName(sG729FilePath) + '/' + sNewName;
 
             // The third argument, s_useSyncWord, is always passed as 0 here.
-            short nResult = G729Decoder(sG729FilePath.ToCharArray(), sFilePath.ToCharArray(), 0);
+            short nResult = G729Decoder((sG729FilePath + '\0').ToCharArray(), (sFilePath + '\0').ToCharArray(), 0);
             if (nResult != 0)
             {
                 Logger.WriteLog_ByLevel(string.Format("Decode file {0} failed.", sG729FilePath), DebugLevel.DebugLevel_Info);
