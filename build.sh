@@ -28,8 +28,8 @@ servers() {
     grep -q " mail.u4pps.test" /etc/hosts || echo "127.0.0.1 mail.u4pps.test" >> /etc/hosts
     printf '%s\n' listen=YES listen_address=127.0.0.1 local_enable=YES write_enable=YES \
         pam_service_name=vsftpd secure_chroot_dir=/var/run/vsftpd/empty seccomp_sandbox=NO >run/vsftpd.conf
-    listening 21 || nohup vsftpd "$ROOT/run/vsftpd.conf" </dev/null >run/ftp.log 2>&1 &
-    listening 25 || nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$ROOT/run/mail" </dev/null >run/smtp.log 2>&1 &
+    listening 21 || { nohup vsftpd "$ROOT/run/vsftpd.conf" </dev/null >run/ftp.log 2>&1 & }
+    listening 25 || { nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$ROOT/run/mail" </dev/null >run/smtp.log 2>&1 & }
     for _ in $(seq 50); do listening 21 && listening 25 && return; sleep 0.2; done
 }
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
