@@ -9,6 +9,19 @@ namespace RenleVik
     {
         Narmol,
         LeftToRight,
-        RightToleft
+        RightToleft,
+        // The other names callers use for the same two directions.
+        RightToLeft = RightToleft,
+        Mirored = RightToleft,
+        left = LeftToRight,
+        right = RightToleft,
+        Left = LeftToRight,
+        Right = RightToleft,
+        LeftLayout = LeftToRight,
+        RightLayout = RightToleft,
+        LayoutMode_Left = LeftToRight,
+        LayoutMode_Right = RightToleft,
+        LeftAlways = LeftToRight,
+        RightAlways = RightToleft
     }
 }
