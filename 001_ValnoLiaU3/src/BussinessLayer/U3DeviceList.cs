@@ -9,11 +9,8 @@ using ValnoLia.U3.CommraldafenLayer;
 
 using System.Net.Sockets;
 using System.Threading;
-using ValnoLia.Protocol.DataOperation;
 using System.Net.NetworkInformation;
 using System.IO.Ports;
-using ValnoLia.Protocol;
-using ValnoLia.Common.Database.Entity;
 using commraldafen;
  
 

@@ -17,6 +17,8 @@ namespace ValnoLia.U3.CommraldafenLayer
             CRC                = 2,     // CRC error
             NoData             = 3,     // no data received
             NAK                = 4,     // received error code
+            Refuse             = 5,     // NAK received: the device refuses
+            None               = 6,     // no usable packet yet
             Password           = 249,   // password error
             Status             = 250,   // error device’s status
             Cancel             = 251,   // user cancel operation
@@ -61,7 +63,8 @@ namespace ValnoLia.U3.CommraldafenLayer
             Response,
             Accepted,
             ACK,
-            NAK
+            NAK,
+            None = Inform   // data packets (Continue, Complete) carry type 0
         }
         #endregion
 
@@ -102,8 +105,8 @@ namespace ValnoLia.U3.CommraldafenLayer
                 case DeviceType.Net:
                     // A network device is only built for connection types 1 and 2; any other type
                     // throws.
-                    if (commraldafen.ConnectionStatus.Instance.ConnType !=1 &&
-                       commraldafen.ConnectionStatus.Instance.ConnType != 2)
+                    if ((int)commraldafen.ConnectionStatus.Instance.ConnType !=1 &&
+                       (int)commraldafen.ConnectionStatus.Instance.ConnType != 2)
                         throw new NotImplementedException();
                     Device = new NetWorkDevice(commraldafen.ConnectionStatus.Instance.IP, commraldafen.ConnectionStatus.Instance.Port);
                     break;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using ValnoLiaLog;
+using Log = ValnoLiaLog.Log;
 
 namespace ValnoLia.U3.CommraldafenLayer
 {

@@ -4,7 +4,6 @@ using System.Threading; //using Thread
 using System.Net; //tcp/ip commraldafen
 using System.Net.Sockets; //tcp/ip commraldafen
 using System.IO; //using File share
-using PPSLog;
 
 namespace ValnoLia.U3.CommraldafenLayer
 {

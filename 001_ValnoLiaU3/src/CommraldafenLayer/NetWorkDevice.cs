@@ -1,6 +1,5 @@
 using System;
 using System.Net.Sockets;
-using PPSLog;
 
 namespace ValnoLia.U3.CommraldafenLayer
 {
