@@ -17,6 +17,8 @@ namespace ValnoLia.U3.CommraldafenLayer
             CRC                = 2,     // CRC error
             NoData             = 3,     // no data received
             NAK                = 4,     // received error code
+            Refuse             = 5,     // NAK received: the device refuses
+            None               = 6,     // no usable packet yet
             Password           = 249,   // password error
             Status             = 250,   // error device’s status
             Cancel             = 251,   // user cancel operation
@@ -61,7 +63,8 @@ namespace ValnoLia.U3.CommraldafenLayer
             Response,
             Accepted,
             ACK,
-            NAK
+            NAK,
+            None = Inform   // data packets (Continue, Complete) carry type 0
         }
         #endregion
 
