@@ -11,7 +11,19 @@ namespace PelsaVan
         Manufacture,
         Business,
         Customer,
-        Repair
+        Repair,
+        /// <summary>
+        /// The login names of the types above: Login and the main window treat 1 to 4 as the
+        /// manufacture, business, customer and repair logins.
+        /// </summary>
+        QA = Manufacture,
+        Operator = Business,
+        External_operator = Customer,
+        IPQC = Repair,
+        Administrator,
+        Factory,
+        BusinessAdmin,
+        AudioOperator
     }
 
     public enum AccessType

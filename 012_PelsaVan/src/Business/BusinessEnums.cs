@@ -30,6 +30,12 @@ namespace PelsaVan.Business
         Copy = 2,
         View = 3,
         DetailEdit = 4,
+        Add = 5,
+        CyAdd = 6,
+        Modify = 7,
+        Update = 8,
+        AddThenUpdate = 9,
+        ReSetPara = 10,
     }
 
     /// <summary>
@@ -54,6 +60,26 @@ namespace PelsaVan.Business
         Step15 = 15,
         Step16 = 16,
         Step17 = 17,
+        /// <summary>
+        /// The wizard's steps by name, in the order the navigator walks them; O is the last.
+        /// </summary>
+        A = 18,
+        B = 19,
+        C = 20,
+        D = 21,
+        E = 22,
+        Fun = 23,
+        F = 24,
+        G = 25,
+        H = 26,
+        I = 27,
+        J = 28,
+        K = 29,
+        EngineerSetting = 30,
+        L = 31,
+        M = 32,
+        N = 33,
+        O = 34,
     }
 
     public enum ProductHardwareCode

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using PelsaVan.FilePath;
 using PelsaVan.OrgData;

@@ -1,4 +1,3 @@
-using System.Data.SQLite;
 
 using PelsaVan.OrgData;
 using PelsaVan.FilePath;

@@ -5,7 +5,6 @@ using PelsaVan.Library;
 using System.Data;
 using PelsaVan.ZoneData;
 using PelsaVan.OrgData;
-using System.Data.SQLite;
 using PelsaVan.GPSInformation;
 using PelsaVan.UserConfig;
 using PelsaVan.Configuration;
@@ -48,16 +47,6 @@ namespace PelsaVan.Business
         public U4PPSDataRepository(string conn)
         {
             this.dbFilePath = conn;
-        }
-
-        /// <summary>
-        /// Doubles each single quote so the value fits inside a '...' SQL literal, e.g. O'Neil
-        /// becomes O''Neil. A null value becomes an empty string, so callers never see "null" text
-        /// in the statement.
-        /// </summary>
-        private static string EscapeSqlText(object value)
-        {
-            return value == null ? "" : value.ToString().Replace("'", "''");
         }
 
         #region 数据保存

@@ -24,5 +24,8 @@ namespace PelsaVan.Config
         /// G4产品序列
         /// </summary>
         G4 = 2,
+        Bo = 3,
+        FCT = 4,
+        P1 = 5,
     }
 }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using System.Data.SQLite;
 
 namespace PelsaVan.ConstParameters
 {

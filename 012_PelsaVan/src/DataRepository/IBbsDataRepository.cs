@@ -41,5 +41,9 @@ namespace PelsaVan.DataRepository
         #region PowerLevel
         List<PowerLevel> GetPowerLevel();
         #endregion
+
+        #region AfterSales
+        List<CustomerSupport> GetCustomerSupport();
+        #endregion
     }
 }

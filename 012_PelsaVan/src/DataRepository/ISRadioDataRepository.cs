@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SQLite;
 using PelsaVan.PpsSystemData;
 using PelsaVan.OrgData;
 using PelsaVan.SignalingStandard;

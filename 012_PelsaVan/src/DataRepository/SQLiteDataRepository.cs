@@ -7,7 +7,7 @@ namespace PelsaVan.DataRepository
     /// <summary>
     /// SQLite 数据库
     /// </summary>
-    public class SQLiteDataRepository : IDataRepository
+    public partial class SQLiteDataRepository : IDataRepository
     {
         private string connString = "";
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PelsaVan.OrgData;
-using PelsaVan.Enums;
 
 namespace PelsaVan.M1Data
 {

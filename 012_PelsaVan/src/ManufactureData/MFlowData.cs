@@ -1,5 +1,4 @@
 using PelsaVan.OrgData;
-using PelsaVan.Enums;
 
 namespace PelsaVan.ManufactureData
 {

@@ -1,10 +1,7 @@
 using System;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using ValnoLia.U3.SQLite;
 using NLog;
-using Raldafen.Core;
-using Raldafen.Utilities;
 
 
 namespace PelsaVan.UpdateVersion

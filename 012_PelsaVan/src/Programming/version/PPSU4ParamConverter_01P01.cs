@@ -2,7 +2,6 @@ using System;
 
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 
 using ValnoLia.U3.SQLite;
  

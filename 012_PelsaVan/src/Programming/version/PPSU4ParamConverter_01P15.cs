@@ -5,7 +5,6 @@ using System.Text;
 using ValnoLia.U3.SQLite;
 using System.Data;
 using PelsaVan.Business;
-using System.Data.SQLite;
 using PelsaVan.DataRepository;
 
 namespace PelsaVan.Programming.version

@@ -5,7 +5,6 @@ using ValnoLia.U3.SQLite;
 using System.Data;
 using Ionic.Zip;
 using PelsaVan.Business;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using NLog;
 using PelsaVan.ZoneData;

@@ -4,7 +4,6 @@ using System.Data;
 using PelsaVan.Programming.version.plugins;
 using Ppslib.Log;
 using PelsaVan.ZoneData;
-using System.Data.SQLite;
 using PelsaVan.Business;
 
 namespace PelsaVan.Programming.version

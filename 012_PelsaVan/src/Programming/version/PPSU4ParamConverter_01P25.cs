@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using ValnoLia.U3.SQLite;
 using System.Data;
-using System.Data.SQLite;
 using ValnoLia.Extenstion;
 using PelsaVan.Business;
 using Raldafen.Common.Util.Log;
