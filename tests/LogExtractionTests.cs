@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using Ionic.Zip;
 using LogExtraction;
+using PelsaVan;
+using ValnoLia.U3.BussinessLayer;
 using Xunit;
+using Extraction = LogExtraction.LogExtraction;
 
 namespace Tests
 {
@@ -126,6 +130,152 @@ namespace Tests
                 ftp.UploadData("ftp://127.0.0.1/" + name, new byte[1234]);
             Assert.Equal(1234, FtpTools.GetFileSizeOnFtp("ftp://127.0.0.1/" + name, "u4pps", "u4pps"));
             Assert.Equal(0, FtpTools.GetFileSizeOnFtp("ftp://127.0.0.1/missing.zip", "u4pps", "u4pps"));
+        }
+
+        [Fact]
+        public void UdpClient_GetsTheDumpCommandAnswered()
+        {
+            using (var t = new TempFolder())
+            {
+                using (var pager = new PagerStandIn(t.Path))
+                {
+                    Assert.True(UdpClient.GetInstance().SendDspDumpCmd(DeviceType.DeviceType_Gx, UdpClient.eDebugCmd.eDebugCmd_getDumpData, "V1.30", 7, 30));
+                    pager.WaitFor("debug command 34 [7, 30]");
+                    // U4 gets the simple debug log; a version before V1.30 gets no days.
+                    Assert.True(UdpClient.GetInstance().SendDspDumpCmd(DeviceType.DeviceType_U4, UdpClient.eDebugCmd.eDebugCmd_getDumpData, "V1.2", 7, 30));
+                    pager.WaitFor("debug command 33 []");
+                }
+                Assert.False(UdpClient.GetInstance().SendDspDumpCmd(DeviceType.DeviceType_Gx, UdpClient.eDebugCmd.eDebugCmd_getDumpData));
+            }
+        }
+
+        [Fact]
+        public void LogCleaner_DeletesTheQueuedFilesOnThePager()
+        {
+            using (var t = new TempFolder())
+            using (new PagerStandIn(t.Path))
+            {
+                Directory.CreateDirectory(t.File("userdata"));
+                File.WriteAllText(t.File("userdata/a.log"), "a");
+                File.WriteAllText(t.File("userdata/b.log"), "b");
+                var cleaner = new LogCleaner();
+                cleaner.AddDeletedLogToList("/userdata/b.log");
+                Assert.False(cleaner.DeleteAllDeletedLogsFromPager());
+
+                var device = new U3Device(ProtocolType.HighProtocol);
+                device.HandsShake();
+                cleaner.SetupLogCleaner(device);
+                cleaner.AddDeletedLogToList("/userdata/missing.log");
+                cleaner.AddDeletedLogToList("/userdata/a.log");
+                Assert.False(cleaner.DeleteAllDeletedLogsFromPager());
+                Assert.False(File.Exists(t.File("userdata/a.log")));
+                Assert.True(File.Exists(t.File("userdata/b.log")));
+                device.Close();
+            }
+        }
+
+        /// <summary>
+        /// A pager folder with the two logs that LogExtraction pulls.
+        /// </summary>
+        private static TempFolder PagerWithLogs()
+        {
+            var pager = new TempFolder();
+            Directory.CreateDirectory(pager.File("userdata/log"));
+            File.WriteAllText(pager.File("userdata/log/syslog"), "system log");
+            File.WriteAllText(pager.File("userdata/log/dspdump"), "dsp dump");
+            return pager;
+        }
+
+        private static void OnBoard(string name, object value)
+        {
+            if (!BulletinBoard.Instance.Informations.ContainsKey(name))
+                BulletinBoard.Instance.Informations.Add(name, new BulletinItem(name, value));
+            BulletinBoard.Instance.Informations[name].ItemValue = value;
+        }
+
+        /// <summary>
+        /// Runs the upload in the folder work (where it keeps its zip), with the pager found when
+        /// connected is true.
+        /// </summary>
+        private static Extraction.ProcessStatus Upload(TempFolder work, bool connected, List<string> attached = null, string voiceDir = "none")
+        {
+            PagerStandIn.Until(() => U3DeviceList.Instance.NETDevices.Count == (connected ? 1 : 0));
+            var data = new Extraction.InformationData { SerialNumber = "AG00000001", City = "Taipei", LogFilterDays = 7, LogCleanDays = 3 };
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(work.Path);
+            try
+            {
+                return Extraction.GetInstance().DoUploadPagerLogWork(data, attached ?? new List<string>(), voiceDir);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
+        [Fact]
+        public void LogExtraction_UploadsThePagerLogsWithReportAttachmentAndVoice_ThenCleansThePager()
+        {
+            var progress = new List<string>();
+            ShowProgress.Delegate_ShowPercentage onProgress = (s, i) => { lock (progress) progress.Add(i + " " + s); };
+            Extraction.GetInstance().progressUpdater.SendShowPercentageRequest += onProgress;
+            using (var work = new TempFolder())
+            using (var pagerDir = PagerWithLogs())
+            using (var pager = new PagerStandIn(pagerDir.Path))
+            {
+                File.WriteAllText(work.File("note.txt"), "attached");
+                File.WriteAllText(work.File("rec.wav"), "voice");
+                File.WriteAllText(work.File("dispatchCenterBox.db"), "db");
+                // The first host is down, so the second takes the upload.
+                OnBoard("FtpHost", "127.0.0.1:1;127.0.0.1");
+                OnBoard("DeviceLogCleanOption", 1);
+                U3DeviceList.Instance.InitializeNetDevices();
+
+                Assert.Equal(Extraction.ProcessStatus.GETLOG_OK_SEND_OK, Upload(work, true, new List<string> { work.File("note.txt") }, work.Path));
+                Extraction.GetInstance().progressUpdater.SendShowPercentageRequest -= onProgress;
+                pager.WaitFor("debug command 34 [7, 3]");
+
+                string zip = Extraction.GetInstance().GetZippedPagerLogPath();
+                using (var ftp = new System.Net.WebClient { Credentials = new System.Net.NetworkCredential("u4pps", "u4pps") })
+                    Assert.Equal(File.ReadAllBytes(zip), ftp.DownloadData("ftp://127.0.0.1/" + Path.GetFileName(zip)));
+                using (var z = ZipFile.Read(zip))
+                {
+                    Assert.Equal(new[] { "Attachment/note.txt", "PagerLog/dspdump", "PagerLog/syslog", "Report.txt", "VoiceRecord/rec.wav" }, z.EntryFileNames.OrderBy(n => n).ToArray());
+                    var report = new MemoryStream();
+                    z["Report.txt"].Extract(report);
+                    string text = System.Text.Encoding.UTF8.GetString(report.ToArray());
+                    Assert.Contains("City: Taipei", text);
+                    Assert.Contains("LogFilterDays: 7", text);
+                }
+                Assert.False(File.Exists(pagerDir.File("userdata/log/syslog")));
+                lock (progress)
+                    Assert.Equal("100 Done.", progress.Last());
+            }
+        }
+
+        [Fact]
+        public void LogExtraction_KeepsTheZipWhenTheFtpServerIsDown_AndFailsOnAMissingLogOrNoPager()
+        {
+            using (var work = new TempFolder())
+            using (var pagerDir = PagerWithLogs())
+            {
+                OnBoard("FtpHost", "127.0.0.1:1");
+                OnBoard("DeviceLogCleanOption", 1);
+                using (new PagerStandIn(pagerDir.Path))
+                {
+                    U3DeviceList.Instance.InitializeNetDevices();
+                    Assert.Equal(Extraction.ProcessStatus.UPLOAD_FTP_FAIL, Upload(work, true));
+                    string zip = Extraction.GetInstance().GetZippedPagerLogPath();
+                    Assert.StartsWith(work.Path, zip);
+                    using (var z = ZipFile.Read(zip))
+                        Assert.Equal(new[] { "PagerLog/dspdump", "PagerLog/syslog", "Report.txt" }, z.EntryFileNames.OrderBy(n => n).ToArray());
+                    Assert.True(File.Exists(pagerDir.File("userdata/log/syslog")));
+
+                    File.Delete(pagerDir.File("userdata/log/dspdump"));
+                    Assert.Equal(Extraction.ProcessStatus.SOME_FILE_NOT_FOUND, Upload(work, true));
+                }
+                Assert.Equal(Extraction.ProcessStatus.GET_INFO_FAILURE, Upload(work, false));
+            }
         }
     }
 }
