@@ -1282,6 +1282,72 @@ namespace RenleVik.Properties {
             }
         }
         
+        public static string Item10 {
+            get {
+                return ResourceManager.GetString("Item10", resourceCulture);
+            }
+        }
+        
+        public static string Item11 {
+            get {
+                return ResourceManager.GetString("Item11", resourceCulture);
+            }
+        }
+        
+        public static string Item12 {
+            get {
+                return ResourceManager.GetString("Item12", resourceCulture);
+            }
+        }
+        
+        public static string Item2 {
+            get {
+                return ResourceManager.GetString("Item2", resourceCulture);
+            }
+        }
+        
+        public static string Item3 {
+            get {
+                return ResourceManager.GetString("Item3", resourceCulture);
+            }
+        }
+        
+        public static string Item4 {
+            get {
+                return ResourceManager.GetString("Item4", resourceCulture);
+            }
+        }
+        
+        public static string Item5 {
+            get {
+                return ResourceManager.GetString("Item5", resourceCulture);
+            }
+        }
+        
+        public static string Item6 {
+            get {
+                return ResourceManager.GetString("Item6", resourceCulture);
+            }
+        }
+        
+        public static string Item7 {
+            get {
+                return ResourceManager.GetString("Item7", resourceCulture);
+            }
+        }
+        
+        public static string Item8 {
+            get {
+                return ResourceManager.GetString("Item8", resourceCulture);
+            }
+        }
+        
+        public static string Item9 {
+            get {
+                return ResourceManager.GetString("Item9", resourceCulture);
+            }
+        }
+        
         public static string LoadSelectMember_DoNotPullOutUsbCable {
             get {
                 return ResourceManager.GetString("LoadSelectMember_DoNotPullOutUsbCable", resourceCulture);

@@ -6,7 +6,6 @@ using ValnoLia.U4.Controls;
 using LogExtraction;
 using ValnoLia.U3.CommraldafenLayer;
 using System.Drawing;
-using ValnoLia.U3.Control.TableCollection;
 
 namespace View.CreateOrganize
 {

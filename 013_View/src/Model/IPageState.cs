@@ -1,16 +1,9 @@
 using System.Windows.Forms;
 using System.Resources;
-using PPS.Data;
 using PelsaVan;
-using PPSLog;
 using LogExtraction;
-using Raldafen.Profile.Management;
 using View.Properties;
-using LanguageSupport;
-using ValnoLia.U3.PPSBusiness;
-using ValnoLia.U3.WorkingGroup;
 using ValnoLia.U3;
-using ValnoLia.U1.CommraldafenControl;
 using ValnoLia.U3.CommraldafenLayer;
 
 namespace View.Model

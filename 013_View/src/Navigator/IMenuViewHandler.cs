@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ValnoLia.U3.Control.TableCollection;
 using System.Collections.Generic;
 
 namespace View.Navigator

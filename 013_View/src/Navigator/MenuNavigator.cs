@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ValnoLia.U4.Controls;
 using View.Model;
-using Raldafen.U4.Log;
 using PelsaVan.FilePath;
 using PelsaVan;
 using PelsaVan.Config;

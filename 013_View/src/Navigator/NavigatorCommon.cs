@@ -1,14 +1,8 @@
-using CommonUtility;
 using System.Collections.Generic;
 using PelsaVan.Business;
-using PelsaVan.Business.BusinessEnum;
 using PelsaVan.NewFile;
 using PelsaVan.OrgData;
-using View.CreateOrg;
-using View.ListenMaintenance.Ctrl;
 using View.UI;
-using View.UI.SACreator;
-using View.WeixinInterface;
 using Welcome.UI;
 
 namespace View.Navigator

@@ -1,26 +1,15 @@
 using RenleVik.Properties;
 using System;
 using ValnoLia.U4.Controls;
-using View.CreateOrg;
-using View.MessageBox;
 using View.UI;
 using Welcome.UI;
 using System.Windows.Forms;
 using PelsaVan.Business;
+using OrgBusiness = PelsaVan.Business.OrgBusiness;
 using PelsaVan.OrgData;
-using View.UI.Common;
 using View.UI.Orgnization;
 using PelsaVan.NewFile;
-using View.UI.DynaConfigFiles;
-using View.ListenMaintenance.Ctrl;
 using View.Navigator;
-using View.WeixinInterface;
-using View.UI.IDCard;
-using View.UI.IDCard.OCR;
-using View.UI.SAControl.CommonCtrl;
-using View.UI.SAControl;
-using View.UI.SACreator;
-using CommonUtility;
 
 namespace View.Navigator
 {

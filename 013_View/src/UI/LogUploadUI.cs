@@ -17,7 +17,6 @@ using ValnoLiaLog.Log;
 using View.Model;
 using View.Navigator;
 using PelsaVan;
-using LogExtraction.LogInfo;
 using ValnoLia.U3.BussinessLayer;
 using System.Configuration;
 using RenleVik.Properties;

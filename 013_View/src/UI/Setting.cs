@@ -19,8 +19,10 @@ namespace View.UI
         private const string STR_FTP_SERVER_US = "Server A";
         private const string STR_FTP_SERVER_TPE = "Server B";
         private const string STR_FTP_SERVER_LOCAL = "Local";
-        private const string SERVER_HOST_US = "203.0.113.10";
-        private const string SERVER_HOST_TPE = "203.0.113.20";
+        // The two servers' hosts come from the app settings (shipped with 203.0.113.10 and
+        // 203.0.113.20).
+        private static readonly string SERVER_HOST_US = ConfigurationManager.AppSettings["FtpHostA"];
+        private static readonly string SERVER_HOST_TPE = ConfigurationManager.AppSettings["FtpHostB"];
 
         private const string STR_ONE_DAY = "1 day.";
         private const string STR_TWO_DAYS = "2 days.";

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ValnoLia.U4.Controls;
-using RenleVik = ValnoLia.U4.Util.RenleVik;
 
 namespace View.UI
 {

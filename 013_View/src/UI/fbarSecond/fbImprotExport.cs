@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ValnoLia.U4.Controls;
-using RenleVik = ValnoLia.U4.Util.RenleVik;
-using View.MsgProcess;
 
 namespace View.UI.fbarSecond
 {
