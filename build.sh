@@ -12,6 +12,7 @@ install() {
     $sudo apt-get update -q
     $sudo apt-get install -y -q mono-complete libgdiplus xvfb xauth gcc make libsqlite3-dev >/dev/null
     $sudo apt-get install -y -q libbcg729-dev vsftpd python3-aiosmtpd >/dev/null
+    $sudo apt-get install -y -q libjxr-dev pkg-config sqlite3 >/dev/null
 }
 
 build() {

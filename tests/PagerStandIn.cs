@@ -9,7 +9,8 @@ namespace Tests
 {
     /// <summary>
     /// Runs the pager stand-in stubs/pager/pager.py on the DeviceIP and DevicePort of the tests'
-    /// settings, serving a folder; WaitFor waits for a line that it prints.
+    /// settings, serving a folder (or another Python stand-in: Run); WaitFor waits for a line that
+    /// it prints.
     /// </summary>
     public sealed class PagerStandIn : IDisposable
     {
@@ -17,14 +18,32 @@ namespace Tests
         private readonly List<string> output = new List<string>();
 
         public PagerStandIn(string folder, string options = "")
+            : this(Python("pager", string.Format("\"{0}\" --host {1} --port {2} {3}",
+                folder, ConfigurationManager.AppSettings["DeviceIP"], ConfigurationManager.AppSettings["DevicePort"], options)))
         {
-            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "pager", "pager.py");
-            process.StartInfo = new ProcessStartInfo("python3", string.Format("-u \"{0}\" \"{1}\" --host {2} --port {3} {4}",
-                script, folder, ConfigurationManager.AppSettings["DeviceIP"], ConfigurationManager.AppSettings["DevicePort"], options))
+        }
+
+        /// <summary>
+        /// Runs the stand-in stubs/NAME/NAME.py with the arguments.
+        /// </summary>
+        public static PagerStandIn Run(string name, string arguments)
+        {
+            return new PagerStandIn(Python(name, arguments));
+        }
+
+        private static ProcessStartInfo Python(string name, string arguments)
+        {
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", name, name + ".py");
+            return new ProcessStartInfo("python3", string.Format("-u \"{0}\" {1}", script, arguments))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };
+        }
+
+        private PagerStandIn(ProcessStartInfo startInfo)
+        {
+            process.StartInfo = startInfo;
             process.OutputDataReceived += (s, e) => { lock (output) if (e.Data != null) output.Add(e.Data); };
             process.Start();
             process.BeginOutputReadLine();

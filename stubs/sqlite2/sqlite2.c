@@ -2,6 +2,7 @@
  * Stand-in for SQLiteDll.dll / SQLiteDll64.dll: the five SQLite 2 C API entry points that
  * Raldafen.SQLite calls, carried out by Debian's libsqlite3. Database files are SQLite 3.
  * An error text is handed back through errmsg; it stays valid until the next call on the thread.
+ * A file name is a Windows path as the DLL takes it: its backslashes are separators.
  */
 #include <sqlite3.h>
 #include <string.h>
@@ -20,8 +21,13 @@ static void set_error(char **errmsg, const char *text)
 sqlite3 *sqlite_open(const char *filename, int mode, char **errmsg)
 {
     sqlite3 *db = 0;
+    char path[4096];
     (void)mode;
-    if (sqlite3_open_v2(filename, &db, SQLITE_OPEN_READWRITE | SQLITE_OPEN_CREATE, 0) != SQLITE_OK) {
+    strncpy(path, filename, sizeof(path) - 1);
+    path[sizeof(path) - 1] = 0;
+    for (char *c = path; *c; c++)
+        if (*c == '\\') *c = '/';
+    if (sqlite3_open_v2(path, &db, SQLITE_OPEN_READWRITE | SQLITE_OPEN_CREATE, 0) != SQLITE_OK) {
         set_error(errmsg, db ? sqlite3_errmsg(db) : "unable to open database file");
         sqlite3_close(db);
         return 0;

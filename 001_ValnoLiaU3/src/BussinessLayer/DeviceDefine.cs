@@ -10,6 +10,17 @@ namespace ValnoLia.U3.BussinessLayer
     }
 
     /// <summary>
+    /// USBDetect所处的设备变化状态：设备节点变化后等待新设备（Changed），设备接入或移除
+    /// </summary>
+    public enum ChangedStatus
+    {
+        None,
+        Changed,
+        Arrival,
+        Remove
+    }
+
+    /// <summary>
     /// 设备变化事件；e为null表示所有设备都已断开
     /// </summary>
     public delegate void DeviceChangeHandler(object sender, DeviceChangeEventArgs e);

@@ -68,19 +68,13 @@ namespace ValnoLia.U3.BussinessLayer
             BitmapData bmData = null;
             try
             {
-                bm = new Bitmap(imageFile);
+                bm = new Bitmap(imageFile.Replace('\\', Path.DirectorySeparatorChar));
                 int bmWidth = bm.Width;
                 int bmHeight = bm.Height;
-                // Locking as Format16bppRgb565 makes GDI+ convert any source format to 2 bytes per
-                // pixel. Every later offset assumes that pixel size.
-                bmData = bm.LockBits(new Rectangle(0, 0, bm.Width, bm.Height), ImageLockMode.ReadOnly, PixelFormat.Format16bppRgb565);
-                int stride = bmData.Stride;
-                // The copy keeps the stride padding, so rows are addressed with stride and not
-                // Width * 2.
-                byte[] data = new byte[bmData.Stride * bm.Height];
-                System.Runtime.InteropServices.Marshal.Copy(bmData.Scan0, data, 0, data.Length);
-                bm.UnlockBits(bmData);
-                bmData = null;
+                // GetRgb565 converts any source format to 2 bytes per pixel. Every later offset
+                // assumes that pixel size. Rows are addressed with stride.
+                byte[] data = GetRgb565(bm);
+                int stride = bm.Width * 2;
 
                 // Number of tile rows. For example, height 400 with tileHeight 156 gives 400 / 156
                 // = 2 with 88 left over. With mergerLast the 88 rows join the last row, which
@@ -172,15 +166,11 @@ namespace ValnoLia.U3.BussinessLayer
             BitmapData bmData = null;
             try
             {
-                bm = new Bitmap(imageFile);
+                bm = new Bitmap(imageFile.Replace('\\', Path.DirectorySeparatorChar));
                 int bmWidth = bm.Width;
                 int bmHeight = bm.Height;
-                bmData = bm.LockBits(new Rectangle(0, 0, bm.Width, bm.Height), ImageLockMode.ReadOnly, PixelFormat.Format16bppRgb565);
-                int stride = bmData.Stride;
-                byte[] data = new byte[bmData.Stride * bm.Height];
-                System.Runtime.InteropServices.Marshal.Copy(bmData.Scan0, data, 0, data.Length);
-                bm.UnlockBits(bmData);
-                bmData = null;
+                byte[] data = GetRgb565(bm);
+                int stride = bm.Width * 2;
 
                 int iRet = HDPhotoAPI.jxrEncoderInit((uint)bmWidth, (uint)bmHeight, (uint)quality);
                 if (iRet < 4 && iRet != 0)
@@ -303,6 +293,43 @@ namespace ValnoLia.U3.BussinessLayer
                 idx += length;
             }
             return data;
+        }
+
+        /// <summary>
+        /// The bitmap's pixels as RGB565, packed rows of Width * 2 bytes. Locked as 32-bit and
+        /// packed here, because libgdiplus (Mono) locks no 16-bit format.
+        /// </summary>
+        private static byte[] GetRgb565(Bitmap bm)
+        {
+            BitmapData bmData = bm.LockBits(new Rectangle(0, 0, bm.Width, bm.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb);
+            int[] pixels = new int[bm.Width * bm.Height];
+            Marshal.Copy(bmData.Scan0, pixels, 0, pixels.Length);
+            bm.UnlockBits(bmData);
+            byte[] data = new byte[pixels.Length * 2];
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                int p = ((pixels[i] >> 8) & 0xF800) | ((pixels[i] >> 5) & 0x07E0) | ((pixels[i] >> 3) & 0x001F);
+                data[i * 2] = (byte)p;
+                data[i * 2 + 1] = (byte)(p >> 8);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Writes packed RGB565 pixels into the bitmap, the reverse of GetRgb565.
+        /// </summary>
+        private static void SetRgb565(Bitmap bm, byte[] data)
+        {
+            int[] pixels = new int[bm.Width * bm.Height];
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                int p = data[i * 2] | (data[i * 2 + 1] << 8);
+                int r = p >> 11, g = (p >> 5) & 0x3F, b = p & 0x1F;
+                pixels[i] = unchecked((int)0xFF000000) | ((r << 3 | r >> 2) << 16) | ((g << 2 | g >> 4) << 8) | (b << 3 | b >> 2);
+            }
+            BitmapData bmData = bm.LockBits(new Rectangle(0, 0, bm.Width, bm.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            Marshal.Copy(pixels, 0, bmData.Scan0, pixels.Length);
+            bm.UnlockBits(bmData);
         }
 
         private void WaitForThreads()
@@ -687,28 +714,10 @@ namespace ValnoLia.U3.BussinessLayer
             }
 
             Bitmap bmp = new Bitmap(data[0].IDXFile.Width, data[0].IDXFile.Height);
-            BitmapData bData;
-            byte[] newData;
             try
             {
-                bData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, PixelFormat.Format16bppRgb565);
-                newData = data[0].BitmapData;
-
-                // GDI+ pads the stride to a multiple of 4 bytes. For example, width 171 gives 342
-                // bytes of pixels per row against a stride of 344. In that case rows are re-spaced
-                // one by one.
-                if (bmp.Width * 2 != bData.Stride)
-                {
-                    newData = new byte[bData.Stride * bmp.Height];
-                    for (int i = 0; i < bmp.Height; i++)
-                    {
-                        Array.Copy(data[0].BitmapData, i * data[0].IDXFile.Width * 2, newData, i * bData.Stride, data[0].IDXFile.Width * 2);
-                    }
-                }
-
-                System.Runtime.InteropServices.Marshal.Copy(newData, 0, bData.Scan0, newData.Length);
-                bmp.UnlockBits(bData);
-                bmp.Save(bmpFile, ImageFormat.Bmp);
+                SetRgb565(bmp, data[0].BitmapData);
+                bmp.Save(bmpFile.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Bmp);
             }
             finally
             {

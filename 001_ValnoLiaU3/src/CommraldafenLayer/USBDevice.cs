@@ -12,6 +12,10 @@ namespace ValnoLia.U3.CommraldafenLayer
         protected USBParamter paramter = null;
         protected int hRead = INVALID_HANDLE_VALUE;
         protected int hWrite = INVALID_HANDLE_VALUE;
+        /// <summary>
+        /// RegisterDevice得到的通知句柄
+        /// </summary>
+        private static IntPtr notification = IntPtr.Zero;
 
         public USBDevice(USBParamter up)
         {
@@ -108,6 +112,27 @@ namespace ValnoLia.U3.CommraldafenLayer
                 SetupDiDestroyDeviceInfoList(set);
             }
             return paths;
+        }
+
+        /// <summary>
+        /// 该设备接口类（GUID）的设备接入、移除时，向窗口handle发送WM_DEVICECHANGE
+        /// </summary>
+        public static void RegisterDevice(IntPtr handle, string guid)
+        {
+            DEV_BROADCAST_DEVICEINTERFACE filter = new DEV_BROADCAST_DEVICEINTERFACE();
+            filter.dbcc_size = Marshal.SizeOf(filter);
+            filter.dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
+            filter.dbcc_classguid = new Guid(guid);
+            notification = RegisterDeviceNotification(handle, ref filter, DEVICE_NOTIFY_WINDOW_HANDLE);
+        }
+
+        public static void UnRegisterDevice()
+        {
+            if (notification != IntPtr.Zero)
+            {
+                UnregisterDeviceNotification(notification);
+                notification = IntPtr.Zero;
+            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using System.Web;
 using System.Net;
 using System.IO;
 using System.Xml;
@@ -64,11 +63,13 @@ namespace ValnoLia.U3.WebServer
                     result.Status = HttpTransferStatus.UnknowType;
                     return result;
                 }
+                // WebUtility (UTF-8) and not System.Web's HttpUtility: under Mono, HttpUtility sets
+                // up ASP.NET's configuration, and ConfigurationManager.AppSettings is empty after it.
                 string url = GetDataAddress +
-                    "?type=" + HttpUtility.UrlEncode(dataType, System.Text.Encoding.UTF8) +
+                    "?type=" + WebUtility.UrlEncode(dataType) +
                     "&count=" + recordCount.ToString() +
-                    (String.IsNullOrEmpty(condition) || condition.Trim() == "" ? "" : "&where=" + HttpUtility.UrlEncode(condition, System.Text.Encoding.UTF8)) +
-                    (String.IsNullOrEmpty(order) || order.Trim() == "" ? "" : "&order=" + HttpUtility.UrlEncode(order, System.Text.Encoding.UTF8));
+                    (String.IsNullOrEmpty(condition) || condition.Trim() == "" ? "" : "&where=" + WebUtility.UrlEncode(condition)) +
+                    (String.IsNullOrEmpty(order) || order.Trim() == "" ? "" : "&order=" + WebUtility.UrlEncode(order));
                 request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "GET";
                 response = (HttpWebResponse)request.GetResponse();
@@ -231,7 +232,8 @@ namespace ValnoLia.U3.WebServer
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
                 byte[] data = System.Text.Encoding.UTF8.GetBytes("data=");
-                byte[] xmlData = HttpUtility.UrlEncodeToBytes(xmlDoc.InnerXml);
+                byte[] xmlData = System.Text.Encoding.UTF8.GetBytes(xmlDoc.InnerXml);
+                xmlData = WebUtility.UrlEncodeToBytes(xmlData, 0, xmlData.Length);
                 request.ContentLength = data.Length + xmlData.Length;
                 wStream = request.GetRequestStream();
                 wStream.Write(data, 0, data.Length);
@@ -295,7 +297,7 @@ namespace ValnoLia.U3.WebServer
                     fs = new FileStream(fileName, FileMode.Open);
                     fileContent = new byte[fs.Length];
                     fs.Read(fileContent, 0, fileContent.Length);
-                    fileContent = HttpUtility.UrlEncodeToBytes(fileContent);
+                    fileContent = WebUtility.UrlEncodeToBytes(fileContent, 0, fileContent.Length);
                     request.ContentLength = data.Length + fileContent.Length;
                     wStream = request.GetRequestStream();
                     wStream.Write(data, 0, data.Length);
@@ -353,7 +355,7 @@ namespace ValnoLia.U3.WebServer
             {
                 string url = GetFileAddress + "?type=" + dataType +
                     "&archive=" + archiveType +
-                    "&file=" + HttpUtility.UrlEncode(file);
+                    "&file=" + WebUtility.UrlEncode(file);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 response = request.GetResponse();
                 outStream = File.Create(localPath);
