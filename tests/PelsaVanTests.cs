@@ -2,12 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Data;
 using PelsaVan;
+using PelsaVan.Business;
+using PelsaVan.Business.OrgBusiness;
 using PelsaVan.BusinessData;
 using PelsaVan.Config;
 using PelsaVan.DataRepository;
 using PelsaVan.FilePath;
+using PelsaVan.OrgData;
 using PelsaVan.PpsSystemData;
+using PelsaVan.SignalingStandard;
 using Xunit;
 
 namespace Tests
@@ -93,7 +98,7 @@ namespace Tests
                 VoiceCallVocoderSetting vocoder;
                 ProductAppearance appearance;
                 bss.GetBssParameters(out customer, out protocol, out vocoder, out appearance);
-                Assert.Null(customer);
+                Assert.Equal("en", customer.Language);
 
                 Assert.True(bss.SaveBssParameters(new Customer { CustomerType = "A", CustomerName = "O'Neil", Version = 3 },
                     new ProductProtocol { CommraldafenMode = "B", EnableDMRC = true }, new VoiceCallVocoderSetting { MotoloraCRC = 1 }, new ProductAppearance()));
@@ -137,6 +142,146 @@ namespace Tests
                 Assert.True(File.Exists(db), db);
             }
             Assert.Equal("U4BSS.db", Path.GetFileName(PathsManagement.GetU4BSSDbPathFullName()));
+        }
+
+        /// <summary>
+        /// A new profile as ProfileManagerBiz.PrepareNewDB makes it: a copy of the U4PPS template
+        /// in the profile folder, with the MFG and BSS templates copied in and InitPPSDB.
+        /// </summary>
+        private static string NewProfile(OrganizationBiz biz)
+        {
+            biz.DbFileFullPath = PathsManagement.GetOrgDbPathFolder() + Guid.NewGuid() + ".db";
+            File.Copy(PathsManagement.GetU4ppsDbPathFullName(), biz.DbFileFullPath);
+            Assert.True(biz.CopyMfgDB(PathsManagement.GetU4MfgDbPathFullName()));
+            Assert.True(biz.CopyBssDB(PathsManagement.GetU4BSSDbPathFullName()));
+            Assert.True(biz.InitPPSDB());
+            return biz.DbFileFullPath;
+        }
+
+        private static void DeleteProfile(string db)
+        {
+            File.Delete(db);
+            if (Directory.Exists(db.Replace(".db", "")))
+                Directory.Delete(db.Replace(".db", ""), true);
+        }
+
+        [Fact]
+        public void Organization_NewProfilesAreNumberedAndKeepTheirNamesApart()
+        {
+            OrganizationBiz biz = new OrganizationBiz();
+            string db1 = NewProfile(biz), db2 = null;
+            try
+            {
+                Organization org = biz.GetOrganization();
+                Assert.Equal(Path.GetFileNameWithoutExtension(db1), org.ID);
+                Assert.Equal("Org" + org.OrgID, org.OrgName);
+                Assert.Equal("0", org.OrgStep);
+                Assert.NotNull(org.FinishDate);
+                Assert.Equal(1, biz.GetPublicInfo().CreatedBy);
+                biz.UpdateOrgStep(3);
+                Assert.Equal("3", biz.GetOrganization().OrgStep);
+
+                Assert.True(biz.CheckOrgName(org.OrgName));
+                db2 = NewProfile(biz);
+                Assert.NotEqual(org.OrgID, biz.GetOrganization().OrgID);
+                Assert.False(biz.CheckOrgName(org.OrgName));
+                Assert.True(biz.CheckOrgName("O'Neil"));
+
+                string msg = null;
+                Assert.False(MembersBusiness.CheckValidateMembers(org, new List<Member>(), ref msg));
+                Assert.Equal("尚未录入任何人，请录入！", msg);
+                org.OrgMembership = 2;
+                Assert.False(MembersBusiness.CheckValidateMembers(org, new List<Member> { new Member { Name = "a" }, new Member() }, ref msg));
+                Assert.Equal("尚有1人未创建，是否执行下一步设定？", msg);
+            }
+            finally
+            {
+                DeleteProfile(db1);
+                if (db2 != null)
+                    DeleteProfile(db2);
+            }
+        }
+
+        private static DataTable AddressTable(params string[] columns)
+        {
+            DataTable dt = new DataTable();
+            foreach (string column in columns.Concat(new[] { "AlertToneID", "TwoToneValue", "FiveSixToneValue", "MDC1200Value", "DVOAValue", "DMRValue", "P25CValue", "P25TValue" }))
+                dt.Columns.Add(column);
+            return dt;
+        }
+
+        [Fact]
+        public void Organization_SavesMembersGroupsAndAddresses()
+        {
+            OrganizationBiz biz = new OrganizationBiz();
+            string db = NewProfile(biz);
+            try
+            {
+                Member me = biz.GetAllMembers().Single();
+                Assert.Equal("99999", me.RadioNo);
+                DataTable members = AddressTable("MemberID", "MemberName", "MemberType", "RadioNo", "RadioType", "Dispatcher", "AlertMode", "BackgroundColor");
+                members.Rows.Add(me.ID, "O'Neil", 1, 99999, 0, 0, 0, 0, 3, "", "12345", "", "", "", "", "");
+                DataTable dispatch = AddressTable("MemberID", "MemberName", "MemberType", "RadioNo", "RadioType", "Dispatcher");
+                dispatch.Rows.Add("d1", "Desk", 2, 90001, 0, 1, 0, "", "", "", "", "7", "", "");
+                DataTable groups = AddressTable("GroupID", "GroupNo", "GroupName");
+                groups.Rows.Add("g1", "5", "Team", 0, "", "", "", "", "9", "", "");
+                Group team = new Group { GroupID = "g1", GroupName = "Team" };
+                List<Member> both = new List<Member> { me, new Member { ID = "d1" } };
+                string err = null;
+                Assert.True(biz.SaveGroupMember(ref err, members, groups, dispatch, new List<GroupAndMembers> { new GroupAndMembers { Group = team, Members = both } }));
+
+                Assert.Equal(new[] { "O'Neil", "Desk" }, biz.GetAllMembers().Select(m => m.Name));
+                Assert.Equal(type_Identity.Leader, biz.GetMemberByID(me.ID).Identity);
+                // This pager's empty addresses keep their defaults, the dispatch console's are left out.
+                Assert.Equal(new[] { "12345", "0", "0", "0", "0", "268435455" }, biz.GetMyPagerIDAddress().Select(a => a.Address));
+                MemberAddress desk = biz.GetAllDispatchIDAddress().Single();
+                Assert.Equal(ProtocolType.DMR, desk.Protocoltype);
+                Assert.Equal("9", biz.GetGroupAddressByIDProtocolType("g1", (int)ProtocolType.DMR).Address);
+                Assert.Equal(both.Select(m => m.ID), biz.GetMembersByGroupID("g1").Select(m => m.ID));
+                Assert.Equal(new[] { "All", "Group1", "Team" }, biz.GetAllGroups().Select(g => g.GroupName));
+                Assert.Equal("All", biz.GetTheAllGroup().GroupName);
+                Assert.False(biz.CheckGroupName(new Group { GroupID = "g2", GroupName = "Team" }));
+                Assert.True(biz.CheckGroupName(team));
+
+                Assert.True(biz.Delete(biz.GetGroupAndMembers().Find(g => g.Group.GroupID == "g1")));
+                Assert.DoesNotContain(biz.GetAllGroups(), g => g.GroupID == "g1");
+                Assert.Empty(biz.GetMembersByGroupID("g1"));
+                Assert.DoesNotContain(biz.GetAllGroupAddress(), a => a.GroupID == "g1");
+
+                // A profile made for a single radio puts the saved members into its group.
+                Assert.True(biz.Save(biz.GetAllMembers()));
+                Assert.Equal(new[] { me.ID, "d1" }, biz.GetMembersByGroupID(biz.GetGroups().Single().GroupID).Select(m => m.ID));
+            }
+            finally
+            {
+                DeleteProfile(db);
+            }
+        }
+
+        [Fact]
+        public void Organization_SavesDeviceTypesAndAssignments()
+        {
+            OrganizationBiz biz = new OrganizationBiz();
+            string db = NewProfile(biz);
+            try
+            {
+                List<RadioDevType> types = new List<RadioDevType> { new RadioDevType("", type_Brand.Uni, new type_Model(1, "G4"), 0), new RadioDevType("", type_Brand.Not_Raldafen, new type_Model(0, ""), 0) };
+                Assert.True(biz.Save(types));
+                Assert.Equal(new[] { "Uni/G4", RenleVik.Properties.LKeyU4.P_17_others }, biz.GetAllDevices().Select(t => t.BandModel));
+
+                Member me = biz.GetAllMembers().Single();
+                Assert.True(biz.Save(new List<DeviceAssign> { new DeviceAssign { RadioNo = "12", DeviceType = types[0], Member = me, Msn = "M1" } }));
+                DeviceAssign assign = biz.GetAllDeviceAssign().Single();
+                Assert.Equal(new[] { "12", types[0].ID, me.Name, "M1" }, new[] { assign.RadioNo, assign.DeviceType.ID, assign.Member.Name, assign.Msn });
+
+                // An assignment goes with its device type.
+                Assert.True(biz.Save(types.Skip(1).ToList()));
+                Assert.Empty(biz.GetAllDeviceAssign());
+            }
+            finally
+            {
+                DeleteProfile(db);
+            }
         }
     }
 }

@@ -18,3 +18,25 @@ CREATE TABLE sysDbPathSetting (
   SysDbPath varchar(260),
   PRIMARY KEY(SysLoginUserID)
 );
+-- base data of the profiles (BaseDataRepository)
+CREATE TABLE tabRadioModel (
+  ID integer NOT NULL, -- tabDeviceType.DevModel of a profile
+  ModelName varchar(50),
+  PRIMARY KEY(ID)
+);
+INSERT INTO tabRadioModel VALUES (1, 'G4');
+CREATE TABLE tabU4Function (
+  ID integer NOT NULL, -- U4Function
+  PRIMARY KEY(ID)
+);
+CREATE TABLE tabBusinessOption (
+  ChannelLimit integer,
+  ZoneLimit integer,
+  ConvFreqLimit integer,
+  TrunkingSystemLimit integer,
+  TrunkingCtrlCHLimit integer,
+  TrunkingSiteLimit integer,
+  ProtocolLimit integer,
+  GroupLimit integer
+);
+INSERT INTO tabBusinessOption VALUES (1024, 64, 1024, 16, 16, 16, 64, 256);

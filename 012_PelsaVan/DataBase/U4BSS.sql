@@ -18,6 +18,7 @@ CREATE TABLE tabCustomer (
   Language varchar(10),
   Version integer
 );
+INSERT INTO tabCustomer VALUES ('', '', '', '', NULL, 'en', 1);
 CREATE TABLE tabProductProtocol (
   CommraldafenMode varchar(1), -- C conventional / T trunking / B both
   EnableCSQ integer,
@@ -36,14 +37,18 @@ CREATE TABLE tabProductProtocol (
   EnablePOCSAG integer,
   EnableFLEX integer
 );
+-- conventional, carrier squelch only
+INSERT INTO tabProductProtocol VALUES ('C', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 CREATE TABLE tabVoiceCallVocoderSetting (
   DMRVocoder integer,
   MotoloraCRC integer
 );
+INSERT INTO tabVoiceCallVocoderSetting VALUES (0, 0);
 CREATE TABLE tabProductAppearance (
   ProductColor varchar(20),
   ProductPackage integer
 );
+INSERT INTO tabProductAppearance VALUES ('', 0);
 CREATE TABLE tabFunctionList (
   FunctionID integer NOT NULL,
   Enable integer,

@@ -1,13 +1,9 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using PelsaVan.Library;
 using System.Data;
 using PelsaVan.ZoneData;
 using PelsaVan.OrgData;
-using PelsaVan.GPSInformation;
-using PelsaVan.UserConfig;
-using PelsaVan.Configuration;
 using RenleVik.Properties;
 using PelsaVan.DataRepository;
 

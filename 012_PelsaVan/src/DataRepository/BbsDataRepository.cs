@@ -79,20 +79,14 @@ namespace PelsaVan.DataRepository
 
         public bool SaveFunctionList(List<FunctionList> functionList)
         {
-            StringBuilder strb = new StringBuilder("begin;delete from tabFunctionList;");
-            foreach (FunctionList function in functionList)
-            {
-                strb.Append(InsertSql("tabFunctionList", function));
-            }
-            strb.Append("commit;");
-            return ExeNonQuery(strb.ToString());
+            return Replace("tabFunctionList", functionList);
         }
         #endregion
 
         #region BusinessOption
         public bool SaveBusinessOption(BusinessOption entity)
         {
-            return ExeNonQuery("begin;delete from tabBusinessOption;" + InsertSql("tabBusinessOption", entity) + "commit;");
+            return Replace("tabBusinessOption", new[] { entity });
         }
         #endregion
 

@@ -9,7 +9,8 @@ namespace PelsaVan.DataRepository
 {
     /// <summary>
     /// Rows to entities and entities to rows: a column and a settable public property of the same
-    /// name carry the same value. SQLite hands every value back as text; a bool is kept as 1 or 0.
+    /// name carry the same value. SQLite hands every value back as text; a bool is kept as 1 or 0; an
+    /// enum is read back from its number or name.
     /// </summary>
     public partial class SQLiteDataRepository
     {
@@ -41,6 +42,7 @@ namespace PelsaVan.DataRepository
                     string text = row[column].ToString();
                     object value = property.PropertyType == typeof(bool)
                         ? (object)(text == "1")
+                        : property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, text)
                         : Convert.ChangeType(text, property.PropertyType, CultureInfo.InvariantCulture);
                     property.SetValue(item, value, null);
                 }
@@ -66,6 +68,22 @@ namespace PelsaVan.DataRepository
             string[] values = properties.Select(p => SqlValue(p.GetValue(item, null))).ToArray();
             return string.Format("insert into {0} ({1}) values ({2});", table,
                 string.Join(",", properties.Select(p => p.Name).ToArray()), string.Join(",", values));
+        }
+
+        /// <summary>
+        /// "delete from table;" and an insert of each item: the table then holds these items only.
+        /// </summary>
+        protected static string ReplaceSql(string table, IEnumerable<object> items)
+        {
+            return "delete from " + table + ";" + string.Concat(items.Select(item => InsertSql(table, item)).ToArray());
+        }
+
+        /// <summary>
+        /// ReplaceSql in a transaction of its own.
+        /// </summary>
+        protected bool Replace(string table, IEnumerable<object> items)
+        {
+            return ExeNonQuery("begin;" + ReplaceSql(table, items) + "commit;");
         }
 
         private static string SqlValue(object value)

@@ -102,6 +102,8 @@ namespace Raldafen.SQLite
             // because the native exec expects UTF-8 bytes.
             byte[] gbkbyte = Encoding.Default.GetBytes(sql);
             byte[] utf8byte = Encoding.Convert(Encoding.Default, Encoding.UTF8, gbkbyte);
+            // The native exec reads up to a NUL byte, which the converted bytes lack.
+            Array.Resize(ref utf8byte, utf8byte.Length + 1);
             // param can't be marshalled as a native pointer; only a callback would read it, and
             // callers pass none.
             IntPtr err;

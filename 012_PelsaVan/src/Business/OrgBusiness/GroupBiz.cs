@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using RenleVik.Properties;
 using PelsaVan.FilePath;
-using PelsaVan.InfoEntity;
 using PelsaVan.OrgData;
 using PelsaVan.SignalingStandard;
 namespace PelsaVan.Business.OrgBusiness

@@ -10,7 +10,6 @@ using PelsaVan.DataRepository;
 using PelsaVan.Config;
 using System.IO;
 using PelsaVan.ManufactureData;
-using PelsaVan.BssUploadFile;
 using PelsaVan.BusinessData;
 using System.Windows.Forms;
 using PelsaVan.SignalingStandard;
@@ -292,7 +291,7 @@ namespace PelsaVan.Business.OrgBusiness
                     {
                         // Single quotes are doubled because the name is placed straight into the
                         // SQL text, and a null name is searched as an empty one.
-                        string sql = string.Format("select * from tabOrganization where OrgName ='{0}';", (OrgName ?? "").Replace("'", "''"));
+                        string sql = string.Format("select * from tabOrganization_New where OrgName ='{0}';", (OrgName ?? "").Replace("'", "''"));
                         DataTable dtOrg = ppsDataRepository.ExcDataTable(sql);
                         if (dtOrg != null&&dtOrg.Rows.Count>0)
                         {

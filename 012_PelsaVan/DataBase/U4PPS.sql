@@ -1,0 +1,228 @@
+-- U4PPS.db: template of an organisation profile, made from this file at first start; a new profile
+-- is a copy of it in the user's profile folder (PathsManagement.GetOrgDbPathFolder).
+CREATE TABLE tabOrganization_New (
+  ID varchar(36), -- the profile's file name
+  OrgID varchar(10), -- 001 ... 999
+  OrgName varchar(100),
+  OrgNote varchar(200),
+  OrgCreateDate varchar(20), -- yyyy-MM-dd HH:mm:ss
+  OrgDBVersion integer,
+  OrgStep varchar(10),
+  FinishDate varchar(20) -- yyyy-MM-dd HH:mm:ss
+);
+-- the new profile's name is this name and its number (InitPPSDB)
+INSERT INTO tabOrganization_New VALUES ('', '', 'Org', '', '2018-01-01 00:00:00', 1, '0', NULL);
+CREATE TABLE tabOrganization (
+  OrgMembership integer
+);
+CREATE TABLE tabPublicInfo (
+  CreatedBy integer, -- 1: made by this program
+  PreProgramDate integer -- yyyymmdd
+);
+CREATE TABLE tabMember (
+  MemberID varchar(36),
+  MemberName varchar(50),
+  MemberType integer, -- type_Identity
+  MemberArmyType integer -- type_Army
+);
+CREATE TABLE tabMember_New (
+  MemberID varchar(36),
+  MemberName varchar(50),
+  MemberType integer, -- type_Identity
+  RadioNo integer, -- 99999: this pager; 90000 to 91023: dispatch consoles
+  RadioType integer,
+  Dispatcher integer,
+  UserDeviceID varchar(36),
+  AlertMode integer,
+  BackgroundColor integer
+);
+INSERT INTO tabMember_New VALUES ('00000000-0000-0000-0000-000000000001', 'MyPager', 0, 99999, 0, 0, '', 0, 0);
+CREATE TABLE tabMemberAddress (
+  MemberID varchar(36),
+  Protocoltype integer, -- ProtocolType
+  Address varchar(20),
+  AlertToneID varchar(10),
+  AlertRing varchar(50)
+);
+CREATE TABLE tabMemberOTAPwd (
+  MemberID varchar(36)
+);
+CREATE TABLE tabCustomizedFunctionMember (
+  MemberID varchar(36)
+);
+CREATE TABLE tabGroup (
+  GroupID varchar(36),
+  GroupName varchar(50),
+  GroupNo varchar(18),
+  Note varchar(240),
+  GroupType integer -- 0: ordinary groups and the all-group
+);
+-- the all-group (BizConstants.AllGroup_GroupID) and the group of a single radio
+INSERT INTO tabGroup VALUES ('0000000000000000', 'All', '65535', '', 0);
+INSERT INTO tabGroup VALUES ('0000000000000001', 'Group1', '1', '', 0);
+CREATE TABLE tabGroupMembers (
+  ID varchar(36),
+  GroupID varchar(36),
+  MemberID varchar(36)
+);
+CREATE TABLE tabGroupAddress (
+  GroupID varchar(36),
+  Protocoltype integer, -- ProtocolType
+  Address varchar(20),
+  AlertToneID varchar(10),
+  AlertRing varchar(50)
+);
+CREATE TABLE tabChannelGroup (
+  GroupID varchar(36)
+);
+CREATE TABLE tabSingleChannel (
+  DefaultPTTGroupID varchar(36)
+);
+CREATE TABLE tabGPSInform (
+  GroupConsoleGroupID varchar(36)
+);
+CREATE TABLE tabEmergencySetting (
+  ContactType integer, -- 0: group
+  ContactID varchar(36)
+);
+CREATE TABLE tabDeviceType (
+  DevTypeID varchar(36),
+  DevBrand integer, -- type_Brand
+  DevModel integer, -- base data tabRadioModel; 0: others
+  Note varchar(200)
+);
+CREATE TABLE tabDeviceMember (
+  RadioNo varchar(10),
+  DeviceAssignID varchar(36),
+  DevTypeID varchar(36),
+  MemberID varchar(36),
+  Msn varchar(50)
+);
+CREATE TABLE tabConsoleSetting (
+  ConsoleNo varchar(10)
+);
+CREATE TABLE tabACKSetting (
+  ID integer,
+  Text varchar(100)
+);
+CREATE TABLE tabProtocolSetting (
+  ID varchar(36),
+  ProtocolNo integer,
+  ProtocolName varchar(50),
+  ProtocolType integer -- ProtocolType
+);
+CREATE TABLE tabConvFreqList (
+  FreqID varchar(36),
+  RxFreq integer, -- Hz
+  TxFreq integer -- Hz
+);
+CREATE TABLE tabKnobChAnnouncement (
+  ID integer, -- knob position from 0
+  VoicePromptAlias varchar(50)
+);
+CREATE TABLE tabCustomAlertTone (
+  ID integer, -- 33 to 96
+  ToneAlias varchar(50),
+  SourceFileName varchar(260),
+  ToneFileName varchar(260)
+);
+CREATE TABLE tabSingleCHRxSaInfo (
+  CHGuid varchar(36),
+  SigType integer,
+  SaType integer,
+  ctFreq integer,
+  ctSte integer,
+  cdCodeWord integer,
+  cdSte integer,
+  cdModSense integer
+);
+CREATE TABLE tabBleParamSetting (
+  BlePair integer,
+  UserSettingAdvertiseStatus integer,
+  BleFwVer varchar(20),
+  BleName varchar(50),
+  BleAdvertiseTime integer
+);
+-- copied from the MFG database (CopyMfgDB)
+CREATE TABLE tabMfgProductCode (
+  ProductSystemCategoryCode varchar(10),
+  ProductCategoryCode varchar(10),
+  ProductSeriesCode varchar(10),
+  ProductHardwareCode varchar(10), -- C camera, G GPS, B Bluetooth
+  RFSecondBandTypeID integer,
+  RFFirstBandTypeID integer,
+  RFBandSingleDual varchar(1), -- S / D
+  ProductSeriesNo integer,
+  RFMaxTxPower varchar(10),
+  Model varchar(50)
+);
+CREATE TABLE tabModel (
+  Model varchar(50)
+);
+-- copied from the BSS database (CopyBssDB), as in U4BSS.sql
+CREATE TABLE tabCustomer (
+  CustomerNationCode varchar(10),
+  CustomerType varchar(10),
+  CustomerCode varchar(20),
+  CustomerName varchar(100),
+  CustomerNote varchar(200),
+  Language varchar(10),
+  Version integer
+);
+CREATE TABLE tabProductProtocol (
+  CommraldafenMode varchar(1),
+  EnableCSQ integer,
+  EnableCtcssCdcss integer,
+  EnableDTMF integer,
+  EnableTwoTone integer,
+  EnableFiveTone integer,
+  EnableMDC1200 integer,
+  EnableDVOA integer,
+  EnableP25C integer,
+  EnableDMRC integer,
+  EnableARDS integer,
+  EnableP25T integer,
+  EnableDMRT integer,
+  EnableMPT1327 integer,
+  EnablePOCSAG integer,
+  EnableFLEX integer
+);
+CREATE TABLE tabVoiceCallVocoderSetting (
+  DMRVocoder integer,
+  MotoloraCRC integer
+);
+CREATE TABLE tabProductAppearance (
+  ProductColor varchar(20),
+  ProductPackage integer
+);
+CREATE TABLE tabFunctionList (
+  FunctionID integer NOT NULL,
+  Enable integer,
+  PRIMARY KEY(FunctionID)
+);
+CREATE TABLE tabBusinessOption (
+  ChannelLimit integer,
+  ZoneLimit integer,
+  ConvFreqLimit integer,
+  TrunkingSystemLimit integer,
+  TrunkingCtrlCHLimit integer,
+  TrunkingSiteLimit integer,
+  ProtocolLimit integer,
+  GroupLimit integer
+);
+CREATE TABLE tabPowerLevel (
+  ModelID integer,
+  SettingID integer,
+  UIName varchar(50),
+  SettingType integer,
+  Value integer
+);
+-- the functions of leaders and of members
+CREATE TABLE tabLeaderFunctionList (
+  FunctionID integer,
+  Enable integer
+);
+CREATE TABLE tabMemberFunctionList (
+  FunctionID integer,
+  Enable integer
+);
