@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using ValnoLia.U3.BussinessLayer;
 
 namespace Tests
 {
@@ -19,7 +20,7 @@ namespace Tests
 
         public PagerStandIn(string folder, string options = "")
             : this(Python("pager", string.Format("\"{0}\" --host {1} --port {2} {3}",
-                folder, ConfigurationManager.AppSettings["DeviceIP"], ConfigurationManager.AppSettings["DevicePort"], options)))
+                folder, ConfigurationManager.AppSettings["DeviceIP"], ConfigurationManager.AppSettings["DevicePort"], options)), true)
         {
         }
 
@@ -28,7 +29,7 @@ namespace Tests
         /// </summary>
         public static PagerStandIn Run(string name, string arguments)
         {
-            return new PagerStandIn(Python(name, arguments));
+            return new PagerStandIn(Python(name, arguments), false);
         }
 
         private static ProcessStartInfo Python(string name, string arguments)
@@ -41,8 +42,11 @@ namespace Tests
             };
         }
 
-        private PagerStandIn(ProcessStartInfo startInfo)
+        private PagerStandIn(ProcessStartInfo startInfo, bool pager)
         {
+            // A pager of an earlier test stays in the device list until its heartbeat fails.
+            if (pager)
+                Until(() => U3DeviceList.Instance.NETDevices.Count == 0);
             process.StartInfo = startInfo;
             process.OutputDataReceived += (s, e) => { lock (output) if (e.Data != null) output.Add(e.Data); };
             process.Start();

@@ -48,7 +48,7 @@ namespace Tests
                     using (new PagerStandIn(dir.Path, "--serial AG12345678 --model G5-TEST --radio 7654321 --version V1.31:0002:03:4"))
                     {
                         list.InitializeNetDevices();
-                        PagerStandIn.Until(() => list.NETDevices.Count == 1);
+                        PagerStandIn.Until(() => { lock (changes) return changes.Count > 0; });
                         Assert.Equal(DeviceChangeType.DEVICEARRIVAL, changes[0].DeviceChangeType);
                         HandsShakeInfo info = list.NETDevices[0].DeviceInfo;
                         Assert.Equal(new object[] { "AG12345678", "G5-TEST", "7654321", "V1.31", "0002", "03", 4 },
