@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
+using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 using ValnoLia.U4.Controls;
@@ -53,6 +54,12 @@ namespace View.UI
             // Reload appSettings from disk so values written by an earlier Save are read here
             // rather than cached ones.
             ConfigurationManager.RefreshSection("appSettings");
+            // Mono's RefreshSection keeps the file it read first; dropping its cached copy makes it
+            // read the saved file (no such field on .NET Framework, where this does nothing).
+            object configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            FieldInfo cachedConfig = configSystem?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (cachedConfig != null)
+                cachedConfig.SetValue(configSystem, null);
             label_Item1.Visible = false;          //原来的设置
             textBox_FTP.Visible = false;
             label2.Visible = false;

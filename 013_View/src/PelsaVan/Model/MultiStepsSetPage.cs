@@ -4,7 +4,6 @@ using ValnoLia.U4.Controls;
 using RenleVik.Properties;
 using System.Drawing;
 using PelsaVan.Business;
-using PelsaVan.InitSetting;
 
 namespace PelsaVan.Model
 {
