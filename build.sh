@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # ./build.sh test   installs what this machine lacks, builds every part and the stand-ins, runs all tests
 # ./build.sh build  the same without the tests
+# ./build.sh start [FOLDER]  builds, then starts the program with the pager stand-in serving FOLDER
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$(pwd)
@@ -43,8 +44,27 @@ run_tests() {
     xvfb-run -a mono "$runner" "$ROOT/bin/Tests.dll" -noshadow -parallel none
 }
 
+# The program, run from bin/ (ReleaseNote reads UpdateNote from the working folder), with the local
+# servers and the pager stand-in serving FOLDER (default run/pager, made with the two logs that the
+# upload pulls); the upload servers A and B of its settings are pointed at this machine.
+start() {
+    servers
+    local folder=${1:-run/pager}
+    if [ -z "${1:-}" ]; then
+        mkdir -p run/pager/userdata/log
+        for log in syslog dspdump; do [ -e run/pager/userdata/log/$log ] || echo "$log of the pager stand-in" >run/pager/userdata/log/$log; done
+    fi
+    sed -i 's/"203\.0\.113\.[0-9]*"/"127.0.0.1"/' bin/U4PPS.exe.config
+    python3 stubs/pager/pager.py "$folder" --host 127.0.0.1 --port 32769 &
+    trap "kill $!" EXIT
+    cd bin
+    export MONO_IOMAP=all
+    if [ -n "${DISPLAY:-}" ]; then mono U4PPS.exe; else xvfb-run -a mono U4PPS.exe; fi
+}
+
 case "${1:-test}" in
     build) install; build ;;
     test) install; build; run_tests ;;
-    *) echo "usage: $0 [build|test]" >&2; exit 2 ;;
+    start) install; build; start "${2:-}" ;;
+    *) echo "usage: $0 [build|test|start [FOLDER]]" >&2; exit 2 ;;
 esac

@@ -186,7 +186,7 @@ namespace Tests
             return pager;
         }
 
-        private static void OnBoard(string name, object value)
+        internal static void OnBoard(string name, object value)
         {
             if (!BulletinBoard.Instance.Informations.ContainsKey(name))
                 BulletinBoard.Instance.Informations.Add(name, new BulletinItem(name, value));

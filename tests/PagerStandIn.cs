@@ -72,6 +72,8 @@ namespace Tests
         {
             process.Kill();
             process.WaitForExit();
+            // The device layer lets go of the pager before a next one starts on the same port.
+            Until(() => ValnoLia.U3.BussinessLayer.U3DeviceList.Instance.NETDevices.Count == 0);
         }
     }
 }

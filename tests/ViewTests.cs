@@ -20,7 +20,7 @@ namespace Tests
     /// </summary>
     public class ViewTests
     {
-        private static Control Find(Control page, string name)
+        internal static Control Find(Control page, string name)
         {
             return page.Controls.Find(name, true)[0];
         }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Configuration;
 using System.IO;
-using log4net;
 using PelsaVan;
 using PelsaVan.FilePath;
 

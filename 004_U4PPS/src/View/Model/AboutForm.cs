@@ -4,10 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using PelsaVan;
-using PelsaVan.CommvalnoLiaProtocol;
 using PelsaVan.FilePath;
 using ValnoLia.U4.Controls;
-using Common = ValnoLia.U4.Common;
 
 namespace View.Model
 {

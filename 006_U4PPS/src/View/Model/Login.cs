@@ -172,15 +172,15 @@ namespace View.Model
 
                 BulletinItem userNameBulletin = new BulletinItem("UserName", userName);
 
-                BulletinBoard.Instance.Informations.Add("UserName", userNameBulletin);
+                BulletinBoard.Instance.Informations["UserName"] = userNameBulletin;
 
                 BulletinItem userType = new BulletinItem("UserType", (int)InitSet.Instance.LoginUserType);
 
-                BulletinBoard.Instance.Informations.Add("UserType", userType);
+                BulletinBoard.Instance.Informations["UserType"] = userType;
 
                 BulletinItem userIdBulletin = new BulletinItem("UserID", userId);
 
-                BulletinBoard.Instance.Informations.Add("UserID", userIdBulletin);
+                BulletinBoard.Instance.Informations["UserID"] = userIdBulletin;
 
                 IPpsSettingDataRepository repository = new PpsSettingDataRepository();
                 repository.UpdateLastLoginDate((int)InitSet.Instance.LoginUserType, userName, md5(userPassword), DateTime.Now);
