@@ -186,7 +186,7 @@ namespace Tests
             return pager;
         }
 
-        private static void OnBoard(string name, object value)
+        internal static void OnBoard(string name, object value)
         {
             if (!BulletinBoard.Instance.Informations.ContainsKey(name))
                 BulletinBoard.Instance.Informations.Add(name, new BulletinItem(name, value));
@@ -229,7 +229,7 @@ namespace Tests
                 // The first host is down, so the second takes the upload.
                 OnBoard("FtpHost", "127.0.0.1:1;127.0.0.1");
                 OnBoard("DeviceLogCleanOption", 1);
-                U3DeviceList.Instance.InitializeNetDevices();
+                U3DeviceList.Instance.PingNetWorkThread();
 
                 Assert.Equal(Extraction.ProcessStatus.GETLOG_OK_SEND_OK, Upload(work, true, new List<string> { work.File("note.txt") }, work.Path));
                 Extraction.GetInstance().progressUpdater.SendShowPercentageRequest -= onProgress;
@@ -263,7 +263,7 @@ namespace Tests
                 OnBoard("DeviceLogCleanOption", 1);
                 using (new PagerStandIn(pagerDir.Path))
                 {
-                    U3DeviceList.Instance.InitializeNetDevices();
+                    U3DeviceList.Instance.PingNetWorkThread();
                     Assert.Equal(Extraction.ProcessStatus.UPLOAD_FTP_FAIL, Upload(work, true));
                     string zip = Extraction.GetInstance().GetZippedPagerLogPath();
                     Assert.StartsWith(work.Path, zip);

@@ -19,7 +19,7 @@ namespace Tests
                 using (var t = new TempFolder())
                 using (new PagerStandIn(t.Path))
                 {
-                    U3DeviceList.Instance.InitializeNetDevices();
+                    U3DeviceList.Instance.PingNetWorkThread();
                     PagerStandIn.Until(() => { lock (states) return states.Contains(true); });
                 }
                 PagerStandIn.Until(() => { lock (states) return !states.Last(); });

@@ -20,7 +20,7 @@ namespace Tests
 
         public PagerStandIn(string folder, string options = "")
             : this(Python("pager", string.Format("\"{0}\" --host {1} --port {2} {3}",
-                folder, ConfigurationManager.AppSettings["DeviceIP"], ConfigurationManager.AppSettings["DevicePort"], options)), true)
+                folder, ConfigurationManager.AppSettings["DeviceIP"], ConfigurationManager.AppSettings["DevicePort"], options)))
         {
         }
 
@@ -29,7 +29,7 @@ namespace Tests
         /// </summary>
         public static PagerStandIn Run(string name, string arguments)
         {
-            return new PagerStandIn(Python(name, arguments), false);
+            return new PagerStandIn(Python(name, arguments));
         }
 
         private static ProcessStartInfo Python(string name, string arguments)
@@ -42,11 +42,8 @@ namespace Tests
             };
         }
 
-        private PagerStandIn(ProcessStartInfo startInfo, bool pager)
+        private PagerStandIn(ProcessStartInfo startInfo)
         {
-            // A pager of an earlier test stays in the device list until its heartbeat fails.
-            if (pager)
-                Until(() => U3DeviceList.Instance.NETDevices.Count == 0);
             process.StartInfo = startInfo;
             process.OutputDataReceived += (s, e) => { lock (output) if (e.Data != null) output.Add(e.Data); };
             process.Start();
@@ -76,6 +73,8 @@ namespace Tests
         {
             process.Kill();
             process.WaitForExit();
+            // The device layer lets go of the pager before a next one starts on the same port.
+            Until(() => U3DeviceList.Instance.NETDevices.Count == 0);
         }
     }
 }

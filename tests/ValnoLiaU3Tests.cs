@@ -45,9 +45,9 @@ namespace Tests
             {
                 using (TempFolder dir = PagerFolder())
                 {
+                    list.InitializeNetDevices();
                     using (new PagerStandIn(dir.Path, "--serial AG12345678 --model G5-TEST --radio 7654321 --version V1.31:0002:03:4"))
                     {
-                        list.InitializeNetDevices();
                         PagerStandIn.Until(() => { lock (changes) return changes.Count > 0; });
                         Assert.Equal(DeviceChangeType.DEVICEARRIVAL, changes[0].DeviceChangeType);
                         HandsShakeInfo info = list.NETDevices[0].DeviceInfo;
