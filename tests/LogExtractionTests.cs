@@ -84,6 +84,9 @@ namespace Tests
                 Assert.True(blocked);
                 locker.Unlock();
                 File.OpenWrite(t.File("a.zip")).Dispose();
+                // An Unlock that comes before the locking thread runs still ends it.
+                locker.LockThread();
+                locker.Unlock();
             }
         }
 
@@ -177,7 +180,7 @@ namespace Tests
         /// <summary>
         /// A pager folder with the two logs that LogExtraction pulls.
         /// </summary>
-        private static TempFolder PagerWithLogs()
+        internal static TempFolder PagerWithLogs()
         {
             var pager = new TempFolder();
             Directory.CreateDirectory(pager.File("userdata/log"));

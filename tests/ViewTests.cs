@@ -25,6 +25,51 @@ namespace Tests
             return page.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// Waits for the condition while this thread handles its windows' messages (the device
+        /// layer's threads Invoke on them).
+        /// </summary>
+        internal static void Pump(Func<bool> condition)
+        {
+            PagerStandIn.Until(() => { Application.DoEvents(); return condition(); });
+        }
+
+        /// <summary>
+        /// Clicks the control once the handler that calls this has returned (a click that opens a
+        /// dialog then does not run inside it).
+        /// </summary>
+        internal static bool Press(Control c)
+        {
+            c.BeginInvoke(new Action(() => ValnoLiaU4ControlsTests.Click(c)));
+            return true;
+        }
+
+        /// <summary>
+        /// Runs show; while its dialogs are open, each step in turn gets the visible forms until it
+        /// takes one (returns true). A step that takes none in 30 s closes the dialogs and fails.
+        /// </summary>
+        internal static void Drive(Action show, params Func<Form, bool>[] steps)
+        {
+            int next = 0;
+            DateTime end = DateTime.Now.AddSeconds(30);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+                if (next < steps.Length && open.Any(steps[next]))
+                {
+                    next++;
+                    end = DateTime.Now.AddSeconds(30);
+                }
+                else if (DateTime.Now > end)
+                    foreach (Form f in open.Where(f => f.Modal)) f.Close();
+            };
+            timer.Start();
+            show();
+            timer.Dispose();
+            Assert.Equal(steps.Length, next);
+        }
+
         [Fact]
         public void MenuDataProvider_GivesTheMenusOfTheUserType()
         {

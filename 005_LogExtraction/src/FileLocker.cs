@@ -32,6 +32,8 @@ namespace LogExtraction
         {
             m_thread = new Thread(new ThreadStart(this.Lock));
             m_thread.IsBackground = true;
+            // Set before the thread starts so that an early Unlock is not overwritten by it.
+            m_bIsLocked = true;
             m_thread.Start();
             return true;
         }
@@ -44,9 +46,6 @@ namespace LogExtraction
                 return;
             }
 
-            // Set before the stream opens so that an early Unlock is not overwritten after the
-            // open.
-            m_bIsLocked = true;
             // FileShare.None blocks every other open of the file until this stream is disposed.
             using (FileStream fs = new FileStream(m_sFilePath, FileMode.Open, FileAccess.Write, FileShare.None))
             {

@@ -41,6 +41,9 @@ namespace View
             // compare by target and method, so handlers of other forms stay attached.
             publisher.ExtractEventHandler -= new EventHandler(DoWork);
             publisher.ExtractEventHandler += new EventHandler(DoWork);
+            // The publisher is shared by every extraction; a closed form leaves it (under Mono an
+            // Invoke on a form without its window throws on the extracting thread).
+            this.FormClosed += delegate { publisher.ExtractEventHandler -= new EventHandler(DoWork); };
         }
 
         #endregion Constructors

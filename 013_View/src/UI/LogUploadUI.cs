@@ -758,6 +758,10 @@ namespace View.UI
                 {
                     components.Dispose();
                 }
+                // The shared device and progress signals outlive the page; under Mono an Invoke
+                // on a disposed page throws on the signalling thread.
+                MessageProcess.MessageProcess.GetInstance().sig_DeviceChange -= DeviceChange;
+                LogExtraction.LogExtraction.GetInstance().progressUpdater.SendShowPercentageRequest -= ShowPercentage;
             }
             base.Dispose(disposing);
         }
