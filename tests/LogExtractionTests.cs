@@ -78,7 +78,8 @@ namespace Tests
                 bool blocked = false;
                 for (int i = 0; i < 50 && !blocked; i++)
                 {
-                    try { File.OpenWrite(t.File("a.zip")).Dispose(); Thread.Sleep(100); }
+                    Thread.Sleep(100); // the locking thread opens the file first (an open at the same time fails it)
+                    try { File.OpenWrite(t.File("a.zip")).Dispose(); }
                     catch (IOException) { blocked = true; }
                 }
                 Assert.True(blocked);
