@@ -78,12 +78,16 @@ namespace Tests
                 bool blocked = false;
                 for (int i = 0; i < 50 && !blocked; i++)
                 {
-                    try { File.OpenWrite(t.File("a.zip")).Dispose(); Thread.Sleep(100); }
+                    Thread.Sleep(100); // the locking thread opens the file first (an open at the same time fails it)
+                    try { File.OpenWrite(t.File("a.zip")).Dispose(); }
                     catch (IOException) { blocked = true; }
                 }
                 Assert.True(blocked);
                 locker.Unlock();
                 File.OpenWrite(t.File("a.zip")).Dispose();
+                // An Unlock that comes before the locking thread runs still ends it.
+                locker.LockThread();
+                locker.Unlock();
             }
         }
 
@@ -177,7 +181,7 @@ namespace Tests
         /// <summary>
         /// A pager folder with the two logs that LogExtraction pulls.
         /// </summary>
-        private static TempFolder PagerWithLogs()
+        internal static TempFolder PagerWithLogs()
         {
             var pager = new TempFolder();
             Directory.CreateDirectory(pager.File("userdata/log"));
