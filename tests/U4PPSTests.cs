@@ -294,6 +294,8 @@ namespace Tests
                     find("textBox_email").Text = "ops@acme.example";
 
                     // Up to 3 files, none twice (Mono's file dialog: its second combo box takes the name); delete one.
+                    // The dialog starts without the names of earlier runs, which it keeps in ~/.mono.
+                    File.Delete(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".mono", "mwf_config"));
                     Action attach = () => ValnoLiaU4ControlsTests.Click(find("button_attach"));
                     Func<Form, bool> notice = f =>
                     {
