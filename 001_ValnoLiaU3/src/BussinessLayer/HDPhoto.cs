@@ -65,7 +65,6 @@ namespace ValnoLia.U3.BussinessLayer
             string idxFile = destFolder + imageName + IDXFILEEXT;
 
             Bitmap bm = null;
-            BitmapData bmData = null;
             try
             {
                 bm = new Bitmap(imageFile.Replace('\\', Path.DirectorySeparatorChar));
@@ -136,11 +135,6 @@ namespace ValnoLia.U3.BussinessLayer
             {
                 if (bm != null)
                 {
-                    if (bmData != null)
-                    {
-                        bm.UnlockBits(bmData);
-                        bmData = null;
-                    }
                     // The encoder is released only when the bitmap was created. An exception
                     // before that point skips the release.
                     int iRet = HDPhotoAPI.jxrEncoderRelease();
@@ -163,7 +157,6 @@ namespace ValnoLia.U3.BussinessLayer
             string datFile = destFolder + imageName;
             
             Bitmap bm = null;
-            BitmapData bmData = null;
             try
             {
                 bm = new Bitmap(imageFile.Replace('\\', Path.DirectorySeparatorChar));
@@ -199,11 +192,6 @@ namespace ValnoLia.U3.BussinessLayer
             {
                 if (bm != null)
                 {
-                    if (bmData != null)
-                    {
-                        bm.UnlockBits(bmData);
-                        bmData = null;
-                    }
                     int iRet = HDPhotoAPI.jxrEncoderRelease();
                     bm.Dispose();
                     bm = null;
