@@ -355,13 +355,19 @@ namespace Tests
                     string zip = LogExtraction.LogExtraction.GetInstance().GetZippedPagerLogPath();
                     Assert.StartsWith("Oops! Unable to upload to server now.", text1);
                     Assert.Contains(Path.GetFileName(zip) + " in file:\\\\" + Path.GetDirectoryName(zip), text1);
+                    // The kept zip holds the voice records, which leave their folder: the next upload goes without them.
+                    using (ZipFile z = ZipFile.Read(zip))
+                        Assert.Contains("VoiceRecord/" + wav, z.EntryFileNames);
+                    Assert.Empty(Directory.GetFiles(voice, "*.wav"));
+                    // A zip of the same second is added to, not made anew.
+                    File.Delete(zip);
 
                     LogExtractionTests.OnBoard("FtpHost", "127.0.0.1");
                     Assert.Equal("Done. Upload successful.", result());
                     zip = LogExtraction.LogExtraction.GetInstance().GetZippedPagerLogPath();
                     Assert.Equal(new FileInfo(zip).Length, FtpTools.GetFileSizeOnFtp("ftp://127.0.0.1/" + Path.GetFileName(zip), "u4pps", "u4pps"));
                     using (ZipFile z = ZipFile.Read(zip))
-                        Assert.Equal(new[] { "Attachment/a", "Attachment/c", "PagerLog/dspdump", "PagerLog/syslog", "Report.txt", "VoiceRecord/" + wav }, z.EntryFileNames.OrderBy(n => n));
+                        Assert.Equal(new[] { "Attachment/a", "Attachment/c", "PagerLog/dspdump", "PagerLog/syslog", "Report.txt" }, z.EntryFileNames.OrderBy(n => n));
                     KeyValueConfigurationCollection saved = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings;
                     Assert.Equal(company + " Taipei ops@acme.example", saved["CompanyName"].Value + " " + saved["City"].Value + " " + saved["Email"].Value);
                 }

@@ -200,12 +200,10 @@ namespace LogExtraction
                 {
                     compressor.AddFileInfoToList(sAttachedFile, "Attachment");
                 }
-                if (Directory.Exists(voiceDir))
+                string[] voices = Directory.Exists(voiceDir) ? Directory.GetFiles(voiceDir, "*.wav") : new string[0];
+                foreach (string sVoice in voices)
                 {
-                    foreach (string sVoice in Directory.GetFiles(voiceDir, "*.wav"))
-                    {
-                        compressor.AddFileInfoToList(sVoice, "VoiceRecord");
-                    }
+                    compressor.AddFileInfoToList(sVoice, "VoiceRecord");
                 }
 
                 SetProgress(60, "Compress logs.");
@@ -213,6 +211,11 @@ namespace LogExtraction
                 if (!compressor.CompressLogs(sZipName + ".zip", ""))
                     return ProcessStatus.CREATE_REPORT_FAILURE;
                 m_sZippedPagerLogPath = Path.Combine(sLogDir, sZipName + ".zip");
+                // The zip holds the voice records now: they leave the folder, so no later upload sends them again.
+                foreach (string sVoice in voices)
+                {
+                    File.Delete(sVoice);
+                }
             }
             finally
             {
