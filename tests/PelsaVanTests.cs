@@ -148,7 +148,7 @@ namespace Tests
         /// A new profile as ProfileManagerBiz.PrepareNewDB makes it: a copy of the U4PPS template
         /// in the profile folder, with the MFG and BSS templates copied in and InitPPSDB.
         /// </summary>
-        private static string NewProfile(OrganizationBiz biz)
+        internal static string NewProfile(OrganizationBiz biz)
         {
             biz.DbFileFullPath = PathsManagement.GetOrgDbPathFolder() + Guid.NewGuid() + ".db";
             File.Copy(PathsManagement.GetU4ppsDbPathFullName(), biz.DbFileFullPath);
@@ -158,7 +158,7 @@ namespace Tests
             return biz.DbFileFullPath;
         }
 
-        private static void DeleteProfile(string db)
+        internal static void DeleteProfile(string db)
         {
             File.Delete(db);
             if (Directory.Exists(db.Replace(".db", "")))

@@ -12,6 +12,13 @@ CREATE TABLE tabOrganization_New (
 );
 -- the new profile's name is this name and its number (InitPPSDB)
 INSERT INTO tabOrganization_New VALUES ('', '', 'Org', '', '2018-01-01 00:00:00', 1, '0', NULL);
+-- the schema version of the profile: that of the newest UpdateVersion
+CREATE TABLE tabDBVersion (
+  MainVersion varchar(10),
+  SubVersion varchar(10),
+  Comment varchar(200)
+);
+INSERT INTO tabDBVersion VALUES ('2', '2', '');
 CREATE TABLE tabOrganization (
   OrgMembership integer
 );
@@ -73,6 +80,7 @@ CREATE TABLE tabGroupAddress (
   AlertRing varchar(50)
 );
 CREATE TABLE tabChannelGroup (
+  ChannelID varchar(36),
   GroupID varchar(36)
 );
 CREATE TABLE tabSingleChannel (
@@ -113,8 +121,12 @@ CREATE TABLE tabProtocolSetting (
 );
 CREATE TABLE tabConvFreqList (
   FreqID varchar(36),
+  Name varchar(50),
   RxFreq integer, -- Hz
-  TxFreq integer -- Hz
+  TxFreq integer, -- Hz
+  RxBandWidth integer,
+  TxBandWidth integer,
+  TransmitMode integer
 );
 CREATE TABLE tabKnobChAnnouncement (
   ID integer, -- knob position from 0
@@ -225,4 +237,235 @@ CREATE TABLE tabLeaderFunctionList (
 CREATE TABLE tabMemberFunctionList (
   FunctionID integer,
   Enable integer
+);
+-- radio settings: messages (ConnedMessageBiz, ManualAckSettingBiz)
+CREATE TABLE tabConnedMessage (
+  ID varchar(64) NOT NULL,
+  Content varchar(128) NOT NULL
+);
+CREATE TABLE tabACKKeepTime (
+  KeepTime integer -- seconds
+);
+INSERT INTO tabACKKeepTime VALUES (0);
+CREATE TABLE tabTextMessage (
+  ID varchar(36),
+  MaxLen integer,
+  IsAutoShow integer
+);
+CREATE TABLE tabVoiceMemoSetting (
+  ID integer,
+  MaxNumber integer,
+  RecordTime integer,
+  AlertToneTime integer,
+  PlayOption integer
+);
+INSERT INTO tabVoiceMemoSetting VALUES (1, 198, 60, 15, 0);
+-- radio settings: the parameters of each protocol setting (ProtocolBiz, ChannelProtocolBiz)
+CREATE TABLE tabCTCSS (
+  ID varchar(36) -- the protocol setting's; 000000000000: the defaults
+);
+INSERT INTO tabCTCSS (ID) VALUES ('000000000000');
+CREATE TABLE tabCDCSS (
+  ID varchar(36) -- the protocol setting's; 000000000000: the defaults
+);
+INSERT INTO tabCDCSS (ID) VALUES ('000000000000');
+CREATE TABLE tabTwoToneSignaling (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  Pretime integer,
+  Tone1TxDuration integer,
+  Gap1TxDuration integer,
+  Tone2TxDuration integer,
+  Gap2TxDuration integer,
+  LongToneDuration integer,
+  LongToneTxGap integer,
+  LongToneRxTmout integer,
+  SignallingActivityTimeout integer,
+  RxTimeout integer,
+  FreqSetID integer
+);
+INSERT INTO tabTwoToneSignaling VALUES ('000000000000', 600, 1000, 0, 3000, 0, 8000, 0, 6000, 200, 1500, 1);
+CREATE TABLE tabFiveToneSignaling (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  FreqSetID integer,
+  SrcIdTxFlag integer,
+  Link2TxType integer,
+  AckTxType integer,
+  NormalDigitTxDur integer,
+  FirstSrcIdTxDur integer,
+  FirstDestIdTxDur integer,
+  LinkrTxDur integer,
+  Link2TxDur integer,
+  LinkaTxDur integer,
+  LeadOutTxDur integer,
+  NoSigActTimeout integer,
+  ACKWaitTimeout integer,
+  ACKWaitFlag integer,
+  RxTimeout integer,
+  RxToneGap integer
+);
+INSERT INTO tabFiveToneSignaling (ID) VALUES ('000000000000');
+CREATE TABLE tabFiveToneFreqSets (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  Freq0 integer,
+  Freq1 integer,
+  Freq2 integer,
+  Freq3 integer,
+  Freq4 integer,
+  Freq5 integer,
+  Freq6 integer,
+  Freq7 integer,
+  Freq8 integer,
+  Freq9 integer,
+  Freq10 integer,
+  Freq11 integer,
+  Freq12 integer,
+  Freq13 integer,
+  Freq14 integer,
+  Freq15 integer,
+  RepeatToneIdx integer,
+  GroupToneIdx integer,
+  AckToneIdx integer,
+  Link2ToneIdx integer
+);
+INSERT INTO tabFiveToneFreqSets (ID) VALUES ('000000000000');
+CREATE TABLE tabFiveToneRepeaterSetting (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  RepeaterAccessTxType integer,
+  FirstRepeaterIdTxDuration integer,
+  Tonelink1TxDuration integer,
+  ToneDigit1 integer,
+  ToneDigit2 integer,
+  ToneDigit3 integer,
+  ToneDigit4 integer,
+  ToneDigit5 integer
+);
+INSERT INTO tabFiveToneRepeaterSetting (ID) VALUES ('000000000000');
+CREATE TABLE tabMDCUDCSignaling (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  SignallingActivityTimeout integer
+);
+INSERT INTO tabMDCUDCSignaling (ID) VALUES ('000000000000');
+CREATE TABLE tabMDCRepeaterSetting (
+  ID varchar(36) -- the protocol setting's; 000000000000: the defaults
+);
+INSERT INTO tabMDCRepeaterSetting (ID) VALUES ('000000000000');
+CREATE TABLE tabDMRSignaling (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  DMRCompatibility integer,
+  TXPreFrames integer,
+  NoSigActTimeout integer,
+  ACKWaitTimeout integer,
+  RCRxEnable integer
+);
+INSERT INTO tabDMRSignaling (ID) VALUES ('000000000000');
+CREATE TABLE tabDMRRepeaterSetting (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  TimeSlot integer,
+  TimingAlign integer
+);
+INSERT INTO tabDMRRepeaterSetting (ID) VALUES ('000000000000');
+CREATE TABLE tabP25Signaling (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  TXPreTime integer,
+  NoSigActTimeout integer,
+  ACKWaitTimeout integer
+);
+INSERT INTO tabP25Signaling (ID) VALUES ('000000000000');
+CREATE TABLE tabP25TSignaling (
+  ID varchar(36), -- the protocol setting's; 000000000000: the defaults
+  AckWaitTimeout integer,
+  RfssRspWaitTimeout integer,
+  MFID integer,
+  AlgId integer
+);
+INSERT INTO tabP25TSignaling (ID) VALUES ('000000000000');
+-- radio settings: channels, transmit modes, frequencies (ChannelBiz, FreqBiz)
+CREATE TABLE tabChannel (
+  ID varchar(36),
+  Name varchar(50),
+  TransmitModeID varchar(36),
+  RxBandWide integer,
+  TxBandWide integer,
+  TxPowerLever integer,
+  AudioSquelch integer,
+  EnableModifyPower integer,
+  OpenSpeakerLogic integer,
+  TxPowerMain integer,
+  TxPowerTrans integer
+);
+CREATE TABLE tabChannelAdvInfo (
+  ChannelID varchar(36),
+  FirstProtocol integer, -- ProtocolType; -1: none
+  FirstSaType integer, -- SAType
+  SecondProtocol integer,
+  SecondSaType integer
+);
+CREATE TABLE tabTransmitMode (
+  ID varchar(36),
+  Name varchar(50),
+  TransmitModeType integer -- TransmitModeType
+);
+CREATE TABLE tabRepeaterMode (
+  TransmitModeID varchar(36),
+  RepeaterType integer, -- bit 0 analog, bit 1 digital, bit 2 P25
+  AnalogEnableFlag integer,
+  DMREnableFlag integer,
+  P25EnableFlag integer,
+  RepeaterName varchar(50),
+  RepeaterBandType integer,
+  RxFreq integer,
+  TxFreq integer,
+  RxBandWide integer,
+  TxBandWide integer,
+  RepeaterDevice integer,
+  HangTime integer,
+  ActivationType integer,
+  MinRSSI integer,
+  AutoDetectEnable integer,
+  DetectTime integer,
+  RoamingType integer,
+  TXRXReverseEnable integer
+);
+CREATE TABLE tabTrunkingMode (
+  TransmitModeID varchar(36),
+  TrunkingModeType integer -- TrunkingType
+);
+CREATE TABLE tabP25TrunkingMode (
+  TransmitModeID varchar(36),
+  WacnID integer,
+  SystemID integer,
+  CheckSkipFlag integer,
+  FullSpectrumScanFlag integer,
+  FullSpectrumScanTimer integer,
+  FullSpectrumScanRanges integer,
+  StartFreqOfRange1 integer,
+  StartFreqOfRange2 integer,
+  StartFreqOfRange3 integer,
+  EndFreqOfRange1 integer,
+  EndFreqOfRange2 integer,
+  EndFreqOfRange3 integer,
+  StepSizeOfRange1 integer,
+  StepSizeOfRange2 integer,
+  StepSizeOfRange3 integer
+);
+CREATE TABLE tabP25TrunkingSystem (
+  ID varchar(36),
+  Name varchar(50),
+  StartFreqOfRange1 integer,
+  EndFreqOfRange1 integer,
+  StartFreqOfRange2 integer,
+  EndFreqOfRange2 integer,
+  StartFreqOfRange3 integer,
+  EndFreqOfRange3 integer
+);
+CREATE TABLE tabP25TrunkingControlCH (
+  P25TrunkingID varchar(36),
+  ID integer,
+  RxFreq integer,
+  TxFreq integer
+);
+CREATE TABLE tabP25TrunkingSite (
+  P25TrunkingID varchar(36),
+  ID integer,
+  Name varchar(50)
 );

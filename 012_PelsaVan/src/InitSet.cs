@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using PelsaVan.BaseData;
 using PelsaVan.BusinessData;
 using PelsaVan.Config;
+using PelsaVan.DataRepository;
 
 namespace PelsaVan
 {
@@ -43,10 +44,12 @@ namespace PelsaVan
         }
 
         /// <summary>
-        /// Takes the radio type and the user types that may log in from the start parameters.
+        /// Takes the radio type and the user types that may log in from the start parameters, and
+        /// the models that may be chosen from the base data.
         /// </summary>
         public void Load(SysStartParameter startParameter)
         {
+            AllEnableModelNumbers = new BaseDataRepository().GetAllModelNumberInfo().FindAll(m => m.Enbale == 1);
             CurrentRadioType = startParameter.CurrentRadioType;
             EnableUseEngineerVersion = startParameter.UseEngineerVersion;
             EnableUseManufactureVersion = startParameter.UseManufactureVersion;
@@ -93,7 +96,7 @@ namespace PelsaVan
         public Customer BssCustomer { get; set; }
 
         /// <summary>
-        /// The models that may be chosen; null until they are loaded.
+        /// The models that may be chosen; null until Load.
         /// </summary>
         public List<ModelNumberInfo> AllEnableModelNumbers { get; set; }
 

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PelsaVan.CommraldafenData;
 using PelsaVan.FilePath;
-using PelsaVan.OrgData.OrgData_Repositories;
 using PelsaVan.SignalingStandard;
 using System.Data;
-using PelsaVan.Common;
 using PelsaVan.OrgData;
 
 namespace PelsaVan.Business

@@ -7,17 +7,9 @@ using PelsaVan;
 using PelsaVan.BusinessData;
 using PelsaVan.FilePath;
 using RenleVik;
-using Programming;
 using PelsaVan.OrgData;
 using PelsaVan.ZoneData;
-using PelsaVan.ChannelData;
-using PelsaVan.ContactData;
-using PelsaVan.ButtonData;
-using PelsaVan.Utility;
-using Raldafen.HWConfigParser;
-using PelsaVan.Utility.Parser;
 using System.Xml.Serialization;
-using PPSLog;
 using PelsaVan.SignalingStandard;
 
 namespace PelsaVan.Business

@@ -3,8 +3,6 @@ using System.Linq;
 using PelsaVan.BaseData;
 using PelsaVan.DataRepository;
 using PelsaVan.FilePath;
-using PelsaVan.InfoEntity;
-using PelsaVan.SeriesInfo;
 using PelsaVan.SignalingStandard;
 
 namespace PelsaVan.Business

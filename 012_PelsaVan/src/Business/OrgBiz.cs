@@ -1,9 +1,6 @@
-using ValnoLia.PpsData;
 using ValnoLia.U3.SQLite;
 using PelsaVan.FilePath;
-using PelsaVan.InfoEntity;
 using PelsaVan.OrgData;
-using PelsaVan.SettingLib;
 using PelsaVan.DataRepository;
 
 

@@ -9,7 +9,8 @@ using PelsaVan.SignalingStandard;
 namespace PelsaVan.DataRepository
 {
     /// <summary>
-    /// The program's base data in Data.db: models, functions and the business limits. Only the
+    /// The program's base data in Data.db: models, RF bands, functions and how they depend on
+    /// each other, the business limits and the tone tables of the signaling library. Only the
     /// lookups that the program calls read it yet: the other members of IBaseDataRepository have
     /// no caller and throw NotImplementedException.
     /// </summary>
@@ -38,12 +39,64 @@ namespace PelsaVan.DataRepository
             return ExcFirst<BusinessOption>("select * from tabBusinessOption;");
         }
 
+        public List<RFBandTypeInfo> GetAllRFBandTypes()
+        {
+            return ExcList<RFBandTypeInfo>("select * from tabRFBandType order by ID;");
+        }
+
+        public List<ModelNumberInfo> GetAllModelNumberInfo()
+        {
+            return ExcList<ModelNumberInfo>("select * from tabModelNumberInfo order by ID;");
+        }
+
+        public bool InsertModelNumberInfo(ModelNumberInfo model)
+        {
+            return ExeNonQuery(InsertSql("tabModelNumberInfo", model));
+        }
+
+        #region 功能之间的关系
+        public List<RelyFunction> GetAllRelyFunction()
+        {
+            return ExcList<RelyFunction>("select * from tabRelyFunction;");
+        }
+
+        public List<PartnerFunction> GetAllPartnerFunction()
+        {
+            return ExcList<PartnerFunction>("select * from tabPartnerFunction;");
+        }
+
+        public List<AOrBFunction> GetAllAOrBFunction()
+        {
+            return ExcList<AOrBFunction>("select * from tabAOrBFunction;");
+        }
+        #endregion
+
+        #region 信令库的音调表
+        public TwoToneFreqSets GetTwoToneFreqSets(string strId, ref string errorMsg)
+        {
+            return ExcFirst<TwoToneFreqSets>(Sql("select * from tabTwoToneFreqSets where ID = {0};", strId));
+        }
+
+        public FiveToneFreqSets GetFiveToneFreqSets(string strId, ref string errorMsg)
+        {
+            return ExcFirst<FiveToneFreqSets>(Sql("select * from tabFiveToneFreqSets where ID = {0};", strId));
+        }
+
+        /// <summary>
+        /// null for a table that is not there.
+        /// </summary>
+        public void GetFiveToneTable(string strId, out FiveTone fiveTone, out FiveToneRepeaterSetting fiveToneRptSet, ref string errorMsg)
+        {
+            fiveTone = ExcFirst<FiveTone>(Sql("select * from tabFiveToneSignaling where ID = {0};", strId));
+            fiveToneRptSet = ExcFirst<FiveToneRepeaterSetting>(Sql("select * from tabFiveToneRepeaterSetting where ID = {0};", strId));
+        }
+        #endregion
+
         public List<PSysCategoryCode> AllPSysCategoryCode => throw new NotImplementedException();
         public List<PCategoryCode> AllPCategoryCode => throw new NotImplementedException();
         public List<PSeries> AllPSeries => throw new NotImplementedException();
         public List<HardwareCode> AllHwardwareCode => throw new NotImplementedException();
         public List<RFMaxPower> AllRFMaxPower => throw new NotImplementedException();
-        public List<RFBandTypeInfo> GetAllRFBandTypes() => throw new NotImplementedException();
         public List<ProtocolCodeInfo> GetAllProtocolCodeInfo() => throw new NotImplementedException();
         public List<PCategoryCode> GetPCategoryCodeBySysCode(string SysCode) => throw new NotImplementedException();
         public List<PSeries> GetPSeriesBySysCodeAndCateCode(string SysCode, string CateCode) => throw new NotImplementedException();
@@ -57,15 +110,8 @@ namespace PelsaVan.DataRepository
         public List<U4FunctionEntity> GetU4FunctionByCustomerType(string CustomerType) => throw new NotImplementedException();
         public List<U4FunctionEntity> GetGeneralU4Function() => throw new NotImplementedException();
         public List<type_Model> GetModelList(ref string errorMsg) => throw new NotImplementedException();
-        public List<ModelNumberInfo> GetAllModelNumberInfo() => throw new NotImplementedException();
-        public List<RelyFunction> GetAllRelyFunction() => throw new NotImplementedException();
-        public List<PartnerFunction> GetAllPartnerFunction() => throw new NotImplementedException();
-        public List<AOrBFunction> GetAllAOrBFunction() => throw new NotImplementedException();
         public List<TwoToneTable> GetAllTwoToneTable() => throw new NotImplementedException();
         public string GetSupportU3DBVersion() => throw new NotImplementedException();
         public List<CustomerSupport> GetCustomerSupport() => throw new NotImplementedException();
-        public TwoToneFreqSets GetTwoToneFreqSets(string strId, ref string errorMsg) => throw new NotImplementedException();
-        public FiveToneFreqSets GetFiveToneFreqSets(string strId, ref string errorMsg) => throw new NotImplementedException();
-        public void GetFiveToneTable(string strId, out FiveTone fiveTone, out FiveToneRepeaterSetting fiveToneRptSet, ref string errorMsg) => throw new NotImplementedException();
     }
 }

@@ -3,7 +3,6 @@
 
 namespace PelsaVan.BaseData
 {
-    public class RFBandTypeInfo { }
     public class PSysCategoryCode { }
     public class PCategoryCode { }
     public class PSeries { }
@@ -19,12 +18,4 @@ namespace PelsaVan.DataRepository
     public class U4FunctionType { }
     public class FunctionTypeForUser { }
     public class FunctionForUser { }
-}
-
-namespace PelsaVan.SignalingStandard
-{
-    public class TwoToneFreqSets { }
-    public class FiveToneFreqSets { }
-    public class FiveTone { }
-    public class FiveToneRepeaterSetting { }
 }

@@ -10,7 +10,7 @@ namespace PelsaVan.DataRepository
     /// <summary>
     /// Rows to entities and entities to rows: a column and a settable public property of the same
     /// name carry the same value. SQLite hands every value back as text; a bool is kept as 1 or 0; an
-    /// enum is read back from its number or name.
+    /// enum is kept as its number and read back from its number or name.
     /// </summary>
     public partial class SQLiteDataRepository
     {
@@ -86,12 +86,46 @@ namespace PelsaVan.DataRepository
             return ExeNonQuery("begin;" + ReplaceSql(table, items) + "commit;");
         }
 
+        /// <summary>
+        /// "update table set ... where key = ...;" with the settable public properties of item; the
+        /// row is the one whose key column holds the item's property of that name.
+        /// </summary>
+        protected static string UpdateSql(string table, object item, string key)
+        {
+            PropertyInfo[] properties = item.GetType().GetProperties().Where(p => p.CanWrite).ToArray();
+            string[] values = properties.Select(p => p.Name + " = " + SqlValue(p.GetValue(item, null))).ToArray();
+            return string.Format("update {0} set {1} where {2} = {3};", table, string.Join(",", values), key,
+                SqlValue(item.GetType().GetProperty(key).GetValue(item, null)));
+        }
+
+        /// <summary>
+        /// "delete from table;" and an insert of each row of dt with its columns: the table then
+        /// holds these rows only.
+        /// </summary>
+        protected static string ReplaceSql(string table, DataTable dt)
+        {
+            string columns = string.Join(",", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            return "delete from " + table + ";" + string.Concat(dt.Rows.Cast<DataRow>().Select(row => string.Format("insert into {0} ({1}) values ({2});",
+                table, columns, string.Join(",", row.ItemArray.Select(SqlValue).ToArray()))).ToArray());
+        }
+
+        /// <summary>
+        /// The statement of format with each value put in as a SQL literal ('...' with its quotes
+        /// doubled, or NULL), never as raw text: the values are the statement's parameters.
+        /// </summary>
+        protected static string Sql(string format, params object[] values)
+        {
+            return string.Format(format, values.Select(SqlValue).ToArray());
+        }
+
         private static string SqlValue(object value)
         {
-            if (value == null)
+            if (value == null || value is DBNull)
                 return "NULL";
             if (value is bool)
                 return (bool)value ? "1" : "0";
+            if (value is Enum)
+                return Convert.ToInt64(value).ToString(CultureInfo.InvariantCulture);
             return "'" + EscapeSqlText(Convert.ToString(value, CultureInfo.InvariantCulture)) + "'";
         }
     }
