@@ -22,7 +22,7 @@ namespace Tests
     /// The radio settings business of PelsaVan (012), each test on a new profile made from the
     /// template as OrganizationBiz makes it.
     /// </summary>
-    public sealed class PelsaVanBusinessTests : IDisposable
+    public sealed partial class PelsaVanBusinessTests : IDisposable
     {
         private readonly string db = PelsaVanTests.NewProfile(new OrganizationBiz());
 
@@ -191,12 +191,12 @@ namespace Tests
             ChannelAdvInfo adv = new ChannelAdvInfo { ChannelID = channel.ID, FirstProtocol = (int)ProtocolType.DMR, FirstSaType = 1, SecondProtocol = -1 };
             List<Group> groups = biz.GetAllGroups();
             string err = null;
-            Assert.True(biz.NewChannel(channel, adv, new ChannelGroups { channel = channel, groups = groups }, ref err));
+            Assert.True(biz.NewChannel(channel, adv, new ChannelGroups { channel = channel, lstGroup = groups }, ref err));
 
             Assert.Equal(new[] { "Ops", "6" }, new[] { biz.GetEntityByID(channel.ID).Name, biz.GetEntityByID(channel.ID).AudioSquelch.ToString() });
             Assert.Equal(ProtocolType.DMR, (ProtocolType)biz.GetAdvEntityByID(channel.ID).FirstProtocol);
             // The channel's groups, without the all-group.
-            Assert.Equal(new[] { "Group1" }, biz.GetGroupsByChannelID(channel.ID).groups.Select(g => g.GroupName));
+            Assert.Equal(new[] { "Group1" }, biz.GetGroupsByChannelID(channel.ID).lstGroup.Select(g => g.GroupName));
             Assert.Equal(0, biz.GetNumOfMembers("0000000000000001"));
             List<SAType> saTypes = null;
             Assert.Equal(new[] { "DMR", "None" }, biz.GetAllChannelProtocolConst(ref saTypes).Select(t => t.ToString()));
@@ -206,9 +206,9 @@ namespace Tests
 
             channel.Name = "Ops 2";
             adv.FirstProtocol = (int)ProtocolType.TwoTone;
-            Assert.True(biz.UpdateChannel(channel, adv, new ChannelGroups { channel = channel, groups = groups.Take(1).ToList() }, ref err));
+            Assert.True(biz.UpdateChannel(channel, adv, new ChannelGroups { channel = channel, lstGroup = groups.Take(1).ToList() }, ref err));
             Assert.Equal("Ops 2", biz.GetEntityByID(channel.ID).Name);
-            Assert.Empty(biz.GetGroupsByChannelID(channel.ID).groups);
+            Assert.Empty(biz.GetGroupsByChannelID(channel.ID).lstGroup);
             Assert.Empty(biz.GetChannelByChannelFirstSecondProtocol());
             Assert.Equal(0, biz.GetOtherChannelByName("Ops 2", channel.ID).Rows.Count);
             Assert.Equal(1, biz.GetOtherChannelByName("Ops 2", "other").Rows.Count);

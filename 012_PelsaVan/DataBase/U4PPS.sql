@@ -87,7 +87,18 @@ CREATE TABLE tabSingleChannel (
   DefaultPTTGroupID varchar(36)
 );
 CREATE TABLE tabGPSInform (
-  GroupConsoleGroupID varchar(36)
+  ID varchar(64) NOT NULL,
+  Name varchar(14) NOT NULL,
+  ConsoleOnOff integer NOT NULL DEFAULT 0,
+  ConsoleCHID varchar(64),
+  TempConsoleOnOff integer NOT NULL DEFAULT 0,
+  TempConsoleCHID varchar(64),
+  TempConsoleLeaderMemberID varchar(64),
+  TempConsoleTxInv integer NOT NULL DEFAULT 0,
+  GroupConsoleOnOff integer NOT NULL DEFAULT 0,
+  GroupConsoleCHID varchar(64),
+  GroupConsoleGroupID varchar(64),
+  GroupConsoleTxInv integer NOT NULL DEFAULT 0
 );
 CREATE TABLE tabEmergencySetting (
   ContactType integer, -- 0: group

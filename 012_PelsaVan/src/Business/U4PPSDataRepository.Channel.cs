@@ -48,10 +48,10 @@ namespace PelsaVan.Business
         public ChannelGroups GetChannelGroup(string channelID, ref string errorMsg, bool includeAllGroup)
         {
             ChannelGroups channelGroups = new ChannelGroups { channel = GetChannelBasicInfo(channelID, ref errorMsg) };
-            channelGroups.groups = ExcList<Group>(Sql(C_GroupSelect + " where GroupID in (select GroupID from tabChannelGroup where ChannelID = {0});", channelID));
+            channelGroups.lstGroup = ExcList<Group>(Sql(C_GroupSelect + " where GroupID in (select GroupID from tabChannelGroup where ChannelID = {0});", channelID));
             if (!includeAllGroup)
             {
-                channelGroups.groups.RemoveAll(g => g.GroupID == BizConstants.AllGroup_GroupID);
+                channelGroups.lstGroup.RemoveAll(g => g.GroupID == BizConstants.AllGroup_GroupID);
             }
             return channelGroups;
         }
@@ -90,7 +90,7 @@ namespace PelsaVan.Business
         /// </summary>
         public void Insert(ChannelGroups channelGroups)
         {
-            foreach (Group group in channelGroups.groups)
+            foreach (Group group in channelGroups.lstGroup)
             {
                 strSql += Sql("insert into tabChannelGroup (ChannelID, GroupID) values ({0}, {1});", channelGroups.channel.ID, group.GroupID);
             }
@@ -117,6 +117,63 @@ namespace PelsaVan.Business
         public bool DeleteChannelById(string channelID, ref string errorMsg)
         {
             return ExeNonQuery(Sql("begin;delete from tabChannel where ID = {0};delete from tabChannelAdvInfo where ChannelID = {0};delete from tabChannelGroup where ChannelID = {0};commit;", channelID));
+        }
+        #endregion
+
+        #region 频道、组和成员的查询（区域、语音呼叫、GPS 用）
+        public DataTable GetChannelTable(ref string errorMsg)
+        {
+            return ExcDataTable("select * from tabChannel;");
+        }
+
+        /// <summary>
+        /// The channels (ChannelID) that receive the group.
+        /// </summary>
+        public DataTable GetChannelByGroupID(string groupID, ref string errorMsg)
+        {
+            return ExcDataTable(Sql("select ChannelID from tabChannelGroup where GroupID = {0};", groupID));
+        }
+
+        public Group GetGroupByID(string groupID)
+        {
+            return ExcFirst<Group>(Sql(C_GroupSelect + " where GroupID = {0};", groupID));
+        }
+
+        public Group GetGroupByIDNew(string groupID)
+        {
+            return GetGroupByID(groupID);
+        }
+
+        public DataTable GetGroupByID(string groupID, ref string errorMsg)
+        {
+            return ExcDataTable(Sql("select * from tabGroup where GroupID = {0};", groupID));
+        }
+
+        /// <summary>
+        /// The groups the member belongs to.
+        /// </summary>
+        public List<Group> GetGroupListByMemberID(string memberID)
+        {
+            return ExcList<Group>(Sql(C_GroupSelect + " where GroupID in (select GroupID from tabGroupMembers where MemberID = {0});", memberID));
+        }
+
+        public DataTable GetAllConsoleInfo(ref string errorMsg)
+        {
+            return ExcDataTable("select * from tabConsoleSetting;");
+        }
+
+        /// <summary>
+        /// Each leader member (MemberID, MemberName) with a channel (ChannelID) that receives one of
+        /// its groups.
+        /// </summary>
+        public DataTable GetAllLeaderMemberAndChannel()
+        {
+            return ExcDataTable(Sql("select distinct m.MemberID, m.MemberName, c.ChannelID from tabMember_New m, tabGroupMembers g, tabChannelGroup c where m.MemberType = {0} and g.MemberID = m.MemberID and c.GroupID = g.GroupID;", type_Identity.Leader));
+        }
+
+        public List<GPSInform> GetAllGPSInfoList()
+        {
+            return ExcList<GPSInform>("select * from tabGPSInform;");
         }
         #endregion
 

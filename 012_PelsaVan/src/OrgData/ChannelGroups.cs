@@ -9,6 +9,6 @@ namespace PelsaVan.OrgData
     {
         public Channel channel { get; set; }
 
-        public List<Group> groups { get; set; }
+        public List<Group> lstGroup { get; set; }
     }
 }
