@@ -84,6 +84,9 @@ CREATE TABLE tabChannelGroup (
   GroupID varchar(36)
 );
 CREATE TABLE tabSingleChannel (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  ChannelID varchar(36),
   DefaultPTTGroupID varchar(36)
 );
 CREATE TABLE tabGPSInform (
@@ -101,8 +104,16 @@ CREATE TABLE tabGPSInform (
   GroupConsoleTxInv integer NOT NULL DEFAULT 0
 );
 CREATE TABLE tabEmergencySetting (
-  ContactType integer, -- 0: group
-  ContactID varchar(36)
+  ID varchar(36),
+  EmgType integer,
+  ContactType integer, -- 0: group, 1: member
+  ContactID varchar(36),
+  ChannelID varchar(36),
+  ACKTimeLimit integer,
+  ImpoliteRetryTimes integer,
+  PoliteRetryTimes integer,
+  GPSInformInterval integer,
+  HotMicLength integer
 );
 CREATE TABLE tabDeviceType (
   DevTypeID varchar(36),
@@ -480,3 +491,184 @@ CREATE TABLE tabP25TrunkingSite (
   ID integer,
   Name varchar(50)
 );
+-- radio settings: zones and their knob positions (ZoneBiz, ZoneKnobFuncBiz, TDMARepeaterBiz)
+CREATE TABLE tabZone_New (
+  ID varchar(36),
+  ZoneNo integer,
+  Name varchar(50),
+  Note varchar(200)
+);
+-- 16 a zone: knob positions 0 to 15
+CREATE TABLE tabReceivingMode_New (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  SupportedMode integer, -- ReceivingModeType
+  CurrentMode integer,
+  ChannelName varchar(50)
+);
+CREATE TABLE tabMultiChannelScan (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  PriorityScanType integer,
+  FirstPriorityCH varchar(36),
+  DwellTime integer,
+  StayTime integer,
+  SamplingFlag integer,
+  MatchCTCD integer,
+  DelayNTime integer,
+  EnableCarrierOffTime integer,
+  CarrierOffDelayTime integer,
+  PushToListen integer,
+  Privacy integer,
+  ResetMode integer,
+  RecordFlag integer,
+  AlertMode integer
+);
+CREATE TABLE tabAllBandScan (
+  ZoneID varchar(36),
+  KnobIndex integer
+);
+CREATE TABLE tabP25TKnobGroup (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  P25TrunkingID varchar(36), -- T
+  GroupID varchar(36) -- G
+);
+CREATE TABLE tabP25TWSZone (
+  ZoneID varchar(36)
+);
+CREATE TABLE tabZoneKnobFunc (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  GPSInformID varchar(64)
+);
+CREATE TABLE tabSingleConvCHKnob (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  ChannelID varchar(36),
+  ConvFreqID varchar(36),
+  ProtocolSettingID varchar(36),
+  RxSaType integer,
+  RxCTFreq integer,
+  RxCDCodeWord integer,
+  RxCDModSense integer,
+  TxSaType integer,
+  TxCTFreq integer,
+  TxCDCodeWord integer,
+  TxCDModSense integer,
+  RxNAC integer,
+  TxNAC integer,
+  RxColorCode integer,
+  TxColorCode integer,
+  TxPowerLevel integer,
+  AudioSquelch integer,
+  OpenSpeakerLogic integer,
+  DefaultGroupID varchar(36),
+  Emphasis integer,
+  Compander integer,
+  HangTime integer,
+  DispatchCHFlag integer,
+  Encryption integer,
+  RFPerformance integer,
+  PushToListen integer,
+  Privacy integer,
+  SquelchOption integer,
+  VoiceBuffering integer,
+  ResetMode integer,
+  DelayNTime integer,
+  EnableCarrierOffTime integer,
+  CarrierOffDelayTime integer,
+  AlertMode integer,
+  RecordFlag integer,
+  DutyStatus integer,
+  RequestCTCD integer,
+  SignalingSquelch integer,
+  TransmitMode integer
+);
+CREATE TABLE tabAdvancedConvCHKnob (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  ChannelID varchar(36),
+  ConvFreqID varchar(36),
+  ProtocolSettingID varchar(36),
+  DefaultGroupID varchar(36),
+  TxPowerLevel integer,
+  AudioSquelch integer,
+  OpenSpeakerLogic integer,
+  Emphasis integer,
+  Compander integer,
+  HangTime integer,
+  Encryption integer,
+  RFPerformance integer,
+  RxNAC integer,
+  TxNAC integer,
+  RxColorCode integer,
+  TxColorCode integer,
+  VoiceBuffering integer,
+  AlertMode integer
+);
+CREATE TABLE tabP25TrunkingSystemKnob (
+  ZoneID varchar(36),
+  KnobIndex integer,
+  ChannelID varchar(36),
+  P25TrunkingID varchar(36),
+  ProtocolSettingID varchar(36),
+  TxPowerLevel integer,
+  AudioSquelch integer,
+  OpenSpeakerLogic integer,
+  ATGID varchar(36),
+  HangTime integer,
+  RFPerformance integer,
+  PushToListen integer,
+  Privacy integer,
+  PriorityGroup varchar(36),
+  VoiceBuffering integer,
+  AlertMode integer,
+  RecordFlag integer,
+  DutyStatus integer,
+  DispatchCHFlag integer
+);
+CREATE TABLE tabTDMARepeater (
+  AlertThreshold integer,
+  MissingTimes integer,
+  AckWaitTimeOut integer,
+  RRNotifyTimes integer,
+  RRZoneNo varchar(10)
+);
+-- radio settings: voice calls and image messages (VoiceCallBiz); tabEmergencySetting above
+CREATE TABLE tabVoiceCallSetting (
+  SettingID INTEGER NOT NULL Default 1,
+  CallTimeLimit INTEGER NOT NULL Default 30,
+  PenaltyTime INTEGER NOT NULL Default 30,
+  HangTime INTEGER NOT NULL Default 5,
+  DetectCHFree INTEGER NOT NULL Default 30,
+  SideTone INTEGER NOT NULL Default 0,
+  AutoMute INTEGER NOT NULL Default 1,
+  Emphasis INTEGER NOT NULL Default 0,
+  Compander INTEGER NOT NULL Default 0,
+  WisperOnOff INTEGER NOT NULL Default 0,
+  EchoCannelOnOff INTEGER NOT NULL Default 0,
+  NPPOnOff INTEGER NOT NULL Default 0,
+  CallTimeLimitOption integer,
+  UserDefineCallTimeLimit integer,
+  CallTimeLimitChangeTime integer,
+  LeaderImpolite integer,
+  CallBackTime integer
+);
+CREATE TABLE tabImageMessage (
+  ID varchar(36),
+  MaxVoiceNoteLen integer,
+  MaxTextNoteLen integer,
+  SplitTime integer,
+  SplitRestTime integer,
+  EnableAutoResendReq integer,
+  CheckResendReqIntv integer,
+  ResendDataCount integer,
+  HdphotoPercentForShow integer,
+  AutoResendReqCount integer,
+  ResendReqIntv integer,
+  AvailableTime integer,
+  ShowPercent integer
+);
+-- the values of VoiceCallBiz.GetDefaultImageMessage
+INSERT INTO tabImageMessage VALUES ('1', 10, 120, 10, 5, 1, 120, 3, 90, 3, 80, 86400, 0);

@@ -308,7 +308,7 @@ namespace PelsaVan.Business
                 switch (memberAddress.Protocoltype)
                 {
                     case ProtocolType.TwoTone:
-                        GroupAddress groupAddress1 = groupAddressList.Find(g => g.Protocoltype == PelsaVan.SignalingStandard.ProtocolType.TwoTone && g.Address == memberAddress.Address);
+                        GroupAddress groupAddress1 = groupAddressList.Find(g => g.Protocoltype == ProtocolType.TwoTone && g.Address == memberAddress.Address);
                         if (groupAddress1 != null)
                         {
                             sameAddressList.Add(memberAddress.Address);
@@ -316,7 +316,7 @@ namespace PelsaVan.Business
                         }
                         break;
                     case ProtocolType.FiveSixTone:
-                        GroupAddress groupAddress2 = groupAddressList.Find(g => g.Protocoltype == PelsaVan.SignalingStandard.ProtocolType.FiveSixTone && g.Address == memberAddress.Address);
+                        GroupAddress groupAddress2 = groupAddressList.Find(g => g.Protocoltype == ProtocolType.FiveSixTone && g.Address == memberAddress.Address);
                         if (groupAddress2 != null)
                         {
                             sameAddressList.Add(memberAddress.Address);
@@ -347,7 +347,7 @@ namespace PelsaVan.Business
                 switch (consoleAddress.Protocoltype)
                 {
                     case ProtocolType.TwoTone:
-                        GroupAddress groupAddress1 = groupAddressList.Find(g => g.Protocoltype == PelsaVan.SignalingStandard.ProtocolType.TwoTone && g.Address == consoleAddress.Address);
+                        GroupAddress groupAddress1 = groupAddressList.Find(g => g.Protocoltype == ProtocolType.TwoTone && g.Address == consoleAddress.Address);
                         if (groupAddress1 != null)
                         {
                             sameAddressList.Add(consoleAddress.Address);
@@ -355,7 +355,7 @@ namespace PelsaVan.Business
                         }
                         break;
                     case ProtocolType.FiveSixTone:
-                        GroupAddress groupAddress2 = groupAddressList.Find(g => g.Protocoltype == PelsaVan.SignalingStandard.ProtocolType.FiveSixTone && g.Address == consoleAddress.Address);
+                        GroupAddress groupAddress2 = groupAddressList.Find(g => g.Protocoltype == ProtocolType.FiveSixTone && g.Address == consoleAddress.Address);
                         if (groupAddress2 != null)
                         {
                             sameAddressList.Add(consoleAddress.Address);
