@@ -2,6 +2,7 @@
 # ./build.sh test   installs what this machine lacks, builds every part and the stand-ins, runs all tests
 # ./build.sh build  the same without the tests
 # ./build.sh start [FOLDER]  builds, then starts the program with the pager stand-in serving FOLDER
+# ./build.sh web [PORT]  builds, then serves the example page of the web user controls on 127.0.0.1:PORT
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$(pwd)
@@ -62,9 +63,16 @@ start() {
     if [ -n "${DISPLAY:-}" ]; then mono U4PPS.exe; else xvfb-run -a mono U4PPS.exe; fi
 }
 
+# The example application of the web user controls (bin/web, made by the build from
+# 003_WebAppNewUserControl) on 127.0.0.1, served by the ASP.NET stand-in host stubs/aspnet.
+web() {
+    exec mono bin/aspnet.exe bin/web ${1:+"$1"}
+}
+
 case "${1:-test}" in
     build) install; build ;;
     test) install; build; run_tests ;;
     start) install; build; start "${2:-}" ;;
-    *) echo "usage: $0 [build|test|start [FOLDER]]" >&2; exit 2 ;;
+    web) install; build; web "${2:-}" ;;
+    *) echo "usage: $0 [build|test|start [FOLDER]|web [PORT]]" >&2; exit 2 ;;
 esac

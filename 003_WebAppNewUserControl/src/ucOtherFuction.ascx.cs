@@ -24,7 +24,7 @@ namespace WebApp.NewUserControl
         /// Shared by the labels, headers and enum lookups below; every lookup here calls ToString
         /// on the result, so a missing resource key throws instead of showing blank text.
         /// </summary>
-        ResourceManager resServiceFuncSetting = new ResourceManager(typeof(View.CreateOrganize.frmServiceFuncSetting));
+        ResourceManager resServiceFuncSetting = new ResourceManager(typeof(global::View.CreateOrganize.frmServiceFuncSetting));
 
         protected void Page_Load(object sender, EventArgs e)
         {

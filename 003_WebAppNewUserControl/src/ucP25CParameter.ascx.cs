@@ -30,7 +30,7 @@ namespace WebApp.NewUserControl
         {
             // Labels come from the protocol setting form's resources; dbPath is not used, so
             // GetP25 reads whatever database is currently configured.
-            ResourceManager resProtocolParameterSetting = new ResourceManager(typeof(View.CreateOrgDbFile.ProtocolParameterSetting));
+            ResourceManager resProtocolParameterSetting = new ResourceManager(typeof(global::View.CreateOrgDbFile.ProtocolParameterSetting));
             ProtocolBiz protocolBiz = new ProtocolBiz();
             P25 p25 = protocolBiz.GetP25(protocolSettingID);
             // GetP25 is not checked for null, so an unknown protocolSettingID throws here.

@@ -29,7 +29,7 @@ namespace WebApp.NewUserControl
         public void BindControl(string dbPath, string protocolSettingID)
         {
             // dbPath is not used; GetP25T reads from whatever database is currently configured.
-            ResourceManager resProtocolParameterSetting = new ResourceManager(typeof(View.CreateOrgDbFile.ProtocolParameterSetting));
+            ResourceManager resProtocolParameterSetting = new ResourceManager(typeof(global::View.CreateOrgDbFile.ProtocolParameterSetting));
             ProtocolBiz protocolBiz = new ProtocolBiz();
             P25T p25t = protocolBiz.GetP25T(protocolSettingID);
             // No null check on p25t, so an unknown protocolSettingID throws here.

@@ -2116,9 +2116,33 @@ namespace RenleVik.Properties {
             }
         }
         
+        public static string U4PPS_Step_F {
+            get {
+                return ResourceManager.GetString("U4PPS_Step_F", resourceCulture);
+            }
+        }
+        
         public static string U4PPS_Step_Fun {
             get {
                 return ResourceManager.GetString("U4PPS_Step_Fun", resourceCulture);
+            }
+        }
+        
+        public static string U4PPS_Step_G {
+            get {
+                return ResourceManager.GetString("U4PPS_Step_G", resourceCulture);
+            }
+        }
+        
+        public static string U4PPS_Step_H {
+            get {
+                return ResourceManager.GetString("U4PPS_Step_H", resourceCulture);
+            }
+        }
+        
+        public static string U4PPS_Step_I {
+            get {
+                return ResourceManager.GetString("U4PPS_Step_I", resourceCulture);
             }
         }
         
