@@ -130,7 +130,7 @@ namespace WebApp.NewUserControl
                         gpsInformMem.ChannelID = "";
                     }
                     //Zone
-                    Zone zone = zoneBiz.GetZoneById(zoneId, out errMsg);
+                    Zone zone = zoneBiz.GetZoneById(zoneId, ref errMsg);
                     if (zone != null)
                     {
                         // The zone label reuses the channel's knob index, e.g. "Z3 /  North" for
