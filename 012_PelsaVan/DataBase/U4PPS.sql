@@ -480,3 +480,140 @@ CREATE TABLE tabP25TrunkingSite (
   ID integer,
   Name varchar(50)
 );
+-- radio settings: device settings, GSM/GPRS, function selection (DevParamSettingBiz, GsmGprsBiz, FunSelectBiz)
+CREATE TABLE tabDeviceOnOff (
+  DeviceID INTEGER NOT NULL,
+  OnOff INTEGER NOT NULL DEFAULT 0
+);
+INSERT INTO tabDeviceOnOff VALUES ('1', '0');
+INSERT INTO tabDeviceOnOff VALUES ('2', '0');
+INSERT INTO tabDeviceOnOff VALUES ('3', '0');
+CREATE TABLE tabGPSEngineSetting (
+  SaveGPSInterval INTEGER NOT NULL,
+  SaveGPSDistance INTEGER NOT NULL DEFAULT 0,
+  LostMonitor INTEGER NOT NULL DEFAULT 0,
+  MonitorInterval INTEGER NOT NULL DEFAULT 1
+);
+INSERT INTO tabGPSEngineSetting VALUES ('60', '0', '0', '1');
+CREATE TABLE tabManDownSetting (
+  ID varchar(36),
+  TiltOnOff integer,
+  TiltLevel integer,
+  TiltDuration integer,
+  TilePreAlertTime integer,
+  StillOnOff integer,
+  StillDuration integer,
+  StillPreAlertTime integer,
+  FreeFallOnOff integer,
+  FreeFallDuration integer,
+  FreeFallPreAlertTime integer
+);
+CREATE TABLE tabBackLightModeSettings (
+  ID integer,
+  Mode integer,
+  BrightLevel integer,
+  Brightness integer
+);
+CREATE TABLE tabBackLightSettings (
+  Id integer,
+  DefaultTime integer,
+  ModeInGPSDisplay integer,
+  ModeInScan integer,
+  ModeInEditTextMsg integer,
+  TimeInEditTextMsg integer,
+  TimeInGPSDisplay integer,
+  TimeInScan integer
+);
+CREATE TABLE tabCapturePhotoSettings (
+  CameraId integer,
+  OpticalZoom integer,
+  ShuttleMode integer,
+  ExposeTriger integer,
+  ISO integer,
+  Aperture integer,
+  ResolutionX integer,
+  ResolutionY integer,
+  DigitalZoom integer,
+  WhiteBalance integer,
+  Saturation integer,
+  Contract integer,
+  Denoise integer,
+  Sharpness integer,
+  ColorExpress integer,
+  BitFormat integer,
+  FrameRate integer,
+  Brightness integer
+);
+CREATE TABLE tabMakePhoto (
+  PhotoFormat integer,
+  ResolutionX integer,
+  ResolutionY integer,
+  PreResolutionX integer,
+  PreResolutionY integer,
+  ColorBit integer,
+  ZipParameter integer,
+  PreZipParameter integer
+);
+CREATE TABLE tabAudioToneSetting (
+  ToneType integer,
+  ToneVolume integer
+);
+CREATE TABLE tabFuncClassToneVolume (
+  FuncClass integer,
+  Type integer,
+  Volume integer
+);
+CREATE TABLE tabFixAlertToneSetting (
+  ID integer
+);
+CREATE TABLE tabDSPEngineerParam (
+  ID integer,
+  Value integer
+);
+CREATE TABLE tabDSPEngineerSetting (
+  Enable integer
+);
+CREATE TABLE tabLEDSetting (
+  LedOnOff integer
+);
+CREATE TABLE tabFuncLEDSettings (
+  funId integer,
+  period integer,
+  percent integer,
+  cycle integer,
+  interval integer,
+  count integer
+);
+CREATE TABLE tabDebugEntry (
+  ID integer,
+  Enable integer
+);
+CREATE TABLE tabScreenTimeout (
+  DefaultTime integer
+);
+CREATE TABLE tabGsmFunctionSetting (
+  ID integer
+);
+CREATE TABLE tabGsmStatusAckSetting (
+  ID integer
+);
+CREATE TABLE tabGprsFunctionSetting (
+  ID integer
+);
+CREATE TABLE tabGprsReceiveSetting (
+  ID integer
+);
+CREATE TABLE tabExternalHWSetting (
+  ID integer
+);
+CREATE TABLE tabExternalSWSetting (
+  ID integer
+);
+CREATE TABLE tabExternalSystem (
+  ID integer
+);
+CREATE TABLE tabCustomizedFunctionList (
+  MemberID varchar(36),
+  FunctionID integer,
+  Enable integer
+);

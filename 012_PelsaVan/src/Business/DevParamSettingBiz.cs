@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PelsaVan.OrgData;
 using PelsaVan.FilePath;
 using RenleVik;
-using Commraldafen;
 using ValnoLia.U3.SQLite;
 
 namespace PelsaVan.Business

@@ -2,19 +2,12 @@ using System;
 using System.Collections.Generic;
 using PelsaVan.ZoneData;
 using PelsaVan.BusinessData;
-using PelsaVan.ButtonData;
-using PelsaVan.Utility.XmlParser;
 using PelsaVan.FilePath;
-using Raldafen.HWConfigParser;
-using PelsaVan.Utility;
-using PPSLog;
 using ValnoLia.U3.SQLite;
 using System.Xml.Serialization;
-using Commraldafen;
 using RenleVik;
 using PelsaVan.OrgData;
 using PelsaVan.DataRepository;
-using PelsaVan.ZoneOperation;
 
 namespace PelsaVan.Business
 {

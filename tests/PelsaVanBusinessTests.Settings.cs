@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Linq;
+using PelsaVan.Business;
+using PelsaVan.OrgData;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Device settings, GSM/GPRS, function selection, consoles, artillery and GPS settings.
+    /// </summary>
+    public sealed partial class PelsaVanBusinessTests
+    {
+        [Fact]
+        public void DevParamSetting_TheSeededDeviceRowsComeBack_AndAChangeIsReadBack()
+        {
+            DevParamSettingBiz biz = new DevParamSettingBiz();
+            List<DeviceOnOff> devices = biz.GetDeviceOnOffList();
+            Assert.Equal(new[] { "1:0", "2:0", "3:0" }, devices.Select(d => d.DeviceId + ":" + d.OnOff));
+            devices[1].OnOff = 1;
+            string err = null;
+            Assert.True(biz.UpdateDeviceOnOffList(devices, ref err));
+            Assert.Equal(new[] { "1:0", "2:1", "3:0" }, biz.GetDeviceOnOffList().Select(d => d.DeviceId + ":" + d.OnOff));
+
+            GPSEngineSetting gps = biz.GetGpsEngineSetting();
+            Assert.Equal(new[] { 60, 1 }, new[] { gps.SaveGpsInterval, gps.MonitorInterval });
+            gps.SaveGpsInterval = 30;
+            Assert.True(biz.UpdateGpsEngineSetting(gps, ref err));
+            Assert.Equal(30, biz.GetGpsEngineSetting().SaveGpsInterval);
+        }
+
+        [Fact]
+        public void GsmGprs_SettingsAreSavedAndReadBack()
+        {
+            GsmGprsBiz biz = new GsmGprsBiz();
+            Assert.Null(biz.GetGsmFunctionSetting());
+            Assert.True(biz.SaveGsmFunctionSetting(new GsmFunctionSetting { ID = 1 }));
+            Assert.True(biz.SaveGsmStatusAckSetting(new GsmStatusAckSetting { ID = 2 }));
+            Assert.True(biz.SaveGprsFunctionSetting(new GprsFunctionSetting { ID = 3 }));
+            Assert.True(biz.SaveGprsReceiveSetting(new GprsReceiveSetting { ID = 4 }));
+            Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { biz.GetGsmFunctionSetting().ID, biz.GetGsmStatusAckSetting().ID, biz.GetGprsFunctionSetting().ID, biz.GetGprsReceiveSetting().ID });
+        }
+
+        [Fact]
+        public void FunSelect_ExternalHardwareSoftwareAndSystemAreSavedAndReadBack()
+        {
+            FunSelectBiz biz = new FunSelectBiz();
+            string err = null;
+            Assert.True(biz.Update(new ExternalHWSetting { ID = 1 }, ref err));
+            Assert.True(biz.Update(new ExternalSWSetting { ID = 2 }, ref err));
+            Assert.True(biz.Update(new ExternalSystem { ID = 3 }, ref err));
+            Assert.True(biz.Update(new ExternalSystem { ID = 4 }, ref err));
+            Assert.Equal(new[] { 1, 2, 4 }, new[] { biz.GetHWSettingEntity().ID, biz.GetSWSettingEntity().ID, biz.GetSystemSettingEntity().ID });
+        }
+    }
+}
