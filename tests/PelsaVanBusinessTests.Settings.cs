@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PelsaVan.Business;
 using PelsaVan.OrgData;
+using PelsaVan.SignalingStandard;
 using Xunit;
 
 namespace Tests
@@ -51,6 +52,49 @@ namespace Tests
             Assert.True(biz.Update(new ExternalSystem { ID = 3 }, ref err));
             Assert.True(biz.Update(new ExternalSystem { ID = 4 }, ref err));
             Assert.Equal(new[] { 1, 2, 4 }, new[] { biz.GetHWSettingEntity().ID, biz.GetSWSettingEntity().ID, biz.GetSystemSettingEntity().ID });
+        }
+
+        [Fact]
+        public void Console_AddressesAreAddedListedAndDeleted_WithoutTheCsqOne()
+        {
+            ConsoleBiz biz = new ConsoleBiz();
+            string err = null;
+            Assert.True(biz.SaveConsoleAddress(new List<ConsoleAddress> { new ConsoleAddress { Protocoltype = ProtocolType.DMR, Address = "100" }, new ConsoleAddress { Protocoltype = ProtocolType.CSQ, Address = "200" } }, ref err));
+            Assert.Equal("DMR:100", biz.GetAllConsoleAddress().Select(a => a.Protocoltype + ":" + a.Address).Single());
+            Assert.True(biz.SaveConsoleAddress(new List<ConsoleAddress>(), ref err));
+            Assert.Empty(biz.GetAllConsoleAddress());
+        }
+
+        [Fact]
+        public void Console_NumberIsTakenByAConsoleOrByARadio()
+        {
+            ConsoleBiz biz = new ConsoleBiz();
+            string err = null;
+            ConsoleSettingParam console = new ConsoleSettingParam { ID = "c1", ConsoleNo = "007" };
+            Assert.True(biz.Save(console, OpCode.New, ref err));
+            Assert.True(biz.IsExistSameConsoleNo(new ConsoleSettingParam { ConsoleNo = "7" }));
+            console.ConsoleNo = "8";
+            Assert.True(biz.Save(console, OpCode.Edit, ref err));
+            Assert.False(biz.IsExistSameConsoleNo(new ConsoleSettingParam { ConsoleNo = "7" }));
+            Assert.Equal("8", biz.GetAllConsoleList().Single().ConsoleNo);
+            Assert.True(biz.Delete(console, ref err));
+            Assert.Empty(biz.GetAllConsoleList());
+
+            Assert.False(biz.IsExistSameRadioNo(new ConsoleSettingParam { ConsoleNo = "12" }));
+            Repository.ExeNonQuery("insert into tabDeviceMember values ('012', 'a1', 't1', 'm1', '');");
+            Assert.True(biz.IsExistSameRadioNo(new ConsoleSettingParam { ConsoleNo = "12" }));
+        }
+
+        [Fact]
+        public void Artillery_ParametersAreSavedReadBackAndDeleted()
+        {
+            ArtilleryBiz biz = new ArtilleryBiz();
+            string err = null;
+            Assert.True(biz.SaveArtilleryParam(new ArtilleryParam { ID = "a1" }, OpCode.New, ref err));
+            Assert.True(biz.SaveArtilleryParam(new ArtilleryParam { ID = "a2" }, OpCode.New, ref err));
+            Assert.Equal("a2", biz.GetArtilleryById("a2", ref err).ID);
+            Assert.True(biz.Delete("a1", ref err));
+            Assert.Equal(new[] { "a2" }, biz.GetAllArtillery(ref err).Select(a => a.ID));
         }
     }
 }

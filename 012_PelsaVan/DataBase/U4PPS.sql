@@ -118,6 +118,7 @@ CREATE TABLE tabDeviceMember (
   Msn varchar(50)
 );
 CREATE TABLE tabConsoleSetting (
+  ID varchar(36),
   ConsoleNo varchar(10)
 );
 CREATE TABLE tabACKSetting (
@@ -616,4 +617,12 @@ CREATE TABLE tabCustomizedFunctionList (
   MemberID varchar(36),
   FunctionID integer,
   Enable integer
+);
+-- radio settings: console addresses and artillery parameters (ConsoleBiz, ArtilleryBiz)
+CREATE TABLE tabConsoleAddress (
+  Protocoltype integer, -- ProtocolType,
+  Address varchar(50)
+);
+CREATE TABLE tabArtilleryParam (
+  ID varchar(36)
 );

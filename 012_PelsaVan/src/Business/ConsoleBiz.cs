@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RM.Commraldafen.BaseData;
 using PelsaVan.FilePath;
 using PelsaVan.OrgData;
 using PelsaVan.SignalingStandard;
