@@ -52,7 +52,8 @@ CREATE TABLE tabMemberAddress (
   AlertRing varchar(50)
 );
 CREATE TABLE tabMemberOTAPwd (
-  MemberID varchar(36)
+  MemberID varchar(36),
+  Password varchar(36)
 );
 CREATE TABLE tabCustomizedFunctionMember (
   MemberID varchar(36)
@@ -625,4 +626,118 @@ CREATE TABLE tabConsoleAddress (
 );
 CREATE TABLE tabArtilleryParam (
   ID varchar(36)
+);
+-- radio settings: GPS informs, location display, screens, formats and OTA (GpsInformBiz)
+CREATE TABLE tabGPSInformSetting (
+  IntervalForInform integer,
+  listAllFlag integer
+);
+CREATE TABLE tabGPSInformTarget (
+  ChannelID varchar(36),
+  ContactType integer,
+  ContactID varchar(36),
+  OnOff integer
+);
+CREATE TABLE tabGPSLocationDisplaySetting (
+  ID integer
+);
+CREATE TABLE tabGPSLocationDisplayWhiteList (
+  ID varchar(36)
+);
+CREATE TABLE tabHomeScreen (
+  ID integer
+);
+CREATE TABLE tabDetailScreenItem (
+  Style integer,
+  RecvMode integer,
+  Item integer,
+  ItemIndex integer,
+  ContentColor integer,
+  FontSize integer,
+  BackgroundColor integer,
+  LineHeight integer,
+  Alignment integer
+);
+CREATE TABLE tabDisplayFormatSetting (
+  FreqVisible integer,
+  MenuUIType integer,
+  GPSShowType integer,
+  AlertToneOnOff integer,
+  AlertToneInterval integer
+);
+CREATE TABLE tabUINumberFormat (
+  CallIdShowType integer,
+  SysIdShowType integer
+);
+CREATE TABLE tabDateTimeSetting (
+  date_format INT NOT NULL, -- MMDDYYYY = 0, DDMMYYYY = 1, YYYYMMDD = 2
+  hour_format INT NOT NULL  -- 12 Hours = 0, 24 Hours = 1
+);
+INSERT INTO tabDateTimeSetting VALUES (1, 1);
+CREATE TABLE tabRecvBackgroundColor (
+  ID integer
+);
+CREATE TABLE tabOutRangeSetting (
+  outRangeCheckTimer integer,
+  inRangeCheckTime integer,
+  AlertRepeatedly integer,
+  AlertDuration integer,
+  AlertInterval integer,
+  InOutRangeAlert integer
+);
+CREATE TABLE tabRingModeSettingPPS (
+  id INTEGER PRIMARY KEY UNIQUE,
+  isOn INTEGER NOT NULL DEFAULT '0',
+  mode INTEGER NOT NULL DEFAULT '0',
+  time INTEGER NOT NULL DEFAULT '2',
+  IntervalTime INTEGER NOT NULL DEFAULT '1',
+  IsVibInterval INTEGER NOT NULL DEFAULT '0',
+  VibIntervalOnTime INTEGER NOT NULL DEFAULT '1',
+  VibIntervalOffTime INTEGER NOT NULL DEFAULT '1',
+  isVoiceStartStopRing INTEGER NOT NULL DEFAULT '0',
+  TwoToneAlertType SMALLINT NOT NULL DEFAULT '0', -- 0 - By Tone, 1 - By Length
+  TwoToneAlertDuration INTEGER NOT NULL DEFAULT '3000', -- 1000 ~ 4000 msec
+  FiveToneMdcAlertDuration INTEGER NOT NULL DEFAULT '1000', -- 500, 1000, 1500, 2000 msec
+  DigitalAlertDuration INTEGER NOT NULL DEFAULT '2000' -- 1000 ~ 4000 msec
+);
+CREATE TABLE tabReminderAlertSetting (
+  ReminderAlertOption integer,
+  ReminderAlertInterval integer,
+  ReminderAlertTimeout integer,
+  ReminderAlertDuration integer
+);
+CREATE TABLE tabDutyStatusSetting (
+  DefaultDutyStatus integer,
+  DutyCycle integer,
+  StartTimeHr integer,
+  StartTimeMin integer,
+  EndTimeHr integer,
+  EndTimeMin integer,
+  OffDutyRecordFlag integer
+);
+CREATE TABLE tabFunctionAlertTone (
+  ID integer
+);
+CREATE TABLE tabVoiceStorageSetting (
+  ID integer
+);
+CREATE TABLE tabKeypadLockSetting (
+  AutoKeypadLock integer
+);
+CREATE TABLE tabSpecialKeyActionTime (
+  KeyCode integer,
+  KeyName varchar(50),
+  ActionTime integer
+);
+CREATE TABLE tabOTAPwd (
+  Password varchar(36)
+);
+CREATE TABLE tabOTAChannel (
+  OTACH varchar(36)
+);
+CREATE TABLE tabRemoteMonitor (
+  SettingID integer,
+  MonitorTime integer,
+  AutoRecord integer,
+  IsSilence integer
 );
