@@ -52,7 +52,8 @@ CREATE TABLE tabMemberAddress (
   AlertRing varchar(50)
 );
 CREATE TABLE tabMemberOTAPwd (
-  MemberID varchar(36)
+  MemberID varchar(36),
+  Password varchar(36)
 );
 CREATE TABLE tabCustomizedFunctionMember (
   MemberID varchar(36)
@@ -129,6 +130,7 @@ CREATE TABLE tabDeviceMember (
   Msn varchar(50)
 );
 CREATE TABLE tabConsoleSetting (
+  ID varchar(36),
   ConsoleNo varchar(10)
 );
 CREATE TABLE tabACKSetting (
@@ -672,3 +674,262 @@ CREATE TABLE tabImageMessage (
 );
 -- the values of VoiceCallBiz.GetDefaultImageMessage
 INSERT INTO tabImageMessage VALUES ('1', 10, 120, 10, 5, 1, 120, 3, 90, 3, 80, 86400, 0);
+-- radio settings: device settings, GSM/GPRS, function selection (DevParamSettingBiz, GsmGprsBiz, FunSelectBiz)
+CREATE TABLE tabDeviceOnOff (
+  DeviceID INTEGER NOT NULL,
+  OnOff INTEGER NOT NULL DEFAULT 0
+);
+INSERT INTO tabDeviceOnOff VALUES ('1', '0');
+INSERT INTO tabDeviceOnOff VALUES ('2', '0');
+INSERT INTO tabDeviceOnOff VALUES ('3', '0');
+CREATE TABLE tabGPSEngineSetting (
+  SaveGPSInterval INTEGER NOT NULL,
+  SaveGPSDistance INTEGER NOT NULL DEFAULT 0,
+  LostMonitor INTEGER NOT NULL DEFAULT 0,
+  MonitorInterval INTEGER NOT NULL DEFAULT 1
+);
+INSERT INTO tabGPSEngineSetting VALUES ('60', '0', '0', '1');
+CREATE TABLE tabManDownSetting (
+  ID varchar(36),
+  TiltOnOff integer,
+  TiltLevel integer,
+  TiltDuration integer,
+  TilePreAlertTime integer,
+  StillOnOff integer,
+  StillDuration integer,
+  StillPreAlertTime integer,
+  FreeFallOnOff integer,
+  FreeFallDuration integer,
+  FreeFallPreAlertTime integer
+);
+CREATE TABLE tabBackLightModeSettings (
+  ID integer,
+  Mode integer,
+  BrightLevel integer,
+  Brightness integer
+);
+CREATE TABLE tabBackLightSettings (
+  Id integer,
+  DefaultTime integer,
+  ModeInGPSDisplay integer,
+  ModeInScan integer,
+  ModeInEditTextMsg integer,
+  TimeInEditTextMsg integer,
+  TimeInGPSDisplay integer,
+  TimeInScan integer
+);
+CREATE TABLE tabCapturePhotoSettings (
+  CameraId integer,
+  OpticalZoom integer,
+  ShuttleMode integer,
+  ExposeTriger integer,
+  ISO integer,
+  Aperture integer,
+  ResolutionX integer,
+  ResolutionY integer,
+  DigitalZoom integer,
+  WhiteBalance integer,
+  Saturation integer,
+  Contract integer,
+  Denoise integer,
+  Sharpness integer,
+  ColorExpress integer,
+  BitFormat integer,
+  FrameRate integer,
+  Brightness integer
+);
+CREATE TABLE tabMakePhoto (
+  PhotoFormat integer,
+  ResolutionX integer,
+  ResolutionY integer,
+  PreResolutionX integer,
+  PreResolutionY integer,
+  ColorBit integer,
+  ZipParameter integer,
+  PreZipParameter integer
+);
+CREATE TABLE tabAudioToneSetting (
+  ToneType integer,
+  ToneVolume integer
+);
+CREATE TABLE tabFuncClassToneVolume (
+  FuncClass integer,
+  Type integer,
+  Volume integer
+);
+CREATE TABLE tabFixAlertToneSetting (
+  ID integer
+);
+CREATE TABLE tabDSPEngineerParam (
+  ID integer,
+  Value integer
+);
+CREATE TABLE tabDSPEngineerSetting (
+  Enable integer
+);
+CREATE TABLE tabLEDSetting (
+  LedOnOff integer
+);
+CREATE TABLE tabFuncLEDSettings (
+  funId integer,
+  period integer,
+  percent integer,
+  cycle integer,
+  interval integer,
+  count integer
+);
+CREATE TABLE tabDebugEntry (
+  ID integer,
+  Enable integer
+);
+CREATE TABLE tabScreenTimeout (
+  DefaultTime integer
+);
+CREATE TABLE tabGsmFunctionSetting (
+  ID integer
+);
+CREATE TABLE tabGsmStatusAckSetting (
+  ID integer
+);
+CREATE TABLE tabGprsFunctionSetting (
+  ID integer
+);
+CREATE TABLE tabGprsReceiveSetting (
+  ID integer
+);
+CREATE TABLE tabExternalHWSetting (
+  ID integer
+);
+CREATE TABLE tabExternalSWSetting (
+  ID integer
+);
+CREATE TABLE tabExternalSystem (
+  ID integer
+);
+CREATE TABLE tabCustomizedFunctionList (
+  MemberID varchar(36),
+  FunctionID integer,
+  Enable integer
+);
+-- radio settings: console addresses and artillery parameters (ConsoleBiz, ArtilleryBiz)
+CREATE TABLE tabConsoleAddress (
+  Protocoltype integer, -- ProtocolType,
+  Address varchar(50)
+);
+CREATE TABLE tabArtilleryParam (
+  ID varchar(36)
+);
+-- radio settings: GPS informs, location display, screens, formats and OTA (GpsInformBiz)
+CREATE TABLE tabGPSInformSetting (
+  IntervalForInform integer,
+  listAllFlag integer
+);
+CREATE TABLE tabGPSInformTarget (
+  ChannelID varchar(36),
+  ContactType integer,
+  ContactID varchar(36),
+  OnOff integer
+);
+CREATE TABLE tabGPSLocationDisplaySetting (
+  ID integer
+);
+CREATE TABLE tabGPSLocationDisplayWhiteList (
+  ID varchar(36)
+);
+CREATE TABLE tabHomeScreen (
+  ID integer
+);
+CREATE TABLE tabDetailScreenItem (
+  Style integer,
+  RecvMode integer,
+  Item integer,
+  ItemIndex integer,
+  ContentColor integer,
+  FontSize integer,
+  BackgroundColor integer,
+  LineHeight integer,
+  Alignment integer
+);
+CREATE TABLE tabDisplayFormatSetting (
+  FreqVisible integer,
+  MenuUIType integer,
+  GPSShowType integer,
+  AlertToneOnOff integer,
+  AlertToneInterval integer
+);
+CREATE TABLE tabUINumberFormat (
+  CallIdShowType integer,
+  SysIdShowType integer
+);
+CREATE TABLE tabDateTimeSetting (
+  date_format INT NOT NULL, -- MMDDYYYY = 0, DDMMYYYY = 1, YYYYMMDD = 2
+  hour_format INT NOT NULL  -- 12 Hours = 0, 24 Hours = 1
+);
+INSERT INTO tabDateTimeSetting VALUES (1, 1);
+CREATE TABLE tabRecvBackgroundColor (
+  ID integer
+);
+CREATE TABLE tabOutRangeSetting (
+  outRangeCheckTimer integer,
+  inRangeCheckTime integer,
+  AlertRepeatedly integer,
+  AlertDuration integer,
+  AlertInterval integer,
+  InOutRangeAlert integer
+);
+CREATE TABLE tabRingModeSettingPPS (
+  id INTEGER PRIMARY KEY UNIQUE,
+  isOn INTEGER NOT NULL DEFAULT '0',
+  mode INTEGER NOT NULL DEFAULT '0',
+  time INTEGER NOT NULL DEFAULT '2',
+  IntervalTime INTEGER NOT NULL DEFAULT '1',
+  IsVibInterval INTEGER NOT NULL DEFAULT '0',
+  VibIntervalOnTime INTEGER NOT NULL DEFAULT '1',
+  VibIntervalOffTime INTEGER NOT NULL DEFAULT '1',
+  isVoiceStartStopRing INTEGER NOT NULL DEFAULT '0',
+  TwoToneAlertType SMALLINT NOT NULL DEFAULT '0', -- 0 - By Tone, 1 - By Length
+  TwoToneAlertDuration INTEGER NOT NULL DEFAULT '3000', -- 1000 ~ 4000 msec
+  FiveToneMdcAlertDuration INTEGER NOT NULL DEFAULT '1000', -- 500, 1000, 1500, 2000 msec
+  DigitalAlertDuration INTEGER NOT NULL DEFAULT '2000' -- 1000 ~ 4000 msec
+);
+CREATE TABLE tabReminderAlertSetting (
+  ReminderAlertOption integer,
+  ReminderAlertInterval integer,
+  ReminderAlertTimeout integer,
+  ReminderAlertDuration integer
+);
+CREATE TABLE tabDutyStatusSetting (
+  DefaultDutyStatus integer,
+  DutyCycle integer,
+  StartTimeHr integer,
+  StartTimeMin integer,
+  EndTimeHr integer,
+  EndTimeMin integer,
+  OffDutyRecordFlag integer
+);
+CREATE TABLE tabFunctionAlertTone (
+  ID integer
+);
+CREATE TABLE tabVoiceStorageSetting (
+  ID integer
+);
+CREATE TABLE tabKeypadLockSetting (
+  AutoKeypadLock integer
+);
+CREATE TABLE tabSpecialKeyActionTime (
+  KeyCode integer,
+  KeyName varchar(50),
+  ActionTime integer
+);
+CREATE TABLE tabOTAPwd (
+  Password varchar(36)
+);
+CREATE TABLE tabOTAChannel (
+  OTACH varchar(36)
+);
+CREATE TABLE tabRemoteMonitor (
+  SettingID integer,
+  MonitorTime integer,
+  AutoRecord integer,
+  IsSilence integer
+);
