@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using RenleVik.Properties;
 using PelsaVan.OrgData;
-using PelsaVan.OrgSignalBusiness;
 using PelsaVan.DataRepository;
 using PelsaVan.Business.OrgBusiness;
 using PelsaVan.FilePath;
@@ -216,10 +215,10 @@ namespace WebApp.NewUserControl
                                     case ProtocolType.TwoTone:
                                         temp["TwoTone"] = groupaddress.Address != null ? CommonFunction.Format2ToneWebDisplay(groupaddress.Address): LKeyU4.P_15_UnSetting;
                                         break;
-                                    case ProtocolType.FiveSix:
+                                    case ProtocolType.FiveSixTone:
                                         temp["FiveSixTone"] = groupaddress.Address != null ? groupaddress.Address : LKeyU4.P_15_UnSetting;
                                         break;
-                                    case ProtocolType.MDC:
+                                    case ProtocolType.MDC1200:
                                     case ProtocolType.MDC_Motorola:
                                     case ProtocolType.DVOA:
                                     case ProtocolType.DMR:
@@ -232,10 +231,10 @@ namespace WebApp.NewUserControl
                                     // Both P25T variants are written to the subgroup column only;
                                     // the plain P25T column keeps the "not set" text here.
                                     case ProtocolType.P25T:
-                                    case ProtocolType.P25T_Motorola:
+                                    case ProtocolType.P25TSubGroup_TwoToneType2:
                                         temp["P25T_SubGroup"] = groupaddress.Address != null ? CommonFunction.FormatP25TSubGroupTwoToneWebDisplay(groupaddress.Protocoltype, groupaddress.Address) : LKeyU4.P_15_UnSetting;
                                         break;
-                                    case ProtocolType.P25T_UniAddr:
+                                    case ProtocolType.P25TSubGroup_UniAddr:
                                         temp["P25T_SubGroup"] = groupaddress.Address != null ? CommonFunction.FormatP25TSubGroupUniAddrWebDisplay(groupaddress.Address) : LKeyU4.P_15_UnSetting;
                                         break;
                                     default:
@@ -323,11 +322,11 @@ namespace WebApp.NewUserControl
                     temp["MemberID"] = row["MemberID"];
                     temp["RadioNo"] = row["RadioNo"];
                     temp["MemberName"] = row["MemberName"];
-                    // Any member type other than MemberType.Member is labelled as leader.
-                    temp["MemberType"] = Convert.ToInt32(row["MemberType"]) == (int)MemberType.Member ? LKeyU4.P_28_Normal : LKeyU4.P_27_Leader;
-                    // Only RadioType.Raldafen is shown with the brand name; every other radio type
+                    // Any member type other than type_Identity.Normal is labelled as leader.
+                    temp["MemberType"] = Convert.ToInt32(row["MemberType"]) == (int)type_Identity.Normal ? LKeyU4.P_28_Normal : LKeyU4.P_27_Leader;
+                    // Only type_Brand.Uni is shown with the brand name; every other radio type
                     // is shown as "others".
-                    temp["RadioType"] = Convert.ToInt32(row["RadioType"]) == (int)RadioType.Raldafen ? "Nordwave" : LKeyU4.P_17_others;
+                    temp["RadioType"] = Convert.ToInt32(row["RadioType"]) == (int)type_Brand.Uni ? "Nordwave" : LKeyU4.P_17_others;
 
                     // Member IDs are matched as strings, as with group addresses.
                     List<MemberAddress> memberaddresses = dtMemberAddresses.FindAll(g => g.MemberID == row["MemberID"].ToString());
@@ -357,10 +356,10 @@ namespace WebApp.NewUserControl
                                 case ProtocolType.TwoTone:
                                     temp["TwoTone"] = memberaddress.Address != null ?CommonFunction.Format2ToneWebDisplay(memberaddress.Address) : LKeyU4.P_15_UnSetting;
                                     break;
-                                case ProtocolType.FiveSix:
+                                case ProtocolType.FiveSixTone:
                                     temp["FiveSixTone"] = memberaddress.Address != null ? memberaddress.Address : LKeyU4.P_15_UnSetting;
                                     break;
-                                case ProtocolType.MDC:
+                                case ProtocolType.MDC1200:
                                 case ProtocolType.MDC_Motorola:
                                 case ProtocolType.DVOA:
                                 case ProtocolType.DMR:
@@ -424,8 +423,8 @@ namespace WebApp.NewUserControl
                                 // Counts come from the two identities, while the name lists below
                                 // put every non-leader under the normal list, so the normal count
                                 // and the normal names can differ when another identity occurs.
-                                int nLeaderMemberCount = groupMembers.Members.FindAll(m => m.Identity == type_Identity.CSF_PPS_LEADER).Count;
-                                int nNormalMemberCount = groupMembers.Members.FindAll(m => m.Identity == type_Identity.CSF_PPS_NORMAL).Count;
+                                int nLeaderMemberCount = groupMembers.Members.FindAll(m => m.Identity == type_Identity.Leader).Count;
+                                int nNormalMemberCount = groupMembers.Members.FindAll(m => m.Identity == type_Identity.Normal).Count;
 
                                 string strLeaderMember = null;
                                 string strNormalMember = null;
@@ -434,7 +433,7 @@ namespace WebApp.NewUserControl
                                 string strSpace = ", ";
                                 foreach (var groupmember in groupMembers.Members)
                                 {
-                                    if (groupmember.Identity == type_Identity.CSF_PPS_LEADER)
+                                    if (groupmember.Identity == type_Identity.Leader)
                                         strLeaderMember = strLeaderMember + groupmember.Name + strSpace;
                                     else
                                         strNormalMember = strNormalMember + groupmember.Name + strSpace;

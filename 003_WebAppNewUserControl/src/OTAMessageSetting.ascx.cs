@@ -81,10 +81,9 @@ namespace WebApp.NewUserControl
                         this.lblZoneChannel.Text = "P" + r.KnobIndex + " /  " + r.ChannelName;
                     }
                     Zone zone = curzone.GetZoneById(sinCH.ZoneID, ref remark);
-                    // The zone label takes its number from the knob index, not the zone ID, e.g.
-                    // knob 2 in zone "North" shows "Z2 /  North".
+                    // The zone label shows the zone's number and name, e.g. "Z2 /  North".
                     if (zone != null)
-                        this.lblAllZone.Text = "Z" + sinCH.KnobIndex + " /  " + zone.Name;
+                        this.lblAllZone.Text = "Z" + zone.ZoneNo + " /  " + zone.Name;
                 }
                 else
                 {
@@ -99,7 +98,7 @@ namespace WebApp.NewUserControl
                         }
                         Zone zone = curzone.GetZoneById(advCH.ZoneID, ref remark);
                         if (zone != null)
-                            this.lblAllZone.Text = "Z" + advCH.KnobIndex + " /  " + zone.Name;
+                            this.lblAllZone.Text = "Z" + zone.ZoneNo + " /  " + zone.Name;
                     }
                 }
             }

@@ -237,16 +237,16 @@ namespace WebApp.NewUserControl
                         returnControl = this.Page.LoadControl("~/NewUserControl/ucTwoToneParameter.ascx");
                         ((ucTwoToneParameter)returnControl).BindControl(dbPath, protocolSettingID);
                         break;
-                    case ProtocolType.FiveTone:
+                    case ProtocolType.FiveSixTone:
                         returnControl = this.Page.LoadControl("~/NewUserControl/ucFiveToneParameter.ascx");
                         ((ucFiveToneParameter)returnControl).BindControl(dbPath, protocolSettingID);
                         break;
-                    case ProtocolType.DC:
+                    case ProtocolType.DVOA:
                     case ProtocolType.MDC1200:
                         returnControl = this.Page.LoadControl("~/NewUserControl/ucMDCParameter.ascx");
                         ((ucMDCParameter)returnControl).BindControl(dbPath, protocolSettingID);
                         break;
-                    case ProtocolType.DCM:
+                    case ProtocolType.DMR:
                         returnControl = this.Page.LoadControl("~/NewUserControl/ucDMRParameter.ascx");
                         ((ucDMRParameter)returnControl).BindControl(dbPath, protocolSettingID);
                         break;

@@ -10,7 +10,6 @@ using PelsaVan.Business;
 using PelsaVan.BusinessData;
 using PelsaVan.DataRepository;
 using PelsaVan.FilePath;
-using PelsaVan.Public_class;
 
 #endregion
 

@@ -6,7 +6,6 @@ using PelsaVan;
 using PelsaVan.Business;
 using PelsaVan.DataRepository;
 using PelsaVan.FilePath;
-using PelsaVan.Public_class;
 using PelsaVan.SignalingStandard;
 using PelsaVan.BusinessData;
 using WebApp.Function;

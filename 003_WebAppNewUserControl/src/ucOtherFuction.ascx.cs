@@ -148,7 +148,7 @@ namespace WebApp.NewUserControl
                     string contactID = dr["ContactID"].ToString();
                     // Group contacts are found among the channel's groups by GroupID; a missing
                     // list or a missing ID leaves the contact blank.
-                    if (Convert.ToInt32(dr["ContactType"]) == (int)PelsaVan.OrgData.ContactType.GROUP)
+                    if (Convert.ToInt32(dr["ContactType"]) == (int)ContactType.RadioGroup)
                     {
                         List<Group> lstGroup = zoneBiz.GetGroupInfoByChannelID(channelID);
                         if (lstGroup != null && lstGroup.Count>0)
@@ -168,7 +168,7 @@ namespace WebApp.NewUserControl
                             gpsInformMem.ContactID = "";
                         }
                     }
-                    else if (Convert.ToInt32(dr["ContactType"]) == (int)PelsaVan.OrgData.ContactType.LEADER)
+                    else if (Convert.ToInt32(dr["ContactType"]) == (int)ContactType.RadioMember)
                     {
                         List<Member> lstMember = zoneBiz.GetLeaderInfoByChannelID(channelID);
                         if (lstMember != null && lstMember.Count>0)

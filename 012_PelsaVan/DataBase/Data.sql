@@ -27,7 +27,15 @@ CREATE TABLE tabRadioModel (
 INSERT INTO tabRadioModel VALUES (1, 'G4');
 CREATE TABLE tabU4Function (
   ID integer NOT NULL, -- U4Function
+  FunctionName varchar(100),
+  FucntionOnOff integer, -- 1: a standard function, always on
+  TypeID integer, -- tabU4FunctionType
   PRIMARY KEY(ID)
+);
+CREATE TABLE tabU4FunctionType (
+  TypeID integer NOT NULL,
+  TypeName varchar(100),
+  PRIMARY KEY(TypeID)
 );
 CREATE TABLE tabBusinessOption (
   ChannelLimit integer,

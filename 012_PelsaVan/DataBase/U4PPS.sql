@@ -68,6 +68,20 @@ CREATE TABLE tabGroup (
 -- the all-group (BizConstants.AllGroup_GroupID) and the group of a single radio
 INSERT INTO tabGroup VALUES ('0000000000000000', 'All', '65535', '', 0);
 INSERT INTO tabGroup VALUES ('0000000000000001', 'Group1', '1', '', 0);
+-- the recording, relay and alert mode of a group
+CREATE TABLE tabGroup_New (
+  GroupID varchar(64),
+  GroupName varchar(14),
+  GroupNo varchar(18),
+  Note varchar(240),
+  RecordFlag integer, -- 1: recorded
+  Type integer,
+  Relay integer, -- seconds; 0 off, 65535 always
+  Priority integer,
+  DutyStatus integer,
+  AlertMode integer, -- 1 tone, 2 vibrate, 3 silent, 4 tone and vibrate
+  BackgroundColor integer
+);
 CREATE TABLE tabGroupMembers (
   ID varchar(36),
   GroupID varchar(36),

@@ -117,6 +117,7 @@ namespace PelsaVan.Business
         ARDS = 3,
         DMR = 4,
         MDC1200 = 5,
+        MDC_Motorola = 501,
         DTMF = 6,
         DVOA = 7,
         P25C = 8,
@@ -350,5 +351,13 @@ namespace PelsaVan.Business
         Normal = 0,
         Leader = 1,
         Console = 2,
+    }
+
+    /// <summary>
+    /// The read tone of the display format setting (DisplayFormatSetting.AlertToneOnOff).
+    /// </summary>
+    public enum AlertToneOnOff
+    {
+        ON = 1,
     }
 }

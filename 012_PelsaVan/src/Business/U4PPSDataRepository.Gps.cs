@@ -277,6 +277,11 @@ namespace PelsaVan.Business
             ReplaceSetting("tabOTAChannel", entity);
         }
 
+        public RemoteMonitor GetRemoteMointorByID(int settingID)
+        {
+            return ExcFirst<RemoteMonitor>(Sql("select * from tabRemoteMonitor where SettingID = {0};", settingID));
+        }
+
         /// <summary>
         /// The remote monitor of its SettingID.
         /// </summary>

@@ -141,11 +141,12 @@ namespace PelsaVan.Business
 
         #region 组
         /// <summary>
-        /// The groups of type 0: the ordinary groups and the all-group.
+        /// The groups of type 0: the ordinary groups and the all-group, with their recording, relay
+        /// and alert mode from tabGroup_New.
         /// </summary>
         public DataTable GetAllGroup()
         {
-            return ExcDataTable("select * from tabGroup where GroupType = 0;");
+            return ExcDataTable("select g.*, n.RecordFlag, n.Relay, n.AlertMode from tabGroup g left join tabGroup_New n on n.GroupID = g.GroupID where g.GroupType = 0;");
         }
 
         /// <summary>
@@ -400,7 +401,7 @@ namespace PelsaVan.Business
         /// </summary>
         public bool CopyAllFunctionListForLeaderAndMember(List<U4FunctionEntity> allFuncList)
         {
-            List<FunctionList> functions = allFuncList.ConvertAll(f => new FunctionList { FunctionID = f.ID, Enable = 1 });
+            List<FunctionList> functions = allFuncList.ConvertAll(f => new FunctionList { FunctionID = f.FunctionID, Enable = 1 });
             return ExeNonQuery("begin;" + ReplaceSql("tabLeaderFunctionList", functions) + ReplaceSql("tabMemberFunctionList", functions) + "commit;");
         }
         #endregion

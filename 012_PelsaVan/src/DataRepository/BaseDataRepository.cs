@@ -31,12 +31,17 @@ namespace PelsaVan.DataRepository
 
         public List<U4FunctionEntity> GetAllFunctions()
         {
-            return ExcList<U4FunctionEntity>("select ID from tabU4Function order by ID;");
+            return ExcList<U4FunctionEntity>("select ID as FunctionID, FunctionName, FucntionOnOff, TypeID from tabU4Function order by ID;");
         }
 
         public BusinessOption GetBusinessOption()
         {
             return ExcFirst<BusinessOption>("select * from tabBusinessOption;");
+        }
+
+        public List<U4FunctionType> GetAllFunctionType()
+        {
+            return ExcList<U4FunctionType>("select * from tabU4FunctionType order by TypeID;");
         }
 
         public List<RFBandTypeInfo> GetAllRFBandTypes()
@@ -103,7 +108,6 @@ namespace PelsaVan.DataRepository
         public List<NationCode> GetAllNationCode() => throw new NotImplementedException();
         public List<CustomerType> GetAllCustomerType() => throw new NotImplementedException();
         public List<CustomerLanguage> GetAllCustomerLanguage() => throw new NotImplementedException();
-        public List<U4FunctionType> GetAllFunctionType() => throw new NotImplementedException();
         public List<FunctionTypeForUser> GetAllFunctionTypeForUser() => throw new NotImplementedException();
         public List<FunctionForUser> GetAllFunctionForUser() => throw new NotImplementedException();
         public List<U4FunctionEntity> GetU4FunctionByTypeID(int TypeID) => throw new NotImplementedException();

@@ -15,7 +15,6 @@ namespace PelsaVan.BaseData
 
 namespace PelsaVan.DataRepository
 {
-    public class U4FunctionType { }
     public class FunctionTypeForUser { }
     public class FunctionForUser { }
 }

@@ -40,6 +40,9 @@ namespace PelsaVan.DataRepository
                     if (property == null || !property.CanWrite || row.IsNull(column))
                         continue;
                     string text = row[column].ToString();
+                    // an empty text is no number
+                    if (text == "" && property.PropertyType != typeof(string))
+                        continue;
                     object value = property.PropertyType == typeof(bool)
                         ? (object)(text == "1")
                         : property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, text)

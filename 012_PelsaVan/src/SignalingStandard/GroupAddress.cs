@@ -12,5 +12,10 @@ namespace PelsaVan.SignalingStandard
         public ProtocolType Protocoltype { get; set; }
 
         public string Address { get; set; }
+
+        /// <summary>
+        /// 提示音：0 无，9999 默认音，10000 Chirp 音，33 以上为自定义提示音
+        /// </summary>
+        public int AlertToneID { get; set; }
     }
 }
