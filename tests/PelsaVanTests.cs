@@ -202,7 +202,7 @@ namespace Tests
             }
         }
 
-        private static DataTable AddressTable(params string[] columns)
+        internal static DataTable AddressTable(params string[] columns)
         {
             DataTable dt = new DataTable();
             foreach (string column in columns.Concat(new[] { "AlertToneID", "TwoToneValue", "FiveSixToneValue", "MDC1200Value", "DVOAValue", "DMRValue", "P25CValue", "P25TValue" }))

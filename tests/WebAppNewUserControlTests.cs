@@ -113,9 +113,9 @@ namespace Tests
         {
             OrganizationBiz biz = new OrganizationBiz();
             Member me = biz.GetAllMembers().Single();
-            DataTable members = Table("MemberID", "MemberName", "MemberType", "RadioNo", "RadioType", "Dispatcher", "AlertMode", "BackgroundColor");
+            DataTable members = PelsaVanTests.AddressTable("MemberID", "MemberName", "MemberType", "RadioNo", "RadioType", "Dispatcher", "AlertMode", "BackgroundColor");
             members.Rows.Add(me.ID, "Ann", 1, 99999, 1, 0, 0, 0, 0, "0,12,34", "12345", "", "", "26", "", "");
-            DataTable groups = Table("GroupID", "GroupNo", "GroupName");
+            DataTable groups = PelsaVanTests.AddressTable("GroupID", "GroupNo", "GroupName");
             groups.Rows.Add("g1", "5", "Team", 0, "", "", "", "", "255", "", "");
             string err = null;
             Assert.True(biz.SaveGroupMember(ref err, members, groups, new List<GroupAndMembers> { new GroupAndMembers { Group = new Group { GroupID = "g1", GroupName = "Team" }, Members = new List<Member> { me } } }));
@@ -137,14 +137,6 @@ namespace Tests
                 TwoToneList = new List<TwoTone>(), FiveToneList = new List<FiveTone>(), FiveToneFreqSetList = new List<FiveToneFreqSets>(), FiveToneRepeaterSettingList = new List<FiveToneRepeaterSetting>(),
                 DMRList = new List<DMR>(), DMRRepeaterList = new List<DMRRepeater>(), MDCUDCList = new List<MDCUDC>(), MDCRepeaterList = new List<MDCRepeater>(), P25List = new List<P25>(), P25TList = new List<P25T>(),
             };
-        }
-
-        private static DataTable Table(params string[] columns)
-        {
-            DataTable dt = new DataTable();
-            foreach (string column in columns.Concat(new[] { "AlertToneID", "TwoToneValue", "FiveSixToneValue", "MDC1200Value", "DVOAValue", "DMRValue", "P25CValue", "P25TValue" }))
-                dt.Columns.Add(column);
-            return dt;
         }
 
         [Fact]

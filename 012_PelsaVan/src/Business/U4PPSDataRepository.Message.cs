@@ -110,22 +110,22 @@ namespace PelsaVan.Business
         #region 短信和语音备忘
         public TextMessage GetTextMessage()
         {
-            return ExcFirst<TextMessage>("select * from tabTextMessage;");
+            return GetSetting<TextMessage>("tabTextMessage");
         }
 
         public bool SaveTextMessage(TextMessage textMessage)
         {
-            return Replace("tabTextMessage", new[] { textMessage });
+            return SaveSetting("tabTextMessage", textMessage);
         }
 
         public VoiceMemoSetting GetVoiceMemoSetting()
         {
-            return ExcFirst<VoiceMemoSetting>("select * from tabVoiceMemoSetting;");
+            return GetSetting<VoiceMemoSetting>("tabVoiceMemoSetting");
         }
 
         public bool SaveVoiceMemoSetting(VoiceMemoSetting voiceMemoSetting)
         {
-            return Replace("tabVoiceMemoSetting", new[] { voiceMemoSetting });
+            return SaveSetting("tabVoiceMemoSetting", voiceMemoSetting);
         }
         #endregion
 

@@ -268,12 +268,12 @@ namespace PelsaVan.Business
         #region TDMA 中继
         public TDMARepeater GetTdmaRepeaterEntity()
         {
-            return ExcFirst<TDMARepeater>("select * from tabTDMARepeater;");
+            return GetSetting<TDMARepeater>("tabTDMARepeater");
         }
 
         public void SaveTdmaRepeater(TDMARepeater tdmaRepeater, ref string errorMsg)
         {
-            strSql += ReplaceSql("tabTDMARepeater", new object[] { tdmaRepeater });
+            ReplaceSetting("tabTDMARepeater", tdmaRepeater);
         }
         #endregion
     }
