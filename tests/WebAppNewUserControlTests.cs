@@ -102,7 +102,6 @@ namespace Tests
             GpsInformBiz gps = new GpsInformBiz();
             Assert.True(gps.Save(new OTAPwd { Password = "1234" }, ref err));
             Assert.True(gps.Save(new RemoteMonitor { SettingID = 1, MonitorTime = 30 }, ref err));
-            Assert.True(gps.Save(new OTAChannel { OTACH = "" }, ref err));
             string ota = Show("OTAMessageSetting");
             Assert.Contains("Password: 1234", ota);
             Assert.Contains("Monitor time: 30 s", ota);
@@ -216,6 +215,11 @@ namespace Tests
         [Fact]
         public void OtherFunctions_ShowTheGpsRangeNumberAndDisplaySettings()
         {
+            // A new profile holds the template's out-of-range and number format rows.
+            string text = Show("ucOtherFuction");
+            Assert.Contains("Hysteresis time: 45 Alert repeatedly: Off", text);
+            Assert.Contains("Call ID: Decimal System ID: Decimal", text);
+
             string err = null;
             GpsInformBiz biz = new GpsInformBiz();
             Assert.True(biz.Save(new GPSInformSetting { IntervalForInform = 15 }));
@@ -223,7 +227,7 @@ namespace Tests
             Assert.True(biz.SaveUINumberFormat(new UINumberFormat { CallIdShowType = 1 }));
             Assert.True(biz.Save(new DisplayFormatSetting { AlertToneOnOff = (int)AlertToneOnOff.ON, AlertToneInterval = 4 }, ref err));
 
-            string text = Show("ucOtherFuction");
+            text = Show("ucOtherFuction");
             Assert.Contains("Inform interval: 15 s", text);
             Assert.Contains("Hysteresis time: 7 Alert repeatedly: On Alert duration: 20 s", text);
             Assert.Contains("Call ID: Hexadecimal System ID: Decimal", text);

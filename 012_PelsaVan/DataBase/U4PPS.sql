@@ -875,6 +875,7 @@ CREATE TABLE tabUINumberFormat (
   CallIdShowType integer,
   SysIdShowType integer
 );
+INSERT INTO tabUINumberFormat VALUES (0, 0);
 CREATE TABLE tabDateTimeSetting (
   date_format INT NOT NULL, -- MMDDYYYY = 0, DDMMYYYY = 1, YYYYMMDD = 2
   hour_format INT NOT NULL  -- 12 Hours = 0, 24 Hours = 1
@@ -891,6 +892,7 @@ CREATE TABLE tabOutRangeSetting (
   AlertInterval integer,
   InOutRangeAlert integer
 );
+INSERT INTO tabOutRangeSetting VALUES (45, 5, 0, 0, 0, 0);
 CREATE TABLE tabRingModeSettingPPS (
   id INTEGER PRIMARY KEY UNIQUE,
   isOn INTEGER NOT NULL DEFAULT '0',
@@ -941,6 +943,7 @@ CREATE TABLE tabOTAPwd (
 CREATE TABLE tabOTAChannel (
   OTACH varchar(36)
 );
+INSERT INTO tabOTAChannel VALUES ('');
 CREATE TABLE tabRemoteMonitor (
   SettingID integer,
   MonitorTime integer,
