@@ -78,6 +78,7 @@ namespace ValnoLia.U3.BussinessLayer
 
 
         private List<U3Device> devices = new List<U3Device>(); 
+        private readonly object devicesLock = new object();
 
         /// <summary>
         /// 已经连接上的设备列表
@@ -114,9 +115,12 @@ namespace ValnoLia.U3.BussinessLayer
         /// </summary>
         private void reloadDevices()
         {
-            devices.Clear();
-            devices.AddRange(usbDevices);
-            devices.AddRange(netDevices);
+            lock (devicesLock)
+            {
+                List<U3Device> list = new List<U3Device>(usbDevices);
+                list.AddRange(netDevices);
+                devices = list;
+            }
         }
 
         /// <summary>
@@ -377,9 +381,11 @@ namespace ValnoLia.U3.BussinessLayer
 
             if (!Devices.Contains(u3) && FindDeviceByPath(u3.DevicePath) == null)
             {
-                // This writes straight into the combined list, and the next reloadDevices call
-                // drops the entry because it is in neither the USB nor the network list.
-                Devices.Add(u3);
+                // Serial devices are kept in the USB list so that reloadDevices keeps them in the
+                // combined list, and they are watched by a heartbeat like the others.
+                USBDevices.Add(u3);
+                u3.StartHeartbeat();
+                reloadDevices();
                 // Removing the handler before adding it keeps one subscription even if the same
                 // device is added twice.
                 u3.DeviceInformChange -= DeviceInformChange;
