@@ -237,7 +237,7 @@ namespace ValnoLia.U3.CommraldafenLayer
             radioNo = fileLines[3];
             int mulBand = Convert.ToInt32(fileLines[4]);
 
-            int mulBand_high = (mulBand & 0xff00);
+            int mulBand_high = (mulBand & 0xff00) >> 8;
             int mulBand_low = (mulBand & 0xff);
 
             functionType = mulBand_high >> 6;
