@@ -171,8 +171,9 @@ namespace ValnoLia.U3.CommraldafenLayer
             AckSeq = new byte[] { 0x00, 0x00 };
             OperateValue[OperateType.Command] = new byte[] { 0x1, 0x02, 0x1 };
 
-            string datetime = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-            TimeSpan z = System.DateTime.Now - System.DateTime.UtcNow;
+            System.DateTime now = System.DateTime.Now;
+            string datetime = now.ToString("yyyyMMddHHmmss");
+            TimeSpan z = now - now.ToUniversalTime();
             string zone = z.ToString();
             if (zone.Contains("-"))
             {
@@ -390,6 +391,7 @@ namespace ValnoLia.U3.CommraldafenLayer
                 }
                 catch
                 {
+                    result = Error.NoData;
                 }
                 finally
                 {
@@ -595,8 +597,8 @@ namespace ValnoLia.U3.CommraldafenLayer
             if (rcData == null)
             {
                 // With no reply from the request, the response is read again with one retry fewer
-                // than the request had.
-                if (!this.Read(timeout, retry - 1, out rcData))
+                // than the request had, but always at least one attempt.
+                if (!this.Read(timeout, Math.Max(retry - 1, 1), out rcData))
                 {
                     return false;
                 }
