@@ -43,9 +43,10 @@ namespace ValnoLia.U3.CommraldafenLayer
 
             paramter = new SocketComm();
 
-            // A failed connect is ignored here, so paramter stays set and Open will not try again.
+            // A failed connect clears paramter, so Send/Recevice report failure and Open can try again.
             if (!paramter.connect(ip, port))
             {
+                paramter = null;
             }
         }
         private void paramter_MsgRecv(object sender, MsgRecvEventArgs e)
