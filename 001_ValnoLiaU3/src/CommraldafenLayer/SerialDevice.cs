@@ -52,9 +52,8 @@ namespace ValnoLia.U3.CommraldafenLayer
             }
             try
             {
-                // Port name and line settings are fixed here; the SerialParamter settings are not
-                // used.
-                _serialPort.PortName = "COM1";
+                // Line settings are fixed here; only the port name is taken from SerialParamter.
+                _serialPort.PortName = paramter.PortName;
                 _serialPort.Parity = System.IO.Ports.Parity.Odd;
                 _serialPort.StopBits = System.IO.Ports.StopBits.One;
                 _serialPort.BaudRate = 9600;
