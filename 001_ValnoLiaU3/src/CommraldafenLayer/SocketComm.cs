@@ -17,8 +17,8 @@ namespace ValnoLia.U3.CommraldafenLayer
 
         //读信息的缓冲
         private byte[] MsgBuffer = new byte[10240];
-        private static byte[] RevInfo = new byte[10240];
-        private static bool revInfoRunning = false;
+        private byte[] RevInfo = new byte[10240];
+        private bool revInfoRunning = false;
 
         public CommStatus ConnectStatus = CommStatus.NotConnect;
 
@@ -190,6 +190,10 @@ namespace ValnoLia.U3.CommraldafenLayer
                 // Leading Code Correct
                 byte[] head = obtainSpecifyPositionByte(RevInfo, LEN_LEADING_CODE, LEN_LEADING_CODE + 1);
                 int lDataLen = Convert.ToInt32(head[1]) * 256 + Convert.ToInt32(head[0]);
+                if (RevInfo.Length < LEN_LEADING_HEAD + lDataLen)
+                {
+                    return;
+                }
                 byte[] pkg = obtainSpecifyPositionByte(RevInfo, LEN_LEADING_CODE, LEN_LEADING_HEAD + lDataLen - 1);
                 MsgRecvEventArgs se = new MsgRecvEventArgs(pkg);
                 OnMsgRecv(se);
