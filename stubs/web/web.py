@@ -101,7 +101,7 @@ def save_data(db, body):
 
 def save_file(folder, body):
     fields = re.match(rb"filename=(.*)&type=(-?\d+)&archive=(-?\d+)&data=(.*)$", body, re.S)
-    name = fields.group(1).decode("utf-8")
+    name = unquote_to_bytes(fields.group(1).replace(b"+", b" ")).decode("utf-8")
     path = os.path.join(folder, fields.group(2).decode(), fields.group(3).decode(), os.path.basename(name.lstrip("-")))
     if name.startswith("-"):
         if os.path.exists(path):

@@ -289,7 +289,7 @@ namespace ValnoLia.U3.WebServer
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
                 string tmpFileName = fileName.Substring(fileName.LastIndexOf('\\') + 1);
-                string post = string.Format("filename={0}&type={1}&archive={2}&data=", tmpFileName, dataType, archiveType);
+                string post = string.Format("filename={0}&type={1}&archive={2}&data=", WebUtility.UrlEncode(tmpFileName), dataType, archiveType);
                 byte[] data = System.Text.Encoding.UTF8.GetBytes(post);
                 byte[] fileContent;
                 if (mode == "+")
