@@ -724,6 +724,13 @@ namespace ValnoLia.U4.Controls
             {
                 if (base.Parent != value)
                 {
+                    if (items != null)
+                    {
+                        foreach (FunctionButtonEx child in items)
+                        {
+                            child.Parent = null;
+                        }
+                    }
                     base.Parent = value;
                     items = new FunctionButtonExCollection((FunctionBarEx)value, this);
                 }
