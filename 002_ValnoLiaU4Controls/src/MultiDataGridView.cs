@@ -134,7 +134,7 @@ namespace ValnoLia.U4.Controls
                 // non-empty. It never disables it.
                 if (!string.IsNullOrEmpty(relativePropertyName) && selDgv.Columns.Contains(relativePropertyName) && selDgv.CurrentRow != null)
                 {
-                    if (!string.IsNullOrEmpty(selDgv.CurrentRow.Cells[relativePropertyName].Value.ToString()))
+                    if (!string.IsNullOrEmpty(Convert.ToString(selDgv.CurrentRow.Cells[relativePropertyName].Value)))
                     {
                         btnMoveOut.Enabled = true;
                     }
