@@ -42,7 +42,8 @@ namespace ValnoLia.U4.Controls
            iMaxIntCount = iIntCount > -1 ? iIntCount : Maximum.ToString().Length;
 
            iCurrentIndex = Text.IndexOf('.');
-           iCurrentLength = iCurrentIndex > -1 ? iCurrentIndex : Text.Length;
+           int iSign = Text.StartsWith("-") ? 1 : 0;
+           iCurrentLength = (iCurrentIndex > -1 ? iCurrentIndex : Text.Length) - iSign;
            // Nothing is trimmed while the box is empty.
            if (!string.IsNullOrEmpty(Text))
            {
@@ -54,8 +55,8 @@ namespace ValnoLia.U4.Controls
                // the caret is placed after it.
                if (iCurrentLength > iMaxIntCount)
                {
-                   Text = Text.Substring(0, iMaxIntCount);
-                   Select(iMaxIntCount, 0);
+                   Text = Text.Substring(0, iMaxIntCount + iSign);
+                   Select(iMaxIntCount + iSign, 0);
                }
                else if (dcInputNumber > Maximum)
                {
