@@ -59,11 +59,12 @@ namespace ValnoLia.U4.Controls
             {
                 Location = new Point(Parent.Size.Width - PreLocation.X - Width, PreLocation.Y);
                 RightToLeft = RightToLeft.Yes;
-                // The image is flipped horizontally in place each time this runs, so repeated
-                // right-to-left passes flip it back and forth.
-                if (Image != null)
+                // The image is flipped horizontally in place once; repeated
+                // right-to-left passes leave an already flipped image as it is.
+                if (Image != null && !ReferenceEquals(Image, mirroredImage))
                 {
                     Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                    mirroredImage = Image;
                 }
             }
         }
@@ -133,5 +134,6 @@ namespace ValnoLia.U4.Controls
         /// </remarks>
         private Point preLocation = Point.Empty;
         private bool setLocation = true;
+        private Image mirroredImage;
     }
 }
