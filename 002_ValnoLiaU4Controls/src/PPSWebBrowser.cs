@@ -67,6 +67,11 @@ namespace ValnoLia.U4.Controls
 
         /// <summary>超时处理</summary>
         private void TimeoutProcess(object obj) {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new TimerCallback(TimeoutProcess), obj);
+                return;
+            }
+            if (this.timer == null) return;
             this.TimeoutClose();
             this.Stop();
             this.WebStatus = WebStatus.Timeout;
