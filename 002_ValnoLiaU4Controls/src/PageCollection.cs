@@ -44,6 +44,25 @@ namespace ValnoLia.U4.Controls
 			}
 			p.PageControl = null;
 		}
+
+		protected override void OnClear()
+		{
+			base.OnClear();
+
+			//移除所有控件
+			foreach(Page p in InnerList)
+			{
+				pageControl.Controls.Remove(p);
+				p.PageControl = null;
+			}
+		}
+
+		protected override void OnClearComplete()
+		{
+			base.OnClearComplete();
+
+			pageControl.SelectPage = null;
+		}
 		#endregion
 
 		#region OnInsert
