@@ -132,6 +132,7 @@ namespace ValnoLia.U4.Controls
                 {
                     mainPanel.Controls.Clear();
                     mainPanel.Controls.Add(listCtrl[selectedIndex]);
+                    curCtrl = listCtrl[selectedIndex];
                     Invalidate();
                 }
             }
