@@ -264,6 +264,7 @@ namespace ValnoLia.U4.Controls
 		
 		public void ResetStatus()
 		{
+			currentIndex = -1;
 			SetStep(-1);
 		}
 
