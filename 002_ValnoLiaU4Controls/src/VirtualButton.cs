@@ -679,6 +679,8 @@ namespace ValnoLia.U4.Controls
             // inset on each side.
             int w = rec.Width - Radius - BorderSize * 2;
             int h = rec.Height / 2;
+            if (w <= 0 || h <= 0)
+                return;
             // The pie rectangle starts h above the button and is 2h tall. Its lower half, sweep 0
             // to 180 degrees, therefore covers the top half of the face.
             Rectangle pieRec = new Rectangle(rec.X + (rec.Width - w) / 2, rec.Y - h, w, h * 2);
@@ -861,7 +863,7 @@ namespace ValnoLia.U4.Controls
                 return;
             }
 
-            if (ClientRectangle.Contains(mevent.Location))
+            if (mevent.Button == MouseButtons.Left && ClientRectangle.Contains(mevent.Location))
             {
                 // Click fires on press, not on release. The state is set first, so handlers
                 // already see Down.
