@@ -223,10 +223,11 @@ namespace WebApp.NewUserControl
                                     case ProtocolType.DVOA:
                                     case ProtocolType.DMR:
                                     case ProtocolType.P25C:
+                                        string colName = groupaddress.Protocoltype == ProtocolType.MDC_Motorola ? "MDC1200" : groupaddress.Protocoltype.ToString();
                                         if (!string.IsNullOrEmpty(groupaddress.Address))
-                                            temp[groupaddress.Protocoltype.ToString()] = groupaddress.Address + " (DEC)<br />" + Convert.ToInt32(groupaddress.Address).ToString("X") + " (HEX)";
+                                            temp[colName] = groupaddress.Address + " (DEC)<br />" + Convert.ToInt32(groupaddress.Address).ToString("X") + " (HEX)";
                                         else
-                                            temp[groupaddress.Protocoltype.ToString()] = LKeyU4.P_15_UnSetting;
+                                            temp[colName] = LKeyU4.P_15_UnSetting;
                                         break;
                                     // Both P25T variants are written to the subgroup column only;
                                     // the plain P25T column keeps the "not set" text here.
@@ -364,10 +365,11 @@ namespace WebApp.NewUserControl
                                 case ProtocolType.DVOA:
                                 case ProtocolType.DMR:
                                 case ProtocolType.P25C:
+                                    string colName = memberaddress.Protocoltype == ProtocolType.MDC_Motorola ? "MDC1200" : memberaddress.Protocoltype.ToString();
                                     if (!string.IsNullOrEmpty(memberaddress.Address))
-                                        temp[memberaddress.Protocoltype.ToString()] = memberaddress.Address + " (DEC)<br />" + Convert.ToInt32(memberaddress.Address).ToString("X") + " (HEX)";
+                                        temp[colName] = memberaddress.Address + " (DEC)<br />" + Convert.ToInt32(memberaddress.Address).ToString("X") + " (HEX)";
                                     else
-                                        temp[memberaddress.Protocoltype.ToString()] = LKeyU4.P_15_UnSetting;
+                                        temp[colName] = LKeyU4.P_15_UnSetting;
                                     break;
                                 default:
                                     break;
