@@ -99,6 +99,8 @@ namespace WebApp.NewUserControl
             // The heading number comes from the caller; for example, order 7 gives "7.   "
             // followed by the step text.
             this.lblMainTitle.Text = order.ToString() + ".   " + LKeyU4.U4PPS_Step_F;
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             U4PPSDataRepository r = new U4PPSDataRepository(dbPath);
             // PathsManagement.DbFileFullPath is static, so this assignment affects the whole
             // application domain, not just this control. It has to run before the business objects
@@ -302,6 +304,7 @@ namespace WebApp.NewUserControl
                 this.lblFreeFallDuration.Visible = false;
                 this.FreeFallDuration.Visible = false;
                 this.unitFreeFallDuration.Visible = false;
+            }
             }
         }
 

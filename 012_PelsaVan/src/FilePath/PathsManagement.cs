@@ -31,6 +31,11 @@ namespace PelsaVan.FilePath
         public static string DbFileFullPath { get; set; }
 
         /// <summary>
+        /// Held while a web user control binds: DbFileFullPath is one for the whole application domain.
+        /// </summary>
+        public static readonly object DbFileFullPathLock = new object();
+
+        /// <summary>
         /// Root of the user's data: ...\U4PPS in the user's local application data.
         /// </summary>
         public static string GetUserDataRootPath()
