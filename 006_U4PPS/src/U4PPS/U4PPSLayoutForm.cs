@@ -97,7 +97,7 @@ namespace U4PPS
             //BO模式
             if (InitSet.Instance.CurrentRadioType == RadioType.Bo)
             {
-                List<string> functionNameList = null;
+                List<string> functionNameList = new List<string>();
                 foreach (var functionName in functionNameList)
                 {
                     FunctionButton fButton = firstMenuBtnList.Find(m => m.Name == functionName);
