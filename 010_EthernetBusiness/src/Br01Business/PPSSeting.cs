@@ -212,7 +212,10 @@ namespace Br01Business
                 {
                     // The file is opened ReadWrite with sharing, so other readers and writers are
                     // not locked out.
-                    model = ser.Deserialize(File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite)) as TargetInfoListModel;
+                    using (FileStream fs = File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    {
+                        model = ser.Deserialize(fs) as TargetInfoListModel;
+                    }
                 }
                 catch
                 {
@@ -228,7 +231,10 @@ namespace Br01Business
             XmlSerializer seSer = new XmlSerializer(typeof(TargetInfoListModel));
             // FileMode.Create truncates the file before it is written, so a failed write leaves
             // the file partly written or empty.
-            seSer.Serialize(File.Open(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite), targetInfoList);
+            using (FileStream fs = File.Open(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+            {
+                seSer.Serialize(fs, targetInfoList);
+            }
         }
     }
 }
