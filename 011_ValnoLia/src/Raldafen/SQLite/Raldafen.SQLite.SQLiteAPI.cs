@@ -98,10 +98,10 @@ namespace Raldafen.SQLite
         /// <returns>0 successful,others error code</returns>
         public static int SQLiteExec(IntPtr sqlite, string sql, IntPtr callBack, object param, out string[] error)
         {
-            // The SQL is encoded with the system ANSI code page and then re-encoded to UTF-8,
+            // The SQL is encoded to UTF-8 directly from the managed string,
             // because the native exec expects UTF-8 bytes.
             byte[] gbkbyte = Encoding.Default.GetBytes(sql);
-            byte[] utf8byte = Encoding.Convert(Encoding.Default, Encoding.UTF8, gbkbyte);
+            byte[] utf8byte = Encoding.UTF8.GetBytes(sql);
             // The native exec reads a NUL-terminated string.
             Array.Resize(ref utf8byte, utf8byte.Length + 1);
             // param can't be marshalled as a native pointer; only a callback would read it, and
