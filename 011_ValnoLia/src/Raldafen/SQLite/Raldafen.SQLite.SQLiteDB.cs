@@ -182,6 +182,8 @@ namespace Raldafen.SQLite
                 // where the first data row begins.
                 IntPtr firstAddr = Marshal.ReadIntPtr(startAddr, offset);
                 string columnName = Marshal.PtrToStringAnsi(firstAddr);
+                string baseName = columnName;
+                for (int n = 1; dt.Columns.Contains(columnName); n++) columnName = baseName + n;
                 dt.Columns.Add(columnName);
                 offset += IntPtr.Size;
             }
