@@ -286,8 +286,10 @@ namespace ValnoLia.U3.SQLite
             for (int i = 0; i < dcc.Count; i++)
             {
                 // The row is matched on every column's original value, so all identical copies are
-                // deleted together, and a NULL column never matches.
-                conditions += string.Format("{0}='{1}' and ", dcc[i].ColumnName, row[i, DataRowVersion.Original].ToString().Replace("'", "''"));
+                // deleted together; a DBNull value, read from NULL or from empty text, matches either.
+                conditions += row[i, DataRowVersion.Original] == DBNull.Value
+                    ? string.Format("({0} is null or {0}='') and ", dcc[i].ColumnName)
+                    : string.Format("{0}='{1}' and ", dcc[i].ColumnName, row[i, DataRowVersion.Original].ToString().Replace("'", "''"));
             }
             if (conditions != string.Empty)
             {
@@ -313,7 +315,9 @@ namespace ValnoLia.U3.SQLite
             {
                 // All columns are written back, not just the ones that changed.
                 memorys += string.Format("{0}='{1}',", dcc[i].ColumnName, row[i, DataRowVersion.Current].ToString().Replace("'", "''"));
-                conditions += string.Format("{0}='{1}' and ", dcc[i].ColumnName, row[i, DataRowVersion.Original].ToString().Replace("'", "''"));
+                conditions += row[i, DataRowVersion.Original] == DBNull.Value
+                    ? string.Format("({0} is null or {0}='') and ", dcc[i].ColumnName)
+                    : string.Format("{0}='{1}' and ", dcc[i].ColumnName, row[i, DataRowVersion.Original].ToString().Replace("'", "''"));
                 if (!isModified && row[i, DataRowVersion.Current].ToString() != row[i, DataRowVersion.Original].ToString())
                 {
                     isModified = true;
