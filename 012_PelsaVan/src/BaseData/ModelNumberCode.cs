@@ -62,24 +62,24 @@ namespace PelsaVan.BaseData
                 mn = ModelNo.Substring(1, ModelNo.Length - 1);
             }
 
-            // Fields are read at fixed offsets of ModelNo: 0-1 product, 2 hardware, 3-4 protocol,
-            // 5-6 software.
-            m_ProductCode = ModelNo.Substring(0, 2);
-            m_HardwareCode = ModelNo.Substring(2, 1);
+            // Fields are read at fixed offsets of mn (ModelNo without any business code): 0-1
+            // product, 2 hardware, 3-4 protocol, 5-6 software.
+            m_ProductCode = mn.Substring(0, 2);
+            m_HardwareCode = mn.Substring(2, 1);
 
-            m_ProtocolCode = ModelNo.Substring(3, 2);
-            m_SoftwareCode = ModelNo.Substring(5, 2);
+            m_ProtocolCode = mn.Substring(3, 2);
+            m_SoftwareCode = mn.Substring(5, 2);
             // Index 7 is not read into any field; the band codes start at 8 (8-9 first, 10-11
             // second).
-            m_RFBandFirstCode = ModelNo.Substring(8, 2);
-            m_RFBandSecondCode = ModelNo.Substring(10, 2);
+            m_RFBandFirstCode = mn.Substring(8, 2);
+            m_RFBandSecondCode = mn.Substring(10, 2);
             // 12-13 language, 14 certification, 15 safety, 16-17 model version and 18-20 spec
             // version; indices 21-39 are not decoded.
-            m_LanguageCode = ModelNo.Substring(12, 2);
-            m_CertificationCode = ModelNo.Substring(14, 1);
-            m_SafetyCode = ModelNo.Substring(15, 1);
-            m_ModelVersion = ModelNo.Substring(16, 2);
-            m_SpecVersion = ModelNo.Substring(18, 3);
+            m_LanguageCode = mn.Substring(12, 2);
+            m_CertificationCode = mn.Substring(14, 1);
+            m_SafetyCode = mn.Substring(15, 1);
+            m_ModelVersion = mn.Substring(16, 2);
+            m_SpecVersion = mn.Substring(18, 3);
 
             // Valid becomes true only here, after every field has been extracted.
             m_isValid = true;
