@@ -328,10 +328,12 @@ namespace PelsaVan.Business
             {
                 foreach (Channel _channel in lstAllChannel)
                 {
-                    // If the repository returns null for a channel, the null is added and the loop
-                    // below throws when reading its fields.
+                    // If the repository returns null for a channel, that channel is skipped.
                     _channelAdvInfo = orgData.GetChannelAdvInfo(_channel.ID, ref strMessage);
-                    lstAllChannelAdvInfo.Add(_channelAdvInfo);
+                    if (null != _channelAdvInfo)
+                    {
+                        lstAllChannelAdvInfo.Add(_channelAdvInfo);
+                    }
                 }
             }
 
