@@ -646,9 +646,11 @@ namespace PelsaVan.Business
                 {
                     Zone z = m_lstAllZone.Find(z1 => z1.ID == singleConvCHKnob.ZoneID);
                     ReceivingMode r = m_lstAllReceivingMode.Find(r1 => r1.ZoneID == singleConvCHKnob.ZoneID && r1.KnobIndex == singleConvCHKnob.KnobIndex);
-                    // The frequency is assumed to exist. A knob already flagged B1 leaves freq
-                    // null, and the bandwidth reads below would throw.
+                    // A knob already flagged B1 leaves freq null, and its bandwidth rules are
+                    // skipped.
                     ConventionalFreq freq = m_lstConvFreq.Find(f1 => f1.FreqID == singleConvCHKnob.ConvFreqID);
+                    if (freq == null)
+                        continue;
                     ProtocolType protocolType = ProtocolType.None;
                     // The all-zero protocol ID is treated as CSQ. An ID with no matching setting
                     // falls to None, and None skips both bandwidth rules.
@@ -1149,10 +1151,10 @@ namespace PelsaVan.Business
                 string groupNames = "";
                 foreach (var item in dicTwoToneNoAddressGroups)
                 {
-                    // A group ID with no loaded entity was stored as null, so reading GroupName
-                    // would throw here.
+                    // A group ID with no loaded entity was stored as null, so its ID is listed
+                    // instead of a name.
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 // TrimEnd removes the trailing separator. For groups A and B, "A,B," becomes
                 // "A,B".
@@ -1171,7 +1173,7 @@ namespace PelsaVan.Business
                 foreach (var item in dicFiveSixToneNoAddressGroups)
                 {
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 groupNames = groupNames.TrimEnd(',');
                 CheckErrorStruct checkInfo = new CheckErrorStruct();
@@ -1188,7 +1190,7 @@ namespace PelsaVan.Business
                 foreach (var item in dicDMRNoAddressGroups)
                 {
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 groupNames = groupNames.TrimEnd(',');
                 CheckErrorStruct checkInfo = new CheckErrorStruct();
@@ -1205,7 +1207,7 @@ namespace PelsaVan.Business
                 foreach (var item in dicMDC1200NoAddressGroups)
                 {
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 groupNames = groupNames.TrimEnd(',');
                 CheckErrorStruct checkInfo = new CheckErrorStruct();
@@ -1222,7 +1224,7 @@ namespace PelsaVan.Business
                 foreach (var item in dicDVOANoAddressGroups)
                 {
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 groupNames = groupNames.TrimEnd(',');
                 CheckErrorStruct checkInfo = new CheckErrorStruct();
@@ -1239,7 +1241,7 @@ namespace PelsaVan.Business
                 foreach (var item in dicP25CNoAddressGroups)
                 {
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 groupNames = groupNames.TrimEnd(',');
                 CheckErrorStruct checkInfo = new CheckErrorStruct();
@@ -1258,7 +1260,7 @@ namespace PelsaVan.Business
                 foreach (var item in dicP25TNoAddressGroups)
                 {
                     Group g = item.Value as Group;
-                    groupNames += g.GroupName + ",";
+                    groupNames += (g != null ? g.GroupName : item.Key) + ",";
                 }
                 groupNames = groupNames.TrimEnd(',');
                 CheckErrorStruct checkInfo = new CheckErrorStruct();
