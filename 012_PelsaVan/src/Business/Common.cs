@@ -414,8 +414,8 @@ namespace PelsaVan.Business
 
         /// <summary>
         /// Compares property values pairwise by position and as strings, so both objects must
-        /// expose the same properties in the same order. A null property value makes ToString
-        /// throw.
+        /// expose the same properties in the same order. A null property value compares as an
+        /// empty string.
         /// </summary>
         public static bool ObjectEquel(object obj1, object obj2)
         {
@@ -428,8 +428,8 @@ namespace PelsaVan.Business
             for (int i = 0; i < myfieldinfo1.Length; i++)
             {
                 string name = myfieldinfo1[i].DeclaringType.Name;
-                string ofPValueString1 = myfieldinfo1[i].GetValue(obj1, null).ToString();
-                string ofPValueString2 = myfieldinfo2[i].GetValue(obj2, null).ToString();
+                string ofPValueString1 = Convert.ToString(myfieldinfo1[i].GetValue(obj1, null));
+                string ofPValueString2 = Convert.ToString(myfieldinfo2[i].GetValue(obj2, null));
                 if (ofPValueString1 != ofPValueString2)
                 {
                     flag = false;
