@@ -91,10 +91,10 @@ namespace PelsaVan.Business
             // 拷贝机种数据库文件
             IOrganizationBiz bizOrg = new OrganizationBiz();
 
-            // If either copy fails, the method returns without an error and the profile info is
+            // If either copy fails, the method throws an exception and the profile info is
             // not refreshed.
-            if (!bizOrg.CopyMfgDB(mfgSourceFile)) { return; }
-            if (!bizOrg.CopyBssDB(bssSourceFile)) { return; }
+            if (!bizOrg.CopyMfgDB(mfgSourceFile)) { throw new Exception("Copy MFG DataBase Failed"); }
+            if (!bizOrg.CopyBssDB(bssSourceFile)) { throw new Exception("Copy BSS DataBase Failed"); }
 
             // 刷新Profile参数
             ProfileManagerBiz proflieManager = new ProfileManagerBiz();
@@ -130,14 +130,10 @@ namespace PelsaVan.Business
             sql += updateFreeScanFreqList(newDBFullPath, bandType, firstBandInfo, secondBandInfo);
           
             // All updates run as one SQLite script inside a single BEGIN/COMMIT, so they are
-            // applied together. Any exception from running it is ignored.
+            // applied together. Any exception from running it is passed on to the caller.
             sql = "BEGIN;" + sql + "COMMIT;";
             U4PPSDataRepository u4ppsdb = new U4PPSDataRepository(newDBFullPath);
-            try
-            {
-                u4ppsdb.ExeNonQuery(sql);
-            }
-            catch { }
+            u4ppsdb.ExeNonQuery(sql);
         }
 
         /// <summary>
