@@ -379,9 +379,10 @@ namespace PelsaVan.Business.ImportByExcel
 
                         if (protocol == ProtocolType.None) continue;
 
-                        // TwoTone and FiveSixTone get no range here, so maxValue keeps the value
-                        // from the previous column. Those tones are range-checked against the
-                        // earlier protocol's limits and are skipped only when they come first.
+                        // TwoTone and FiveSixTone get no range here, so maxValue is cleared and
+                        // those tones are not range-checked.
+                        maxValue = 0;
+                        minValue = 0;
                         switch (protocol)
                         {
                             case ProtocolType.P25C:
@@ -414,6 +415,7 @@ namespace PelsaVan.Business.ImportByExcel
 
                         // Range checks use the spreadsheet's 1-based column numbers, so column i
                         // is highlighted at i + 1.
+                        if (maxValue == 0) isAllEmpty = false;
                         if (maxValue != 0)
                         {
                             decimal enterValue = 0;
@@ -436,7 +438,7 @@ namespace PelsaVan.Business.ImportByExcel
                             }
                             else
                             {
-                                // A row passes only when at least one address parses and is in
+                                // A ranged address counts only when it parses and is in
                                 // range. Out-of-range values do not count.
                                 isAllEmpty = false;                               
                             }
