@@ -105,6 +105,11 @@ namespace PelsaVan.Business.ImportByExcel
                 errorMsg = m_ErrorTipsExcelDataError;
                 return false;
             }
+            if (dtUserGroupInformationSetting == null || dtUserGroupInformationSetting.Rows.Count == 0)
+            {
+                errorMsg = "User Group Information is empty.";
+                return false;
+            }
 
 
 
@@ -293,8 +298,8 @@ namespace PelsaVan.Business.ImportByExcel
             IProfileManagerBiz profileBiz = new ProfileManagerBiz();
 
 
-            // If the new database cannot be prepared, nothing is imported, yet the method still
-            // returns true.
+            // If the new database cannot be prepared, nothing is imported and the method returns
+            // false.
             bool isOk = profileBiz.PrepareNewDB(true, modelNumberInfo, ref errorMsg);
 
             if (isOk == true)
@@ -303,8 +308,8 @@ namespace PelsaVan.Business.ImportByExcel
 
                 PelsaVan.OrgData.Organization org = orgBiz.GetOrganization();
 
-                // Only the first row of the group information sheet is used; it throws if that
-                // sheet has no data row.
+                // Only the first row of the group information sheet is used; the public ImportData
+                // ensures that the sheet has a data row.
                 org.OrgName = dtGroupInformation.Rows[0][ImpHelper.BuildValidColName(ImpHelper.col_UserGroupInformationSetting_UserGroupName)].ToString();
                 org.OrgNote = dtGroupInformation.Rows[0][ImpHelper.BuildValidColName(ImpHelper.col_UserGroupInformationSetting_UserGroupIntroduction)].ToString();
 
@@ -709,10 +714,9 @@ namespace PelsaVan.Business.ImportByExcel
                         dr1["P25CValue"] = null;
                         dr1["P25TValue"] = null;
                         dr1["AlertToneID"] = 1;
+                        // Every member row is added; the first one is the flagged member.
+                        dtMemberRow.Rows.Add(dr1);
                     }
-                    // Runs after the loop, so only the row built last is added, and it is the
-                    // first member only when there is a single member.
-                    dtMemberRow.Rows.Add(dr1);
                 }
 
                 List<PelsaVan.OrgData.Member> allMembers = new List<PelsaVan.OrgData.Member>();
@@ -755,7 +759,7 @@ namespace PelsaVan.Business.ImportByExcel
             }
             else
             {
-                return true;
+                return false;
             }
 
             return true;
