@@ -14,7 +14,7 @@ namespace PelsaVan.Business
     public class ModelBiz : IModelBiz
     {
         /// <summary>
-        /// Always returns true. errorMsg is never set.
+        /// Returns false and sets errorMsg if a database file cannot be copied.
         /// </summary>
         public bool CreateNewModelNumberByReadRadio(string mfgDbSourcePath,string bssDbSourcePath, string modelName, ref string errorMsg)
         {
@@ -30,13 +30,15 @@ namespace PelsaVan.Business
             string bssDbPath = siteDbPath + "\\U4BSS.db";
             try
             {
-                // With overwrite false, copying onto existing files throws. The error is swallowed
-                // and the model record is inserted anyway, using whatever files are already there.
+                // With overwrite false, copying onto existing files throws. The error is reported
+                // and no model record is inserted.
                 File.Copy(mfgDbSourcePath, mfgdbPath,false);
                 File.Copy(bssDbSourcePath, bssDbPath,false);
             }
-            catch 
+            catch (System.Exception ex)
             {
+                errorMsg = ex.Message;
+                return false;
             }
             //首先Id为机型最大Id+1
             int mID = 1;
