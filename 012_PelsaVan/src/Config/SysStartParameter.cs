@@ -35,12 +35,11 @@ namespace PelsaVan.Config
             {
                 var languageTypeFromConfig = config.GetSysSettingValue("LanguageCode");
 
-                // Enum.Parse never returns null; a missing key throws ArgumentNullException and an
-                // unknown name throws ArgumentException, so the en fallback is never reached.
-                object objLanguageCode = Enum.Parse(typeof(LanguageCode), languageTypeFromConfig, true);
-                if (objLanguageCode != null)
+                // A missing key or an unknown name falls back to en.
+                LanguageCode objLanguageCode;
+                if (Enum.TryParse<LanguageCode>(languageTypeFromConfig, true, out objLanguageCode))
                 {
-                    return (LanguageCode)objLanguageCode;
+                    return objLanguageCode;
                 }
                 else
                 {
