@@ -131,6 +131,10 @@ namespace PelsaVan.DataRepository
                         s = s + ";" + sqls[i + j];
                     }
                 }
+                if (!finished)
+                {
+                    i = sqls.Length - 1;
+                }
                 string first2 = s.Substring(0, s.Length > 8 ? 8 : s.Length).ToLower();
                 // BEGIN and COMMIT pieces are skipped, so each statement runs as its own
                 // ExeNonQuery call with no shared transaction; a failure part-way leaves earlier
