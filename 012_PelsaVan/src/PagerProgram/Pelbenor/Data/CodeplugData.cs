@@ -71,9 +71,11 @@ namespace PagerProgram.Pelbenor.Data
             codePlugTotalLength += 128;
             codePlugTotalLength += 640;
             codePlugTotalLength += 4096;
+            codePlugTotalLength += 240;
             codePlugTotalLength += 256;
             codePlugTotalLength += 448;
             codePlugTotalLength += 2112;
+            codePlugTotalLength += 192;
             codePlugTotalLength += 200;
             codePlugTotalLength += 48;
             codePlugTotalLength += 256;
