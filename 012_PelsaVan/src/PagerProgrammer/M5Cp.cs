@@ -242,8 +242,7 @@ namespace PagerProgrammer
 
         /// <summary>
         /// Opens the named port and sends the read command. It returns whatever arrived after a
-        /// fixed wait. On any exception it returns a zero-filled 513-byte array, so callers always
-        /// receive an array.
+        /// fixed wait. On any exception it returns null, so callers can tell a failed read apart.
         /// </summary>
         private static byte[] ReadPager(string sPort)
         {
@@ -256,12 +255,12 @@ namespace PagerProgrammer
                 }
 
                 // A new port object replaces the shared one on every call. The previous object is
-                // not closed here.
-                sa = new SerialPort(sPort, 1200, Parity.None, 8, StopBits.One);
+                // closed first if it is still open.
                 if (sa.IsOpen)
                 {
                     sa.Close();
                 }
+                sa = new SerialPort(sPort, 1200, Parity.None, 8, StopBits.One);
                 try
                 {
                     buffer = new byte[513];
@@ -282,6 +281,7 @@ namespace PagerProgrammer
                     m_Logger.Error(ex);
                     buffer = new byte[513];
                     sa.Close();
+                    return null;
                 }
                 return buffer;
             }
@@ -290,7 +290,7 @@ namespace PagerProgrammer
                 M5ReadOk = false;
                 m_Logger.Error(ex1);
                 buffer = new byte[513];
-                return buffer;
+                return null;
             }
         }
 
@@ -306,8 +306,8 @@ namespace PagerProgrammer
             try
             {
                 buffer = ReadPager(sPort);
-                // ReadPager never returns null, so in practice only exceptions from getCp or
-                // getValue reach the failure path.
+                // ReadPager returns null when the port cannot be opened or read, which takes the
+                // failure path, as do exceptions from getCp or getValue.
                 if (buffer != null)
                 {
                     M5_Codeplug = getCp(buffer);
@@ -355,6 +355,7 @@ namespace PagerProgrammer
                 m_Logger.Error(ex);
                 buffer = new byte[513];
                 sa.Close();
+                return null;
             }
             return buffer;
         }
