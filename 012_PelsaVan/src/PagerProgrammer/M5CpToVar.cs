@@ -181,9 +181,10 @@ namespace PagerProgrammer
                 }
                 else
                 {
-                    // Calls 13–20 treat exactly 0x80 as unused. Any other byte, even one with bit
-                    // 7 set, is decoded through its low 6 bits.
-                    if (M5_Codeplug[(int)intM5Name.F1_1A + i, 0] != 0x80)
+                    // Calls 13–20 treat 0x80, or a tone index past the table, as unused. Any other
+                    // byte, even one with bit 7 set, is decoded through its low 6 bits.
+                    if (M5_Codeplug[(int)intM5Name.F1_1A + i, 0] != 0x80
+                        && (M5_Codeplug[(int)intM5Name.F1_1A + i, 0] & 0x3F) < F1_ToneCall.Length)
                     {
                         int i_F1_Tone_Call_ID1 = (M5_Codeplug[(int) intM5Name.F1_1A + i, 0] & 0x3F);
                         sCodeplugVar[(int) intM5Name.VAR_F1_Tone1_Call_ID1 + i] = System.Convert.ToString(F1_ToneCall[i_F1_Tone_Call_ID1]);
@@ -256,7 +257,8 @@ namespace PagerProgrammer
                 }
                 else
                 {
-                    if (M5_Codeplug[(int)intM5Name.F2_1A + i, 0] != 0x80)
+                    if (M5_Codeplug[(int)intM5Name.F2_1A + i, 0] != 0x80
+                        && (M5_Codeplug[(int)intM5Name.F2_1A + i, 0] & 0x3F) < F2_ToneCall.Length)
                     {
                         int i_F2_Tone_Call_ID1 = (M5_Codeplug[(int) intM5Name.F2_1A + i, 0] & 0x3F);
                         sCodeplugVar[(int) intM5Name.VAR_F2_Tone1_Call_ID1 + i] = System.Convert.ToString(F2_ToneCall[i_F2_Tone_Call_ID1]);
