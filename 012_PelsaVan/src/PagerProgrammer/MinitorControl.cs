@@ -117,6 +117,7 @@ namespace PagerProgrammer
                             i++;
                         }
                         M4ReadOk = true;
+                        M5ReadOk = false;
                     }
                     else
                     {
@@ -233,7 +234,7 @@ namespace PagerProgrammer
                     serialport_SP.Write("r");
                     Thread.Sleep(5000);
                     buffer = new byte[serialport_SP.BytesToRead];
-                    serialport_SP.Read(buffer, 0, serialport_SP.BytesToRead);
+                    serialport_SP.Read(buffer, 0, buffer.Length);
                     serialport_SP.Close();
                 }
                 catch (System.Exception asd)
@@ -241,6 +242,7 @@ namespace PagerProgrammer
                     // After an error the buffer is 513 zero bytes, not null, so the caller still
                     // decodes it.
                     M5ReadOk = false;
+                    M4ReadOk = false;
                     m_Logger.Error(asd);
                     buffer = new byte[513];
                     serialport_SP.Close();
@@ -249,6 +251,7 @@ namespace PagerProgrammer
             catch (System.Exception asd)
             {
                 M5ReadOk = false;
+                M4ReadOk = false;
                 m_Logger.Error(asd);
                 buffer = new byte[513];
             }
