@@ -159,7 +159,7 @@ namespace PelsaVan.Programming.version
 
                     //找到频道在频道对应的组
                     //遍历这些组里的所有分机
-                    DataRow[] groupMemberRow = null;
+                    DataRow[] groupMemberRow = new DataRow[0];
                     if (groupMemberMap.Rows.Count > 0)
                         groupMemberRow = groupMemberMap.Select(string.Format("MemberID='{0}'", memberIdSql));
 
