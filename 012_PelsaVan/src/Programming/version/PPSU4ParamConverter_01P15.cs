@@ -158,10 +158,9 @@ namespace PelsaVan.Programming.version
                             return false;
                         }
 
-                        // Select returns null when the group member table is empty, and the
-                        // foreach below would then throw; the outer catch rethrows it to the
-                        // caller.
-                        DataRow[] tempRows = GroupMembersTable.Rows.Count > 0 ? GroupMembersTable.Select(string.Format("MemberID='{0}'", escapedMemberId)) : null;
+                        // An empty group member table yields an empty array, so the foreach below
+                        // adds no groups for this channel.
+                        DataRow[] tempRows = GroupMembersTable.Rows.Count > 0 ? GroupMembersTable.Select(string.Format("MemberID='{0}'", escapedMemberId)) : new DataRow[0];
                         List<DataRow> groupSet = new List<DataRow>();
                         foreach (DataRow tempDr in tempRows)
                         {
