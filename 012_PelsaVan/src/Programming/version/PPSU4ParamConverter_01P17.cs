@@ -143,9 +143,8 @@ namespace PelsaVan.Programming.version
                     }
 
                     // GroupMemberTable.Select is skipped only when the table is empty, and then
-                    // the result is null. The foreach below would then throw, and the outer catch
-                    // rethrows that exception to the caller.
-                    DataRow[] MyListMemberId = GroupMemberTable.Rows.Count > 0 ? (GroupMemberTable.Select(string.Format("MemberID='{0}'", safeMemberId))) : null;
+                    // the result is an empty array, so the foreach below does nothing.
+                    DataRow[] MyListMemberId = GroupMemberTable.Rows.Count > 0 ? (GroupMemberTable.Select(string.Format("MemberID='{0}'", safeMemberId))) : new DataRow[0];
                     List<DataRow> ChannelMemberIds = new List<DataRow>();
                     foreach (DataRow groupDr in MyListMemberId)
                     {
@@ -175,7 +174,7 @@ namespace PelsaVan.Programming.version
                     {
                         string memeberId = MemeberId;
                         List<DataRow> groupIdList = new List<DataRow>();
-                        DataRow[] groupMemberDrs = GroupMemberTable.Rows.Count > 0 ? (GroupMemberTable.Select(string.Format("MemberID='{0}'", memeberId))) : null;
+                        DataRow[] groupMemberDrs = GroupMemberTable.Rows.Count > 0 ? (GroupMemberTable.Select(string.Format("MemberID='{0}'", memeberId.Replace("'", "''")))) : null;
                         foreach (DataRow groupMemberDr in groupMemberDrs)
                         {
                             DataRow DrinChannelGroup = ChannelMemberIds.Find(
