@@ -171,11 +171,11 @@ namespace PelsaVan.Programming.version
                         return false;
                     }
 
-                    // When tabGroupMembers_New is empty, this is null and the foreach below throws
-                    // a NullReferenceException.
+                    // When tabGroupMembers_New is empty, this is an empty array and no groups are
+                    // collected.
                     DataRow[] drsMembers = dtMemberGroups.Rows.Count > 0 ? dtMemberGroups.Select(string.Format(
                             "MemberID='{0}'",
-                            memberIdSql)) : null;
+                            memberIdSql)) : new DataRow[0];
                     // Collects the channel-group rows for this channel that match groups the
                     // member belongs to; only the first match per group is kept.
                     List<DataRow> lstKnobGroups = new List<DataRow>();
@@ -218,7 +218,7 @@ namespace PelsaVan.Programming.version
                         // the protocol can be chosen from the groups they share.
                         DataRow[] drGoupId = dtMemberGroups.Rows.Count > 0 ? dtMemberGroups.Select(string.Format(
                             "MemberID='{0}'",
-                            id)) : null;
+                            id.Replace("'", "''"))) : null;
                         foreach (DataRow dr in drGoupId)
                         {
                             SelectParam sp = new SelectParam();
