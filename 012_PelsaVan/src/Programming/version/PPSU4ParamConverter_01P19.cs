@@ -183,7 +183,7 @@ namespace PelsaVan.Programming.version
                     }
 
                     //Check dispatch member in channel's member or not
-                    var arr_groupMembers = (groupMembers.Rows.Count > 0 ? groupMembers.Select(string.Format("MemberID='{0}'", sqlMemberId)) : null);
+                    var arr_groupMembers = (groupMembers.Rows.Count > 0 ? groupMembers.Select(string.Format("MemberID='{0}'", sqlMemberId)) : new DataRow[0]);
 
                     //算出P19主機，在此頻道下，可監控的群組
                     var dt_channelGroupHasMember = new List<DataRow>();
