@@ -162,9 +162,9 @@ namespace PelsaVan.Programming.version
                         return false;
                     }
 
-                    // When tabGroupMembers_New is empty, this gives null and the foreach that
-                    // follows throws, which is then rethrown.
-                    DataRow[] dataRowsOfGroupMembers = (dtGroupMembers.Rows.Count > 0) ? dtGroupMembers.Select(string.Format("MemberID='{0}'", escapedMemberId)) : null;
+                    // When tabGroupMembers_New is empty, this gives an empty array and no contacts
+                    // are added for the channel.
+                    DataRow[] dataRowsOfGroupMembers = (dtGroupMembers.Rows.Count > 0) ? dtGroupMembers.Select(string.Format("MemberID='{0}'", escapedMemberId)) : new DataRow[0];
                     List<DataRow> listDataRowsFromChGroup = new List<DataRow>();
                     foreach (DataRow row in dataRowsOfGroupMembers)
                     {
