@@ -147,7 +147,7 @@ namespace PelsaVan.Programming.version
                     intConvertChannelID = m_channelMap[tmpChannelID];
                     // Holds the groups this member belongs to. Each one is matched below against
                     // the groups allowed on this advanced channel.
-                    DataRow[] memberRows = originTabGrpMembDT.Rows.Count > 0 ? originTabGrpMembDT.Select(string.Format("MemberID='{0}'", safeMemberId), "") : null;
+                    DataRow[] memberRows = originTabGrpMembDT.Rows.Count > 0 ? originTabGrpMembDT.Select(string.Format("MemberID='{0}'", safeMemberId), "") : new DataRow[0];
                     List<DataRow> advChGrpRows = new List<DataRow>();
                     foreach (DataRow dr in memberRows)
                     {
