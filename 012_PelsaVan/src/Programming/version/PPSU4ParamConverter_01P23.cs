@@ -144,7 +144,7 @@ namespace PelsaVan.Programming.version
                     // Lists the groups this member is in. Only those that also exist on the
                     // current channel in tabAdvancedChannelGroup are kept, and only the first
                     // match per group is taken.
-                    DataRow[] memGroupRows = groupMemDt.Rows.Count > 0 ? groupMemDt.Select(string.Format("MemberID='{0}'", memberIdSql)) : null;
+                    DataRow[] memGroupRows = groupMemDt.Rows.Count > 0 ? groupMemDt.Select(string.Format("MemberID='{0}'", memberIdSql)) : new DataRow[0];
                     List<DataRow> radioGList = new List<DataRow>();
                     foreach (DataRow groupMemRow in memGroupRows)
                     {
@@ -176,7 +176,7 @@ namespace PelsaVan.Programming.version
                         // channel and shared with the current member. These groups decide the
                         // protocol.
                         List<DataRow> availRadioGList = new List<DataRow>();
-                        DataRow[] memGroupRows1 = groupMemDt.Rows.Count > 0 ? groupMemDt.Select(string.Format("MemberID='{0}'", memId)) : null;
+                        DataRow[] memGroupRows1 = groupMemDt.Rows.Count > 0 ? groupMemDt.Select(string.Format("MemberID='{0}'", memId.Replace("'", "''"))) : null;
                         foreach (DataRow groupMem in memGroupRows1)
                         {
                             DataRow groupRow1 = radioGList.Find(delegate(DataRow row)
