@@ -170,7 +170,7 @@ namespace PelsaVan.Programming.version
                         return false;
                     }
 
-                    var _memberRows = GroupMemberInfo.Rows.Count > 0 ? GroupMemberInfo.Select(string.Format("MemberID='{0}'", safeMemberId)) : null;
+                    var _memberRows = GroupMemberInfo.Rows.Count > 0 ? GroupMemberInfo.Select(string.Format("MemberID='{0}'", safeMemberId)) : new DataRow[0];
                     var groupMatchedDatas = new List<DataRow>();
                     foreach (var _memberRow in _memberRows)
                     {
