@@ -189,7 +189,7 @@ namespace PelsaVan.Programming.version
 
                     // These are the planning-database group memberships of the member being
                     // converted. The same selection is repeated for every channel.
-                    DataRow[] rowMembers = (dtGroupMember.Rows.Count > 0) ? dtGroupMember.Select(string.Format("MemberID='{0}'", memberIdSql)) : null;
+                    DataRow[] rowMembers = (dtGroupMember.Rows.Count > 0) ? dtGroupMember.Select(string.Format("MemberID='{0}'", memberIdSql)) : new DataRow[0];
 
                     List<DataRow> listGroupsInChanel = new List<DataRow>();
                     // 遍历有关联的Group，并过滤出改chid下的组合
