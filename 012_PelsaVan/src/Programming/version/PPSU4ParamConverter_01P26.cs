@@ -218,7 +218,7 @@ namespace PelsaVan.Programming.version
                         List<DataRow> listChanelGroup = new List<DataRow>();
                         // For each such member, only the channel groups they share with the
                         // current member are passed to the protocol choice.
-                        DataRow[] driGroupMembersTemp = tbGroupMembers.Rows.Count > 0 ? tbGroupMembers.Select(string.Format(@"MemberID='{0}'", memberIdTemp)) : null;
+                        DataRow[] driGroupMembersTemp = tbGroupMembers.Rows.Count > 0 ? tbGroupMembers.Select(string.Format(@"MemberID='{0}'", memberIdTemp.Replace("'", "''"))) : null;
                         foreach (DataRow drGroupMembersTemp in driGroupMembersTemp)
                         {
                             DataRow drCahnnelGroupTemp = listChannelGroup.Find(o => o["GroupID"].ToString() == drGroupMembersTemp["GroupID"].ToString());
@@ -453,6 +453,7 @@ namespace PelsaVan.Programming.version
 			finally
 			{
                 u4pvDb.Dispose();
+                ppsDb.Dispose();
 			}
 			return true;
 		}
