@@ -156,11 +156,11 @@ namespace PelsaVan.Programming.version
                             return false;
                         }
 
-                        DataRow[] mutilGroupsList = null;
+                        DataRow[] mutilGroupsList = new DataRow[0];
                         if (tabGroupMembers_New.Rows.Count > 0)
                         {
-                            // mutilGroupsList stays null when tabGroupMembers_New is empty, and
-                            // the foreach below requires it to be non-null.
+                            // mutilGroupsList stays empty when tabGroupMembers_New is empty, so
+                            // the foreach below then does nothing.
                             mutilGroupsList = tabGroupMembers_New.Select(string.Format("MemberID='{0}'", memberIdSql));
                         }
                         List<DataRow> allGroupsList = new List<DataRow>();
@@ -211,7 +211,7 @@ namespace PelsaVan.Programming.version
                                 DataRow[] tmplist1 = null;
                                 if (tabGroupMembers_New.Rows.Count > 0)
                                 {
-                                    tmplist1 = tabGroupMembers_New.Select(string.Format("MemberID='{0}'", tmpValueID));
+                                    tmplist1 = tabGroupMembers_New.Select(string.Format("MemberID='{0}'", tmpValueID.Replace("'", "''")));
                                 }
                                 // For each reachable member, the groups it shares with this
                                 // channel are gathered without repeats. These decide the protocol
