@@ -189,11 +189,11 @@ namespace PelsaVan.Programming.version
                     // traverse in the same group
                     DataRow[] selfGroupRows = (groupMemberDt.Rows.Count > 0 ) 
                                             ? groupMemberDt.Select(string.Format("MemberID='{0}'", memberId)) 
-                                            : null;
+                                            : new DataRow[0];
 
                     List<DataRow> selfGroupList = new List<DataRow>();
-                    // If tabGroupMembers_New is empty, selfGroupRows is null, and this foreach
-                    // then throws. The same applies to targetMemberRows and groupRows below.
+                    // If tabGroupMembers_New is empty, selfGroupRows is empty, so the loops over
+                    // targetMemberRows and groupRows below are never reached.
                     foreach (DataRow dr1 in selfGroupRows)
                     {
                         DataRow[] selfChGroupRows = (advChGroupDt.Rows.Count > 0) 
