@@ -188,7 +188,7 @@ namespace PelsaVan.Programming.version
                         return false;
                     }
                     // 通过不同member的group，得到关联关系
-                    var memberIdDataRows = dtTempCG_M.Rows.Count > 0 ? dtTempCG_M.Select(string.Format("MemberID='{0}'", memberIdSql)) : null;
+                    var memberIdDataRows = dtTempCG_M.Rows.Count > 0 ? dtTempCG_M.Select(string.Format("MemberID='{0}'", memberIdSql)) : new DataRow[0];
                     List<DataRow> associatedDataRows = new List<DataRow>();
                     foreach (DataRow drTempCG_M in memberIdDataRows)
                     {
