@@ -205,7 +205,7 @@ namespace ValnoLia.U4.Bussiness.Programming
             //rfu,按键音
             sqlTemp = string.Format(@"select * from tabDeviceOnOff where DeviceID=11;"/*DeviceOnOeof rfu 11*/);
             DataTable tabDevice = u3db.ExcDataTable(sqlTemp, "");
-            if (tabDevice != null & tabDevice.Rows.Count > 0)
+            if (tabDevice != null && tabDevice.Rows.Count > 0)
             {
                 int KeyToneOn = Convert.ToInt32(tabDevice.Rows[0]["OnOff"].ToString());
                 // The key tone switch comes from row DeviceID 11 of the old device on/off table.
