@@ -361,10 +361,10 @@ namespace ValnoLia.U4.Bussiness.Programming
                         // private conversion before anything is written.
                         return false;
                     }
-                    DataRow[] foundRows_tabGroupMembers_New = dtGroupMembers.Rows.Count > 0 ? dtGroupMembers.Select(string.Format("MemberID='{0}'", safeMemberId)) : null;
+                    DataRow[] foundRows_tabGroupMembers_New = dtGroupMembers.Rows.Count > 0 ? dtGroupMembers.Select(string.Format("MemberID='{0}'", safeMemberId)) : new DataRow[0];
                     List<DataRow> RowsList_tabAdvancedChannelGroup = new List<DataRow>();
-                    // Select returns null when the group member table is empty, and the foreach
-                    // then throws.
+                    // An empty group member table yields no rows, so the foreach
+                    // does nothing.
                     foreach (DataRow rowMembers in foundRows_tabGroupMembers_New)
                     {
                         DataRow[] foundRows_AdvancedChannelGroup = dtAdvancedChannelGroup.Rows.Count > 0 ? dtAdvancedChannelGroup.Select(string.Format("ChannelID='{0}' and GroupID ='{1}'", channelID, rowMembers["GroupID"].ToString())) : null;
