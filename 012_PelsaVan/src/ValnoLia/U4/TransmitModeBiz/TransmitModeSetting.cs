@@ -333,6 +333,8 @@ namespace ValnoLia.U4.TransmitModeBiz
                             {
                                 EntityTrunkingMode.TransmitModeID = transmitMode.ID;
                                 rep.Insert(EntityTrunkingMode);
+                                if (this.EntityTrunkingMode.TrunkingModeType == TrunkingType.P25)
+                                    rep.Insert(this.EntityTrunkingMode.P25TrunkingModePram);
 
                             }
                             break;
