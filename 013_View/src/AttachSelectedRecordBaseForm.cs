@@ -259,7 +259,7 @@ namespace View
                             // name follow. A file name shorter than four characters throws, which
                             // ends the loop through the catch below.
                             if (!VoiceConverter.ConvertG729ToWav(destFilePath,
-                                converTime.ToString("u").Replace(':', '-').Replace('Z', ' ') + m_dataTable.Rows[i][(Int32)DataColumn.COLUMN_TONAME].ToString() + " " +
+                                converTime.ToString("u").Replace(':', '-').Replace('Z', ' ') + String.Join("_", m_dataTable.Rows[i][(Int32)DataColumn.COLUMN_TONAME].ToString().Split(Path.GetInvalidFileNameChars())) + " " +
                                 m_dataTable.Rows[i][(Int32)DataColumn.COLUMN_FILENAME].ToString().Substring(0, 4) + ".wav"))
                             {
                                 MessageBox.Show(String.Format("Failed to convert file {0}",
