@@ -411,22 +411,23 @@ namespace View.UI
                 m_sTitle = "Processing...";
 
                 LogExtraction.LogExtraction.ProcessStatus status = LogExtraction.LogExtraction.GetInstance().DoUploadPagerLogWork(m_Data, m_attachedFiles, SavedVoiceMsgDir);
+                Color? feedbackColor = null;
                 switch (status)
                 {
                     case LogExtraction.LogExtraction.ProcessStatus.WEB_ACCESS_FAILURE:
                         m_sTitle = "Oops!";
                         m_sStatus = "Access server failed.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.CREATE_REPORT_FAILURE:
                         m_sTitle = "Oops!";
                         m_sStatus = "Create report failed. Please submit again.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.PULL_LOG_FAILURE:
                         m_sTitle = "Oops!";
                         m_sStatus = "Unable to retrieve certain log(s) from Pager. Please restart Log Extraction Tool, and try again.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.OK:
                     case LogExtraction.LogExtraction.ProcessStatus.GETLOG_OK_SEND_OK:
@@ -436,22 +437,22 @@ namespace View.UI
                         // One outcome gets different wording by mode, because non-Normal modes
                         // skip the customer details check.
                         m_sStatus = GlobalDefine.GetMode() == AppMode.Normal ? "Upload successful." : "Extract logs successfully.";
-                        label_feedback.ForeColor = System.Drawing.Color.LawnGreen;
+                        feedbackColor = System.Drawing.Color.LawnGreen;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.UPLOAD_FTP_FAIL:
                         m_sTitle = "Oops!";
                         m_sStatus = "Unable to upload to server now. Please check the internet connection and try later.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.UPLOAD_ATTACH_FAILURE:
                         m_sTitle = "Oops!";
                         m_sStatus = "Upload attachment failed.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.GETLOG_OK_SEND_PARTIALLY:
                         m_sTitle = "Oops!";
                         m_sStatus = "Warning - Upload logs incompletely, some logs are not being uploaded, please unplug the Pager, plug and try again.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.OK_BUT_NO_USERDATA:
                         m_sTitle = "Done.";
@@ -461,7 +462,7 @@ namespace View.UI
                     case LogExtraction.LogExtraction.ProcessStatus.GET_INFO_FAILURE:
                         m_sTitle = "Oops!";
                         m_sStatus = "Getting Pager unit information failed, please retry.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.UNSUPPORTED_DEVICE:
                         m_sTitle = "Oops!";
@@ -469,20 +470,21 @@ namespace View.UI
                         // A larger font is used for this message only. It is reset to 11 at the
                         // start of every submit.
                         m_FontSize = 16;
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     case LogExtraction.LogExtraction.ProcessStatus.SOME_FILE_NOT_FOUND:
                     case LogExtraction.LogExtraction.ProcessStatus.SOME_FILE_COPY_FAIL:
                         m_sTitle = "Oops!";
                         m_sStatus = "Some file is not found in Pager, please try again, thanks.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                     default:
                         m_sTitle = "Oops!";
                         m_sStatus = "Upload failed, please try again.";
-                        label_feedback.ForeColor = Color.Red;
+                        feedbackColor = Color.Red;
                         break;
                 }
+                this.Invoke((MethodInvoker)delegate { if (feedbackColor.HasValue) label_feedback.ForeColor = feedbackColor.Value; });
 
                 if (GlobalDefine.GetMode() != AppMode.R1_Debug_AutoClose)
                 {
@@ -497,7 +499,7 @@ namespace View.UI
                 {
                     // Setting DialogResult closes the modal wait dialog without the user, so
                     // auto-close mode never shows a result message.
-                    waitForm.DialogResult = DialogResult.OK;
+                    this.Invoke((MethodInvoker)delegate { waitForm.DialogResult = DialogResult.OK; });
                 }
 
                 // The final status also goes to the page's feedback label. UpdateControlLabel
