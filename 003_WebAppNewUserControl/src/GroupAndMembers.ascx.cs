@@ -66,6 +66,8 @@ namespace WebApp.NewUserControl
         /// <param name="isJustView">是否仅查看</param>
         public void BindControl(string dbPath, int order,string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             m_order = order;
             // The order number prefixes the section title, for example order 3 gives "3.   "
             // followed by the step label.
@@ -95,6 +97,7 @@ namespace WebApp.NewUserControl
             // bound rows do not reset it.
             this.SetCodeLayout(m_usedProtocolType);
             
+            }
         }
         /// <summary>
         /// 绑定组呼地址

@@ -25,6 +25,8 @@ namespace WebApp.NewUserControl
         /// </summary>
         public void BindControl(string dbPath, int order, string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             this.lblMainTitle.Text = order.ToString() + ".   " + RenleVik.Properties.LKeyU4.U4PPS_Step_H;
             U4PPSDataRepository db = new U4PPSDataRepository(dbPath);
             // Sets a shared static path, so every business object created afterwards reads this
@@ -58,6 +60,7 @@ namespace WebApp.NewUserControl
                     this.pnlResend.Visible = false;
                 }               
                 
+            }
             }
         }
 

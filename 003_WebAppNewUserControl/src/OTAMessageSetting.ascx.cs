@@ -26,6 +26,8 @@ namespace WebApp.NewUserControl
         /// </summary>
         public void BindControl(string dbPath, int order, string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             this.lblMainTitle.Text = order.ToString() + ".   " + RenleVik.Properties.LKeyU4.U4PPS_Step_I;
             U4PPSDataRepository db = new U4PPSDataRepository(dbPath);
             // Must run before the GpsInformBiz, VoiceCallBiz and ZoneBiz calls, which read the
@@ -101,6 +103,7 @@ namespace WebApp.NewUserControl
                             this.lblAllZone.Text = "Z" + zone.ZoneNo + " /  " + zone.Name;
                     }
                 }
+            }
             }
         }
 

@@ -23,6 +23,8 @@ namespace WebApp.NewUserControl
         #region Protocol 显示
         public void BindControl(string dbPath, int order, string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             // The step order is prefixed to the step title, so order 3 shows as "3.   " followed
             // by the title.
             lblFreSystemTitle.Text = order.ToString() + "." + "   " + LKeyU4.U4PPS_Step_C;
@@ -217,6 +219,7 @@ namespace WebApp.NewUserControl
                         }
                         break;
                 }
+            }
             }
         }
 

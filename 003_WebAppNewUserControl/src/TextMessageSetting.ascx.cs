@@ -24,6 +24,8 @@ namespace WebApp.NewUserControl
 
         public void BindControl(string dbPath,int order,string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             this.lblMainTitle.Text = order.ToString() + ".   " + RenleVik.Properties.LKeyU4.U4PPS_Step_G;
             U4PPSDataRepository db = new U4PPSDataRepository(dbPath);
             PathsManagement.DbFileFullPath = db.ConnString;
@@ -42,6 +44,7 @@ namespace WebApp.NewUserControl
             if (txtMessage != null)
             {                
                 this.lblMaxLen.Text = txtMessage.MaxLen.ToString();
+            }
             }
         }
 

@@ -34,6 +34,8 @@ namespace WebApp.NewUserControl
         /// </summary>
         public void BindControl(string dbPath, int order,string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             lblMainTitle.Text = order.ToString() + ".   " + LKeyU4.U4PPS_Step_Fun;
             
             var dbf = new U4PPSDataRepository(dbPath);
@@ -151,6 +153,7 @@ namespace WebApp.NewUserControl
             }
             rpEnableDisableFuntion.DataSource = dataTable;
             rpEnableDisableFuntion.DataBind();
+            }
         }
 
         #endregion

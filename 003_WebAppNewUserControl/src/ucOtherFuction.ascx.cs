@@ -39,6 +39,8 @@ namespace WebApp.NewUserControl
         /// </summary>
         public void BindControl(string dbPath, int order,string isJustView)
         {
+            lock (PathsManagement.DbFileFullPathLock)
+            {
             lblMainTitle.Text = order.ToString() + ".   " + LKeyU4.U4PPS_Step_J;
 
             U4PPSDataRepository ppsRepository = new U4PPSDataRepository(dbPath);
@@ -252,6 +254,7 @@ namespace WebApp.NewUserControl
                     lblReadTone.Text = "Off";
                     pnlAlertTone.Visible = false;
                 }
+            }
             }
         }
         /// <summary>
