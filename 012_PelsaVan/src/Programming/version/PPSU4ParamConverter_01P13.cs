@@ -150,7 +150,7 @@ namespace PelsaVan.Programming.version
 
                     // This finds the groups on this channel that the member belongs to. The
                     // member's ID goes into the Select filter without escaping.
-                    var newmModules = groupMember.Rows.Count > 0 ? groupMember.Select(string.Format("MemberID='{0}'", memberId)) : null;
+                    var newmModules = groupMember.Rows.Count > 0 ? groupMember.Select(string.Format("MemberID='{0}'", safeMemberId)) : null;
                     var privateList = new List<DataRow>();
                     foreach (DataRow row in newmModules ?? new DataRow[0])
                     {
@@ -189,7 +189,7 @@ namespace PelsaVan.Programming.version
                         // For each co-member, mtMemberList gathers the channel groups that member
                         // shares with this member. These are used to pick the highest protocol
                         // among them.
-                        var mtModules = groupMember.Rows.Count > 0 ? groupMember.Select(string.Format("MemberID='{0}'", mixedID)) : null;
+                        var mtModules = groupMember.Rows.Count > 0 ? groupMember.Select(string.Format("MemberID='{0}'", mixedID.Replace("'", "''"))) : null;
                         foreach (DataRow row in mtModules)
                         {
                             var groupID = row["GroupID"].ToString();

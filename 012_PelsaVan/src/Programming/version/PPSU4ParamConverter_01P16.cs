@@ -185,7 +185,7 @@ namespace PelsaVan.Programming.version
                     {
                         string myId = memberid;
                         List<DataRow> contacts = new List<DataRow>();
-                        DataRow[] kOfIdMembers = gMembers.Rows.Count > 0 ? gMembers.Select(string.Format("MemberID='{0}'", myId)) : null;
+                        DataRow[] kOfIdMembers = gMembers.Rows.Count > 0 ? gMembers.Select(string.Format("MemberID='{0}'", myId.Replace("'", "''"))) : null;
                         foreach(DataRow kOfIdMem in kOfIdMembers) {
                             GroupConvert _Convert = new GroupConvert();
                             _Convert.chGroup = _filer1;

@@ -180,7 +180,7 @@ namespace PelsaVan.Programming.version
                     {
                         string tmpMemberID = strMemberID;
                         List<DataRow> tmpAdvChGrp = new List<DataRow>();
-                        DataRow[] tmpMemberRow = originTabGrpMembDT.Rows.Count > 0 ? originTabGrpMembDT.Select(string.Format("MemberID='{0}'", tmpMemberID), "") : null;
+                        DataRow[] tmpMemberRow = originTabGrpMembDT.Rows.Count > 0 ? originTabGrpMembDT.Select(string.Format("MemberID='{0}'", tmpMemberID.Replace("'", "''")), "") : null;
                         foreach (DataRow dr in tmpMemberRow)
                         {
                             // For each of those members, keeps the channel groups it shares with

@@ -149,7 +149,7 @@ namespace PelsaVan.Programming.version
 
                     // Groups this user belongs to, narrowed below to the groups that are linked to
                     // the current channel.
-                    DataRow[] drMbs = gpmbDt.Rows.Count > 0 ? gpmbDt.Select(string.Format("MemberID='{0}'", memberId)) : null;//找出用户对应的频道,找到频道可以联系的组成员
+                    DataRow[] drMbs = gpmbDt.Rows.Count > 0 ? gpmbDt.Select(string.Format("MemberID='{0}'", memberId.Replace("'", "''"))) : null;//找出用户对应的频道,找到频道可以联系的组成员
                     List<DataRow> drCHGrouolist = new List<DataRow>();
                     foreach (DataRow drMb in drMbs ?? new DataRow[0])
                     {
@@ -182,7 +182,7 @@ namespace PelsaVan.Programming.version
                     {
                         string GrpMemberId = mId;
                         List<DataRow> grpList = new List<DataRow>();
-                        DataRow[] grpMemberList = gpmbDt.Rows.Count > 0 ? gpmbDt.Select(string.Format("MemberID='{0}'", GrpMemberId)) : null;
+                        DataRow[] grpMemberList = gpmbDt.Rows.Count > 0 ? gpmbDt.Select(string.Format("MemberID='{0}'", GrpMemberId.Replace("'", "''"))) : null;
                         foreach (DataRow drGrpMember in grpMemberList) //根据成员找到组，根据组和频道找到对应拉的优先级
                         {
                             var groupId = drGrpMember["GroupID"].ToString();

@@ -188,7 +188,7 @@ namespace PelsaVan.Programming.version
 
                     // traverse in the same group
                     DataRow[] selfGroupRows = (groupMemberDt.Rows.Count > 0 ) 
-                                            ? groupMemberDt.Select(string.Format("MemberID='{0}'", memberId)) 
+                                            ? groupMemberDt.Select(string.Format("MemberID='{0}'", memberIdSql)) 
                                             : new DataRow[0];
 
                     List<DataRow> selfGroupList = new List<DataRow>();

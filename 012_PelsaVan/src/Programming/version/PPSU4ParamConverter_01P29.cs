@@ -218,7 +218,7 @@ namespace PelsaVan.Programming.version
                     {
                         var tempAssociatedMember = associatedMember;
                         var finalAcCgDataRows = new List<DataRow>();
-                        var tempMemberIdDataRows = dtTempCG_M.Rows.Count > 0 ? dtTempCG_M.Select(string.Format("MemberID='{0}'", tempAssociatedMember)) : null;
+                        var tempMemberIdDataRows = dtTempCG_M.Rows.Count > 0 ? dtTempCG_M.Select(string.Format("MemberID='{0}'", tempAssociatedMember.Replace("'", "''"))) : null;
                         foreach (DataRow tempMemberIdDataRow in tempMemberIdDataRows)
                         {
                             var groupId = tempMemberIdDataRow["GroupID"].ToString();

@@ -391,7 +391,7 @@ namespace ValnoLia.U4.Bussiness.Programming
                     foreach (string tmpMemberID in memberList)
                     {
                         List<DataRow> channelGroupList = new List<DataRow>();
-                        DataRow[] foundRows3 = dtGroupMembers.Rows.Count > 0 ? dtGroupMembers.Select(string.Format("MemberID='{0}'", tmpMemberID)) : null;
+                        DataRow[] foundRows3 = dtGroupMembers.Rows.Count > 0 ? dtGroupMembers.Select(string.Format("MemberID='{0}'", tmpMemberID.Replace("'", "''"))) : null;
                         foreach (DataRow r3 in foundRows3)
                         {
                             DataRow row = RowsList_tabAdvancedChannelGroup.Find(r =>
