@@ -43,6 +43,9 @@ namespace Tests
                 Assert.Equal(new[] { "ID", "Name", "Level" }, t.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
                 Assert.Equal("bob", t.Rows[1]["Name"]);
                 Assert.Equal(DBNull.Value, t.Rows[1]["Level"]);
+                // a join's columns of one name are all read
+                t = db.GetTableBySQL("select a.ID, b.ID from tabUser a, tabUser b where a.ID = 1 and b.ID = 2");
+                Assert.Equal(new object[] { "1", "2" }, t.Rows[0].ItemArray);
 
                 SQLiteException e = Assert.Throws<SQLiteException>(() => db.GetTableBySQL("select * from nosuch"));
                 Assert.Contains("no such table", e.Message);
@@ -58,11 +61,14 @@ namespace Tests
             {
                 SQLiteDataBase db = new SQLiteDataBase(NewDb(dir));
                 db.ExeNonQuery("update tabUser set Level = 5 where ID = 1");
+                db.ExeNonQuery("insert into tabUser values (4, 'di', NULL)");
                 DataTable t = db.GetTableByName("tabUser");
                 Assert.Equal("5", t.Rows[0]["Level"]);
 
                 t.Rows[0]["Name"] = "anna";
-                t.Rows[2].Delete();
+                // rows with a NULL column are found again to be changed or deleted
+                t.Rows[1]["Name"] = "bert";
+                t.Rows[3].Delete();
                 DataRow added = t.NewRow();
                 added["ID"] = "7";
                 added["Name"] = "dan";
@@ -70,12 +76,12 @@ namespace Tests
                 db.SaveDataTable(t);
 
                 DataTable back = db.ExcDataTable("select ID, Name from tabUser order by ID");
-                Assert.Equal(new[] { "1:anna", "2:bob", "7:dan" }, back.Rows.Cast<DataRow>().Select(r => r["ID"] + ":" + r["Name"]));
+                Assert.Equal(new[] { "1:anna", "2:bert", "3:cy", "7:dan" }, back.Rows.Cast<DataRow>().Select(r => r["ID"] + ":" + r["Name"]));
                 Assert.Equal("", back.TableName);
 
                 DataSet all = db.FillDataSet();
                 Assert.Equal("tabUser", all.Tables[0].TableName);
-                Assert.Equal(3, all.Tables[0].Rows.Count);
+                Assert.Equal(4, all.Tables[0].Rows.Count);
 
                 // An empty result still has the table's columns, taken from its schema.
                 Assert.Equal(3, db.ExcDataTable("select * from tabUser where ID = 99", "tabUser").Columns.Count);

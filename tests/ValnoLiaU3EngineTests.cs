@@ -74,12 +74,13 @@ namespace Tests
             Assert.Equal("5", engine.GetData(DataType.ID, -1, "tabmissingcardetail", "")[0].Rows[0]["id"].ToString());
             Assert.Equal(new[] { "tabmaparea", "tabmap", "tabmapgrid" }, engine.GetData(DataType.Map, -1, "", "").Select(t => t.TableName));
 
-            File.WriteAllBytes(dir.File("photo.dat"), Bytes);
-            Assert.Equal(0, engine.SaveFile(DataType.MissingCar, ArchiveType.None, dir.Path + "\\photo.dat"));
-            Assert.Equal(0, engine.GetFile(DataType.MissingCar, ArchiveType.None, "photo.dat", dir.File("copy.dat")));
+            // a file name is sent as a form field, so its plus sign has to come through
+            File.WriteAllBytes(dir.File("photo+1.dat"), Bytes);
+            Assert.Equal(0, engine.SaveFile(DataType.MissingCar, ArchiveType.None, dir.Path + "\\photo+1.dat"));
+            Assert.Equal(0, engine.GetFile(DataType.MissingCar, ArchiveType.None, "photo+1.dat", dir.File("copy.dat")));
             Assert.Equal(Bytes, File.ReadAllBytes(dir.File("copy.dat")));
-            Assert.Equal(0, engine.SaveFile(DataType.MissingCar, ArchiveType.None, "-photo.dat"));
-            Assert.Equal(1, engine.GetFile(DataType.MissingCar, ArchiveType.None, "photo.dat", dir.File("gone.dat")));
+            Assert.Equal(0, engine.SaveFile(DataType.MissingCar, ArchiveType.None, "-photo+1.dat"));
+            Assert.Equal(1, engine.GetFile(DataType.MissingCar, ArchiveType.None, "photo+1.dat", dir.File("gone.dat")));
             Assert.Equal(1, engine.SaveFile(DataType.MissingCar, ArchiveType.None, dir.Path + "\\missing.dat"));
         }
 

@@ -118,13 +118,15 @@ namespace Tests
             groups.Rows.Add("g1", "5", "Team", 0, "", "", "", "", "255", "", "");
             string err = null;
             Assert.True(biz.SaveGroupMember(ref err, members, groups, new List<GroupAndMembers> { new GroupAndMembers { Group = new Group { GroupID = "g1", GroupName = "Team" }, Members = new List<Member> { me } } }));
-            new U4PPSDataRepository(db).ExeNonQuery("insert into tabGroup_New (GroupID, RecordFlag, Relay, AlertMode) values ('g1', 1, 30, 2);");
+            new U4PPSDataRepository(db).ExeNonQuery("insert into tabGroup_New (GroupID, RecordFlag, Relay, AlertMode) values ('g1', 1, 30, 2);" +
+                "insert into tabGroupAddress (GroupID, Protocoltype, Address, AlertToneID) values ('g1', 501, '4660', '0');");
             // The columns of the protocols that the profile's protocol settings use.
-            Assert.True(new ProtocolBiz().SaveProtocol(Protocols(ProtocolType.DMR)));
+            Assert.True(new ProtocolBiz().SaveProtocol(Protocols(ProtocolType.DMR, ProtocolType.MDC1200)));
 
             string text = Show("GroupAndMembers");
-            Assert.Contains("DMR 65535 All Disable", text);
-            Assert.Contains("5 Team Enable Vibrate None 30 s 255 (DEC) FF (HEX)", text);
+            Assert.Contains("MDC1200 DMR 65535 All Disable", text);
+            // an MDC address of Motorola's kind shows in the MDC1200 column
+            Assert.Contains("5 Team Enable Vibrate None 30 s 4660 (DEC) 1234 (HEX) 255 (DEC) FF (HEX)", text);
             Assert.DoesNotContain("2-Tone", text);
         }
 
