@@ -64,7 +64,7 @@ start() {
 }
 
 # The example application of the web user controls (bin/web, made by the build from
-# 003_WebAppNewUserControl) on 127.0.0.1, served by the ASP.NET stand-in host stubs/aspnet.
+# WebAppNewUserControl) on 127.0.0.1, served by the ASP.NET stand-in host stubs/aspnet.
 web() {
     exec mono bin/aspnet.exe bin/web ${1:+"$1"}
 }

@@ -114,7 +114,7 @@ namespace Tests
         [Fact]
         public void WebEngine_GetsAndSavesRecordsAndFilesThroughTheStandIn_AndNoServerGivesTheFailureResults()
         {
-            string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "001_ValnoLiaU3", "Data", "Data_G4A_20150430.sql");
+            string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "ValnoLiaU3", "Data", "Data_G4A_20150430.sql");
             using (TempFolder dir = new TempFolder())
             {
                 using (PagerStandIn.Run("web", string.Format("\"{0}\" \"{1}\" --port 32771", dir.File("server"), schema)))

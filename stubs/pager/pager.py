@@ -2,8 +2,8 @@
 """Stand-in for the pager device (the device is not rebuilt here).
 
 It serves the files of a folder as the pager's file system over the framing that
-001_ValnoLiaU3's GeneralProtocol / HighDeviceProtocol / LowDeviceProtocol write, on TCP,
-and answers the UDP debug commands of 005_LogExtraction's UdpClient.
+ValnoLiaU3's GeneralProtocol / HighDeviceProtocol / LowDeviceProtocol write, on TCP,
+and answers the UDP debug commands of LogExtraction's UdpClient.
 
 Packet: 12-byte header, then the body.
   [0] version/flags (0x08: CRC used)   [1..3] opcode   [4..5] sequence, high byte first

@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
-"""Stand-in for the web back end of 001_ValnoLiaU3's WebEngine / HttpServer (not here).
+"""Stand-in for the web back end of ValnoLiaU3's WebEngine / HttpServer (not here).
 
 It serves the four paths that HttpServer calls, from a folder and a database of its own
-(FOLDER/data.db, made from SCHEMA when missing: 001_ValnoLiaU3/Data/Data_G4A_20150430.sql).
+(FOLDER/data.db, made from SCHEMA when missing: ValnoLiaU3/Data/Data_G4A_20150430.sql).
 Answers that are not data are a number (HttpTransferStatus): 0 success, 1 data not there,
 2 unknown type, -1 failed.
 
