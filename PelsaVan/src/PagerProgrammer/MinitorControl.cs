@@ -69,12 +69,12 @@ namespace PagerProgrammer
                     M5ReadOk = false;
                 }
             }
-            catch (System.Exception asd)
+            catch (System.Exception ex)
             {
                 sCodeplugVar = new string[200];
                 M4ReadOk = false;
                 M5ReadOk = false;
-                m_Logger.Error(asd);
+                m_Logger.Error(ex);
             }
             // The result may be a fresh empty array or the previous read's values when a read
             // fails, because sCodeplugVar is static.
@@ -135,13 +135,13 @@ namespace PagerProgrammer
                     }
                     readmsg.Close();
                 }
-                catch (System.Exception asd)
+                catch (System.Exception ex)
                 {
                     openFileDialog.Dispose();
                     M5ReadOk = false;
                     M4ReadOk = false;
                     buffer = new byte[513];
-                    m_Logger.Error(asd);
+                    m_Logger.Error(ex);
                 }
             }
             else
@@ -197,10 +197,10 @@ namespace PagerProgrammer
                 }
 
             }
-            catch (System.Exception asd)
+            catch (System.Exception ex)
             {
                 M5ReadOk = false;
-                m_Logger.Error(asd);
+                m_Logger.Error(ex);
             }
             return sCodeplugVar;
         }
@@ -237,22 +237,22 @@ namespace PagerProgrammer
                     serialport_SP.Read(buffer, 0, buffer.Length);
                     serialport_SP.Close();
                 }
-                catch (System.Exception asd)
+                catch (System.Exception ex)
                 {
                     // After an error the buffer is 513 zero bytes, not null, so the caller still
                     // decodes it.
                     M5ReadOk = false;
                     M4ReadOk = false;
-                    m_Logger.Error(asd);
+                    m_Logger.Error(ex);
                     buffer = new byte[513];
                     serialport_SP.Close();
                 }
             }
-            catch (System.Exception asd)
+            catch (System.Exception ex)
             {
                 M5ReadOk = false;
                 M4ReadOk = false;
-                m_Logger.Error(asd);
+                m_Logger.Error(ex);
                 buffer = new byte[513];
             }
             return buffer;
