@@ -100,7 +100,7 @@ namespace PelsaVan.DataRepository
         /// Splits a script on semicolons and rejoins pieces until the next piece starts a new
         /// statement, so semicolons inside a trigger or string stay part of one statement.
         /// </summary>
-        public void test(string sql)
+        public void ExeNonQueryByStatement(string sql)
         {
             // An empty script yields no pieces and runs nothing; a null script throws here.
             string[] sqls = sql.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);

@@ -70,7 +70,7 @@ namespace PelsaVan.UpdateVersion
 		/// <summary>
 		/// Splits a script on ';' and runs each statement on its own, skipping Begin and Commit.
 		/// </summary>
-		private void test(string sql, SQLiteDataBase db)
+		private void ExeNonQueryByStatement(string sql, SQLiteDataBase db)
 		{
 			string[] sqlArr = sql.Split(new char[] { ';' });
 			if (db == null)

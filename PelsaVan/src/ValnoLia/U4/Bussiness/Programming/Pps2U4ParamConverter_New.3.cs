@@ -439,7 +439,7 @@ namespace ValnoLia.U4.Bussiness.Programming
             return strSql;
         }
 
-        private void test(string sql, SQLiteDataBase db)
+        private void ExeNonQueryByStatement(string sql, SQLiteDataBase db)
         {
             // Splitting on ';' also splits semicolons inside quoted values. The inner loop joins
             // those pieces back onto the statement they belong to.
