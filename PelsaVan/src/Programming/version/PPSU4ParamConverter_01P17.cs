@@ -14,7 +14,7 @@ namespace PelsaVan.Programming.version
     /// Version-specific converter for 01P.17 source data. Both overrides build one SQL script
     /// wrapped in BEGIN/COMMIT, so each target database gets all of its changes or none of them.
     /// </summary>
-    public class PPSU4ParamConverter_01P17 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P17 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// 将01P.17私有参数写入u4数据库

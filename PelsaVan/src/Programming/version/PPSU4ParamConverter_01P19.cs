@@ -21,7 +21,7 @@ namespace PelsaVan.Programming.version
     /// shared settings into the public database (convertPublic). Each method collects its SQL into
     /// one BEGIN/COMMIT batch and runs it in a single call.
     /// </summary>
-    public class PPSU4ParamConverter_01P19 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P19 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// 排程私參數轉換

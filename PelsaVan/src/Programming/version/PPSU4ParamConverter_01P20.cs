@@ -17,7 +17,7 @@ namespace PelsaVan.Programming.version
     /// Converts one member's settings into the private database and the shared settings into the
     /// public database, each as a single BEGIN/COMMIT script built from string-formatted SQL.
     /// </summary>
-    public class PPSU4ParamConverter_01P20 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P20 : PPSU4ParamConverterBase
     {      
         /// <summary>
         /// Returns false when memberId has no entry in m_memberMap, when any advanced channel has

@@ -9,7 +9,7 @@ using PelsaVan.DataRepository;
 
 namespace PelsaVan.Programming.version
 {
-    public class PPSU4ParamConverter_01P21 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P21 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// Builds one SQL script for this member's private radio database and runs it as a single

@@ -15,7 +15,7 @@ namespace PelsaVan.Programming.version
     /// <summary>
     /// U2.0.1.22参数转换器
     /// </summary>
-    public class PPSU4ParamConverter_01P22 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P22 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// Builds every per-user change to the private database as one SQL batch and runs it at the

@@ -13,7 +13,7 @@ namespace PelsaVan.Programming.version
     /// P24 专有的Pps4参数转换类
     /// 新项目如果不通用PPS4参数 则继承PPSU4ParamConverterBase 重写相应接口
     /// </summary>
-    public class PPSU4ParamConverter_01P24 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P24 : PPSU4ParamConverterBase
     {
         protected Dictionary<string, string> m_P25TGroupSubGroup_NewGroupID_MapTable = new Dictionary<string, string>();
         protected Dictionary<string, string> m_P25CGroupSubGroup_NewGroupID_MapTable = new Dictionary<string, string>();

@@ -10,7 +10,7 @@ using PelsaVan.Config;
 
 namespace PelsaVan.Programming.version
 {
-    public class PPSU4ParamConverter_01P20 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P20 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// This map is keyed by "oldGroupID_oldSubGroupID" and gives the new group ID string for a

@@ -17,7 +17,7 @@ namespace PelsaVan.Programming.version
     /// Converter for the 01P22 layout. Each block reads one source table and writes the matching
     /// target table on its own, with no shared transaction.
     /// </summary>
-    public class PPSU4ParamConverter_01P22 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P22 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// Returns false at the first block that throws. Updates from earlier blocks stay written

@@ -12,7 +12,7 @@ namespace PelsaVan.Programming.version
     /// copied in a fixed order, and the first failing group makes the whole conversion return
     /// false. Groups written before the failure stay written, because nothing is rolled back.
     /// </summary>
-    public class PPSU4ParamConverter_01P17 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P17 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// Source and target are separate SQLite files. The target path comes from the base class.

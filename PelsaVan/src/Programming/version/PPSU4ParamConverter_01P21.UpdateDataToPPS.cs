@@ -10,7 +10,7 @@ namespace PelsaVan.Programming.version
     /// <summary>
     /// 01.21 版本数据到PPS编程数据库数据的转换
     /// </summary>
-    public class PPSU4ParamConverter_01P21 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P21 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// 更新指定U4数据库中的指定数据到PPS编程数据库中

@@ -12,7 +12,7 @@ namespace PelsaVan.Programming.version
     /// <summary>
     /// PPS源版本1.P1.1机型用户参数转换
     /// </summary>
-    public class PPSU4ParamConverter_01P11 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P11 : PPSU4ParamConverterBase
     {
 
         /// <summary>

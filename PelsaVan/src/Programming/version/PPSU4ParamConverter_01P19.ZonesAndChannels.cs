@@ -16,7 +16,7 @@ namespace PelsaVan.Programming.version
     /// appends statements to the caller's string and returns false with errorMsg set on failure, so
     /// the caller should discard a partial script.
     /// </summary>
-    public class PPSU4ParamConverter_01P19 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P19 : PPSU4ParamConverterBase
     {
         //"p25c_group_subgroup_NewGroupID" = groupid_subgroupid
         protected Dictionary<string, string> m_P25CGroupSubGroup_NewGroupID_MapTable = new Dictionary<string, string>();

@@ -11,7 +11,7 @@ using PelsaVan.DataRepository.CommandText;
 
 namespace PelsaVan.Programming.version
 {
-    public class PPSU4ParamConverter_01P24 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P24 : PPSU4ParamConverterBase
     {
         public override bool convertPrivate(string u4privateDbFile, string memberId)
         {

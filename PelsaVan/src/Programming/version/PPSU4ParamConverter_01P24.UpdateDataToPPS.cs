@@ -4,7 +4,7 @@ using System.Data;
 using PelsaVan.Business;
 #endregion
 namespace PelsaVan.Programming.version {
-    public class PPSU4ParamConverter_01P24 : PPSU4ParamConverterBase {
+    public partial class PPSU4ParamConverter_01P24 : PPSU4ParamConverterBase {
         #region
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace PelsaVan.Programming.version
     /// This converter writes U4 private data (one member's settings) and public data (settings
     /// shared by the whole fleet) from the PPS planning database.
     /// </summary>
-    public class PPSU4ParamConverter_01P25 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P25 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// 转换PPS数据到U4 private data

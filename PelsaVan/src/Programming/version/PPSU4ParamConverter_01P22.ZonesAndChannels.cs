@@ -15,7 +15,7 @@ namespace PelsaVan.Programming.version
     /// schema. Each step appends SQL text to a shared script and reports failure through errorMsg
     /// instead of throwing.
     /// </summary>
-    public class PPSU4ParamConverter_01P22 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P22 : PPSU4ParamConverterBase
     {
         /// <summary>
         /// Keys are "oldGroupID_oldSubGroupID" strings and values are keys into m_groupMap.

@@ -10,7 +10,7 @@ namespace PelsaVan.Programming.version
     /// Converter for the 01P20 source configuration layout. It pulls settings from the older
     /// database and writes them into the current programming database.
     /// </summary>
-    public class PPSU4ParamConverter_01P20 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P20 : PPSU4ParamConverterBase
     {
         private const int CHANNEL_MODE_ANALOG = 1;
         private const int CHANNEL_MODE_ANALOG_POCSAG = 33;

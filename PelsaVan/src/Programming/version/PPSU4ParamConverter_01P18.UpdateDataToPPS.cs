@@ -6,7 +6,7 @@ namespace PelsaVan.Programming.version
     /// <summary>
     /// IP支持的固件协议
     /// </summary>
-    public class PPSU4ParamConverter_01P18 : PPSU4ParamConverterBase
+    public partial class PPSU4ParamConverter_01P18 : PPSU4ParamConverterBase
     {
 
         
