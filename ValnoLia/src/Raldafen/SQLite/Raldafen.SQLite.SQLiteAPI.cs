@@ -100,7 +100,6 @@ namespace Raldafen.SQLite
         {
             // The SQL is encoded to UTF-8 directly from the managed string,
             // because the native exec expects UTF-8 bytes.
-            byte[] gbkbyte = Encoding.Default.GetBytes(sql);
             byte[] utf8byte = Encoding.UTF8.GetBytes(sql);
             // The native exec reads a NUL-terminated string.
             Array.Resize(ref utf8byte, utf8byte.Length + 1);

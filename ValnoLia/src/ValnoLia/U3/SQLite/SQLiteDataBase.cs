@@ -275,6 +275,17 @@ namespace ValnoLia.U3.SQLite
             }
         }
         /// <summary>
+        /// "column = original value and "; a DBNull value, read from NULL or from empty text, matches
+        /// either.
+        /// </summary>
+        private static string OriginalCondition(DataRow row, DataColumn column)
+        {
+            object original = row[column, DataRowVersion.Original];
+            return original == DBNull.Value
+                ? string.Format("({0} is null or {0}='') and ", column.ColumnName)
+                : string.Format("{0}='{1}' and ", column.ColumnName, original.ToString().Replace("'", "''"));
+        }
+        /// <summary>
         /// 执行删除行记录操作
         /// </summary>
         /// <param name="row"></param>
@@ -286,10 +297,8 @@ namespace ValnoLia.U3.SQLite
             for (int i = 0; i < dcc.Count; i++)
             {
                 // The row is matched on every column's original value, so all identical copies are
-                // deleted together; a DBNull value, read from NULL or from empty text, matches either.
-                conditions += row[i, DataRowVersion.Original] == DBNull.Value
-                    ? string.Format("({0} is null or {0}='') and ", dcc[i].ColumnName)
-                    : string.Format("{0}='{1}' and ", dcc[i].ColumnName, row[i, DataRowVersion.Original].ToString().Replace("'", "''"));
+                // deleted together.
+                conditions += OriginalCondition(row, dcc[i]);
             }
             if (conditions != string.Empty)
             {
@@ -315,9 +324,7 @@ namespace ValnoLia.U3.SQLite
             {
                 // All columns are written back, not just the ones that changed.
                 memorys += string.Format("{0}='{1}',", dcc[i].ColumnName, row[i, DataRowVersion.Current].ToString().Replace("'", "''"));
-                conditions += row[i, DataRowVersion.Original] == DBNull.Value
-                    ? string.Format("({0} is null or {0}='') and ", dcc[i].ColumnName)
-                    : string.Format("{0}='{1}' and ", dcc[i].ColumnName, row[i, DataRowVersion.Original].ToString().Replace("'", "''"));
+                conditions += OriginalCondition(row, dcc[i]);
                 if (!isModified && row[i, DataRowVersion.Current].ToString() != row[i, DataRowVersion.Original].ToString())
                 {
                     isModified = true;
