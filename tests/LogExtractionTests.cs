@@ -88,6 +88,12 @@ namespace Tests
                 // An Unlock that comes before the locking thread runs still ends it.
                 locker.LockThread();
                 locker.Unlock();
+                // A file that is open elsewhere is left unlocked, and the program goes on.
+                using (File.Open(t.File("a.zip"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    locker.LockThread();
+                    locker.Unlock();
+                }
             }
         }
 

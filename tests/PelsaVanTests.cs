@@ -221,6 +221,7 @@ namespace Tests
                 Assert.Equal("99999", me.RadioNo);
                 DataTable members = AddressTable("MemberID", "MemberName", "MemberType", "RadioNo", "RadioType", "Dispatcher", "AlertMode", "BackgroundColor");
                 members.Rows.Add(me.ID, "O'Neil", 1, 99999, 0, 0, 0, 0, 3, "", "12345", "", "", "", "", "");
+                members.Rows.Add("m2", "Bea", 0, 1002, 0, 0, 0, 0, 0, "", "", "", "", "", "", "");
                 DataTable dispatch = AddressTable("MemberID", "MemberName", "MemberType", "RadioNo", "RadioType", "Dispatcher");
                 dispatch.Rows.Add("d1", "Desk", 2, 90001, 0, 1, 0, "", "", "", "", "7", "", "");
                 DataTable groups = AddressTable("GroupID", "GroupNo", "GroupName");
@@ -230,7 +231,7 @@ namespace Tests
                 string err = null;
                 Assert.True(biz.SaveGroupMember(ref err, members, groups, dispatch, new List<GroupAndMembers> { new GroupAndMembers { Group = team, Members = both } }));
 
-                Assert.Equal(new[] { "O'Neil", "Desk" }, biz.GetAllMembers().Select(m => m.Name));
+                Assert.Equal(new[] { "O'Neil", "Bea", "Desk" }, biz.GetAllMembers().Select(m => m.Name));
                 Assert.Equal(type_Identity.Leader, biz.GetMemberByID(me.ID).Identity);
                 // This pager's empty addresses keep their defaults, the dispatch console's are left out.
                 Assert.Equal(new[] { "12345", "0", "0", "0", "0", "268435455" }, biz.GetMyPagerIDAddress().Select(a => a.Address));
@@ -250,7 +251,7 @@ namespace Tests
 
                 // A profile made for a single radio puts the saved members into its group.
                 Assert.True(biz.Save(biz.GetAllMembers()));
-                Assert.Equal(new[] { me.ID, "d1" }, biz.GetMembersByGroupID(biz.GetGroups().Single().GroupID).Select(m => m.ID));
+                Assert.Equal(new[] { me.ID, "m2", "d1" }, biz.GetMembersByGroupID(biz.GetGroups().Single().GroupID).Select(m => m.ID));
             }
             finally
             {

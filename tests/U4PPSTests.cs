@@ -85,6 +85,7 @@ namespace Tests
             repository.AddUserPwd(new sysPpsSystemSetting { SysLoginUserID = int.Parse(repository.GetMaxLoginUserID()) + 1, SysLoginUserType = (int)UserType.QA, SysLoginUserName = "tester", SysLoginPassword = md5 });
             try
             {
+                repository.ExeNonQuery("update sysPpsSystemSetting set SysLastLoginDate = NULL");
                 using (Login login = NewLogin())
                 {
                     ComboBox types = (ComboBox)ViewTests.Find(login, "cmbType");
@@ -92,6 +93,8 @@ namespace Tests
                     Assert.Equal("admin", Manufacture(login));
                     Assert.Equal(UserType.QA, InitSet.Instance.LoginUserType);
                 }
+                // Opening the login records no login.
+                Assert.Equal(0, repository.ExcDataTable("select * from sysPpsSystemSetting where SysLastLoginDate is not null").Rows.Count);
 
                 // Any password logs in; only the right one is kept as the last login.
                 Assert.Equal(DialogResult.OK, LogIn("tester", "wrong"));

@@ -110,6 +110,16 @@ namespace Tests
                 Assert.False(level.NotNull);
                 Assert.Null(st["tabuser"]);
             }
+            // a column that is itself the key, and a type with precision and scale
+            using (TempFolder dir = new TempFolder())
+            {
+                string path = NewDb(dir);
+                using (SQLiteDB db = new SQLiteDB(path))
+                    db.ExecuteSQL("CREATE TABLE tabPrice (\n  id INTEGER PRIMARY KEY UNIQUE,\n  price decimal(10,2),\n  name text\n)", null);
+                SQLiteTable t = new SQLiteStruct(path)["tabPrice"];
+                Assert.Equal("id", t.PrimaryKey);
+                Assert.Equal(new[] { "id:INTEGER", "price:decimal(10,2)", "name:text" }, t.FieldList.Select(f => f.FieldName + ":" + f.Type));
+            }
         }
 
         [Fact]

@@ -128,6 +128,9 @@ namespace Tests
             // an MDC address of Motorola's kind shows in the MDC1200 column
             Assert.Contains("5 Team Enable Vibrate None 30 s 4660 (DEC) 1234 (HEX) 255 (DEC) FF (HEX)", text);
             Assert.DoesNotContain("2-Tone", text);
+            // the members with their addresses, and the members of each group
+            Assert.Contains("99999 Ann Leader Nordwave 0 (DEC) 0 (HEX) 26 (DEC) 1A (HEX)", text);
+            Assert.Contains("5 Team Leader(1): Ann Normal(0):", text);
         }
 
         private static AllProtocolParam Protocols(params ProtocolType[] types)

@@ -47,14 +47,22 @@ namespace LogExtraction
             }
 
             // FileShare.None blocks every other open of the file until this stream is disposed.
-            using (FileStream fs = new FileStream(m_sFilePath, FileMode.Open, FileAccess.Write, FileShare.None))
+            // A file that is read-only or open elsewhere is not locked.
+            try
             {
-                while (m_bIsLocked)
+                using (FileStream fs = new FileStream(m_sFilePath, FileMode.Open, FileAccess.Write, FileShare.None))
                 {
-                    // The flag is polled every 100 ms, so releasing the file can take up to about
-                    // that long.
-                    Thread.Sleep(100);
+                    while (m_bIsLocked)
+                    {
+                        // The flag is polled every 100 ms, so releasing the file can take up to about
+                        // that long.
+                        Thread.Sleep(100);
+                    }
                 }
+            }
+            catch (System.Exception ex) when (ex is IOException || ex is System.UnauthorizedAccessException)
+            {
+                Logger.WriteLog_ByLevel("FileLocker: File " + m_sFilePath + " cannot be locked: " + ex.Message);
             }
         }
 

@@ -263,12 +263,12 @@ namespace ValnoLia.U4.Controls
                 SetChildrenSize(btn.Items, 0, 0, childLeft);
             }
             int top = Height - ScrollBottom - ScrollHeight;
-            // With a width of 152 and ScrollWidth 40, the up button sits at 37 and the down button
-            // at 152 - 40 - 37 = 75; at a width of 80 or less they sit flush to the left and right
+            // With a width of 152 and ScrollWidth 40, the up button sits at 24 and the down button
+            // at 152 - 40 - 24 = 88; at a width of 80 or less they sit flush to the left and right
             // edges.
-            Upward.Left = Width <= 2 * ScrollWidth ? 0 : (Width - ScrollWidth) / 3;
+            Upward.Left = Width <= 2 * ScrollWidth ? 0 : (Width - 2 * ScrollWidth) / 3;
             Upward.Top = top;
-            Downward.Left = Width <= 2 * ScrollWidth ? Width - ScrollWidth : Width - ScrollWidth - (Width - ScrollWidth) / 3;
+            Downward.Left = Width <= 2 * ScrollWidth ? Width - ScrollWidth : Width - ScrollWidth - (Width - 2 * ScrollWidth) / 3;
             Downward.Top = top;
             ReLayout();
         }
@@ -295,12 +295,12 @@ namespace ValnoLia.U4.Controls
         private void CreateScroll()
         {
             int top = Height - ScrollBottom - ScrollHeight;
-            upward = new FunctionScrollButton(Width <= 2 * ScrollWidth ? 0 : (Width - ScrollWidth) / 3, top, ScrollWidth, ScrollHeight, 2);
+            upward = new FunctionScrollButton(Width <= 2 * ScrollWidth ? 0 : (Width - 2 * ScrollWidth) / 3, top, ScrollWidth, ScrollHeight, 2);
             // Removing the handler first keeps it from being attached twice.
             upward.Click -= new EventHandler(upward_Click);
             upward.Click += new EventHandler(upward_Click);
             upward.Visible = false;
-            downward = new FunctionScrollButton(Width <= 2 * ScrollWidth ? Width - ScrollWidth : Width - ScrollWidth - (Width - ScrollWidth) / 3, top, ScrollWidth, ScrollHeight, 2);
+            downward = new FunctionScrollButton(Width <= 2 * ScrollWidth ? Width - ScrollWidth : Width - ScrollWidth - (Width - 2 * ScrollWidth) / 3, top, ScrollWidth, ScrollHeight, 2);
             downward.Click -= new EventHandler(downward_Click);
             downward.Click += new EventHandler(downward_Click);
             downward.Visible = false;

@@ -20,3 +20,25 @@
         <asp:BoundField DataField="P25T_SubGroup" HeaderText="P25T sub-group" HtmlEncode="false" />
     </Columns>
 </asp:GridView>
+<asp:GridView ID="gvMemberAddress" runat="server" AutoGenerateColumns="false">
+    <Columns>
+        <asp:BoundField DataField="RadioNo" HeaderText="Radio number" />
+        <asp:BoundField DataField="MemberName" HeaderText="Member name" />
+        <asp:BoundField DataField="MemberType" HeaderText="Member type" />
+        <asp:BoundField DataField="RadioType" HeaderText="Radio type" />
+        <asp:BoundField DataField="TwoTone" HeaderText="2-Tone" HtmlEncode="false" />
+        <asp:BoundField DataField="FiveSixTone" HeaderText="5/6-Tone" HtmlEncode="false" />
+        <asp:BoundField DataField="MDC1200" HeaderText="MDC1200" HtmlEncode="false" />
+        <asp:BoundField DataField="DVOA" HeaderText="DVOA" HtmlEncode="false" />
+        <asp:BoundField DataField="DMR" HeaderText="DMR" HtmlEncode="false" />
+        <asp:BoundField DataField="P25C" HeaderText="P25C" HtmlEncode="false" />
+        <asp:BoundField DataField="P25T" HeaderText="P25T" HtmlEncode="false" />
+    </Columns>
+</asp:GridView>
+<asp:GridView ID="gvGroupMembers" runat="server" AutoGenerateColumns="false">
+    <Columns>
+        <asp:BoundField DataField="GroupNo" />
+        <asp:BoundField DataField="GroupName" HeaderText="Group name" />
+        <asp:BoundField DataField="GroupMember" HeaderText="Group members" HtmlEncode="false" />
+    </Columns>
+</asp:GridView>

@@ -26,6 +26,8 @@ namespace WebApp.NewUserControl
         protected Label lblGroupCountTitle;
         protected Label lblGroupCount;
         protected GridView gvGroupAddress;
+        protected GridView gvMemberAddress;
+        protected GridView gvGroupMembers;
        
         /// <summary>
         /// Set to false only for read-only viewing with a configuration path given.
@@ -385,6 +387,8 @@ namespace WebApp.NewUserControl
                 }
 
             }
+            this.gvMemberAddress.DataSource = data;
+            this.gvMemberAddress.DataBind();
         }
 
         /// <summary>
@@ -471,7 +475,8 @@ namespace WebApp.NewUserControl
                         data.Rows.Add(temp);
                     }
                 }
-                
+                this.gvGroupMembers.DataSource = data;
+                this.gvGroupMembers.DataBind();
             }
         }
 
@@ -498,6 +503,9 @@ namespace WebApp.NewUserControl
             // P25T and its subgroup column share one switch, so both show or hide together.
             this.gvGroupAddress.Columns[12].Visible = display.EnabledP25T;
             this.gvGroupAddress.Columns[13].Visible = display.EnabledP25T;
+            // The member addresses' columns 4 to 10 follow the same protocols.
+            for (int i = 0; i < 7; i++)
+                this.gvMemberAddress.Columns[4 + i].Visible = this.gvGroupAddress.Columns[6 + i].Visible;
         }
         private void Translate()
         {

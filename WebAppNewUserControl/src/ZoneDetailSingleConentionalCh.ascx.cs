@@ -62,8 +62,9 @@ namespace WebApp.NewUserControl
                 if (singleConvCHKnob.ProtocolSettingID == "0000000000000000")
                 {
                     txtProtocolSetting.Text = "CSQ";
-                    proSetting = new ProtocolSetting() { ProtocolType = 0 }; ;
                 }                    
+                // A protocol setting that is not in the list is shown as none, as the CSQ one is.
+                proSetting = new ProtocolSetting() { ProtocolType = 0 }; ;
             }
             else {
                 txtProtocolSetting.Text = string.Format("Protocol: {0} / Alias: {1}", PelsaVan.Business.Common.GetProtocol(proSetting.ProtocolType), proSetting.ProtocolName);

@@ -133,7 +133,7 @@ namespace EthernetBusiness
             // outcome is reported and everything is disposed.
             autoConnectionWorkStation.Abort();
             // The device may confirm just as the timer fires, so the status is checked again and
-            // success is reported instead of failure.
+            // success is reported instead of failure, and the connection is kept.
             if (socketClient.getCommStatus() == CommStatus.CommNormal)
             {
                 OnMsgConnection(new MsgConnectionEventArgs(true));
@@ -141,8 +141,8 @@ namespace EthernetBusiness
             else
             {
                 OnMsgConnection(new MsgConnectionEventArgs(false));
+                Dispose();
             }
-            Dispose();
         }
 
         //自动连接到BR01函数

@@ -161,7 +161,7 @@ namespace PelsaVan.Business
         public static string GetTxPower(int txPowerLever)
         {
             // The table is filled only for the U4 radio type; for any other type it stays null and
-            // the lookup throws NullReferenceException.
+            // no power name is given, as GetTxPowerLever gives none for a level it does not know.
             Dictionary<int, string> power_switch = null;
 
             if (InitSet.Instance.CurrentRadioType == PelsaVan.Config.RadioType.U4)
@@ -173,7 +173,7 @@ namespace PelsaVan.Business
             }
             // The lookup uses txPowerLever - 1, so callers pass 1 for low, 2 for mid and 3 for
             // high; a value of 0 or 4 throws KeyNotFoundException.
-            return power_switch[txPowerLever - 1];
+            return power_switch == null ? "" : power_switch[txPowerLever - 1];
         }
 
         public static string GetSa(int saType)

@@ -639,7 +639,6 @@ namespace PelsaVan.Business
                         // This mode falls back to its own fixed value instead of "0".
                         strb.Append(string.Format("insert into tabMemberAddress values('{0}','{1}','{2}','{3}','{4}');", EscapeSqlText(dr["MemberID"]), 9, "268435455", alerttoneid, alertring));
                     }
-                    break;
                 }
             }
             return strb.ToString();

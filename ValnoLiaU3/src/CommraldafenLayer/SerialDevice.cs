@@ -199,8 +199,9 @@ namespace ValnoLia.U3.CommraldafenLayer
         }
 
         /// <summary>
-        /// Works like the TCP version: it stops after 5000 ms with zero-filled space at the end,
-        /// and any exception, including a read timeout, gives an empty array.
+        /// Works like the TCP version: it stops after 5000 ms with zero-filled space at the end; a
+        /// pause longer than the port's read timeout is waited out, and any other exception gives
+        /// an empty array.
         /// </summary>
         public byte[] Recevice(int len)
         {
@@ -215,7 +216,14 @@ namespace ValnoLia.U3.CommraldafenLayer
                 int index = 0;
                 while (index < len)
                 {
-                    int hr = _serialPort.Read(bs, index, len - index);
+                    int hr = 0;
+                    try
+                    {
+                        hr = _serialPort.Read(bs, index, len - index);
+                    }
+                    catch (TimeoutException)
+                    {
+                    }
                     index += hr;
                     if ((DateTime.Now - t1).TotalMilliseconds >= readTimeout)
                         break;

@@ -472,10 +472,10 @@ namespace PelsaVan.Business.ImportByExcel
                 allProtocolParam.P25List = new List<PelsaVan.SignalingStandard.P25>();
                 allProtocolParam.P25TList = new List<PelsaVan.SignalingStandard.P25T>();
 
-                // Defaults are loaded once per importer instance, and the same objects are reused
-                // on every call.
+                // Defaults are loaded once per importer instance; each enabled setting below reads
+                // its own copy.
                 if (defTwoTone == null)
-                {//全局只从数据库中读取一次
+                {
                     defTwoTone = m_protocolBiz.GetTwoTone(defKeyID);
                     defFiveTone = m_protocolBiz.GetFiveTone(defKeyID);
                     defFiveToneFreqSets = m_protocolBiz.GetFiveToneFreqSets(defKeyID);
@@ -515,40 +515,49 @@ namespace PelsaVan.Business.ImportByExcel
                     switch ((ProtocolType)protocolSetting.ProtocolType)
                     {
                         case ProtocolType.TwoTone:
-                            // The shared default object gets this setting's ID. If the same type
-                            // is enabled twice, both list entries point to one object carrying the
-                            // last ID.
+                            // Each enabled setting gets its own copy of the defaults with its ID,
+                            // so a type enabled twice keeps both.
+                            defTwoTone = m_protocolBiz.GetTwoTone(defKeyID);
                             defTwoTone.ID = protocolSetting.ID;
                             allProtocolParam.TwoToneList.Add(defTwoTone);
                             break;
                         case ProtocolType.FiveSixTone:
+                            defFiveTone = m_protocolBiz.GetFiveTone(defKeyID);
                             defFiveTone.ID = protocolSetting.ID;
                             allProtocolParam.FiveToneList.Add(defFiveTone);
+                            defFiveToneFreqSets = m_protocolBiz.GetFiveToneFreqSets(defKeyID);
                             defFiveToneFreqSets.ID = protocolSetting.ID;
                             allProtocolParam.FiveToneFreqSetList.Add(defFiveToneFreqSets);
+                            defFiveToneRepeaterSetting = m_protocolBiz.GetFiveToneRepeaterSetting(defKeyID);
                             defFiveToneRepeaterSetting.ID = protocolSetting.ID;
                             allProtocolParam.FiveToneRepeaterSettingList.Add(defFiveToneRepeaterSetting);
                             break;
                         case ProtocolType.DMR:
+                            defDMR = m_protocolBiz.GetDMR(defKeyID);
                             defDMR.ID = protocolSetting.ID;
                             allProtocolParam.DMRList.Add(defDMR);
+                            defDMRRepeater = m_protocolBiz.GetDMRRepeater(defKeyID);
                             defDMRRepeater.ID = protocolSetting.ID;
                             allProtocolParam.DMRRepeaterList.Add(defDMRRepeater);
                             break;
                         case ProtocolType.MDC1200:
                         // DVOA shares the MDC parameter objects.
                         case ProtocolType.DVOA:
+                            defMDCUDC = m_protocolBiz.GetMDCUDC(defKeyID);
                             defMDCUDC.ID = protocolSetting.ID;
                             allProtocolParam.MDCUDCList.Add(defMDCUDC);
+                            defMDCRepeater = m_protocolBiz.GetMDCRepeater(defKeyID);
                             defMDCRepeater.ID = protocolSetting.ID;
                             allProtocolParam.MDCRepeaterList.Add(defMDCRepeater);
                             break;
 
                         case ProtocolType.P25C:
+                            defP25 = m_protocolBiz.GetP25(defKeyID);
                             defP25.ID = protocolSetting.ID;
                             allProtocolParam.P25List.Add(defP25);
                             break;
                         case ProtocolType.P25T:
+                            defP25T = m_protocolBiz.GetP25T(defKeyID);
                             defP25T.ID = protocolSetting.ID;
                             allProtocolParam.P25TList.Add(defP25T);
                             break;

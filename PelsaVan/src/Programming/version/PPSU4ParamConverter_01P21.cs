@@ -274,7 +274,7 @@ namespace PelsaVan.Programming.version
                 IBaseDataRepository baseRepo = new BaseDataRepository();
                 List<U4FunctionEntity> lstAllFunction = baseRepo.GetAllFunctions(); 
                 string whereIsStandardFun = "";
-                lstAllFunction.ForEach(m => whereIsStandardFun = m.IsStandardFun + ",");
+                lstAllFunction.ForEach(m => { if (m.IsStandardFun == (int)BasicString.isStandardFun.True) whereIsStandardFun += m.FunctionID + ","; });
                 if (!string.IsNullOrEmpty(whereIsStandardFun))
                 {
                     whereIsStandardFun = string.Format(" WHERE 1=1 AND FunctionID IN ({0}) ", whereIsStandardFun.TrimEnd(','));

@@ -272,7 +272,7 @@ namespace PelsaVan.Programming.version
                 // becomes IN (7,9).
                 functions.ForEach(delegate(U4FunctionEntity fun)
                 {
-                    int fucnId = Convert.ToInt32(fun);
+                    int fucnId = fun.FunctionID;
                     if(205 == fucnId)
                     {
                         //将之前加入的先销毁

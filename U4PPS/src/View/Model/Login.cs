@@ -61,8 +61,6 @@ namespace View.Model
 
             var defaultActiveUserName = "admin";
 
-            var defaultActiveUserPassword = "admin";
-
             var defaultActiveUserId = default(object);
 
             BulletinItem userName = new BulletinItem("UserName", defaultActiveUserName);
@@ -76,9 +74,6 @@ namespace View.Model
             BulletinItem userId = new BulletinItem("UserID", defaultActiveUserId);
 
             BulletinBoard.Instance.Informations.Add("UserID", userId);
-
-            IPpsSettingDataRepository repository = new PpsSettingDataRepository();
-            repository.UpdateLastLoginDate((int)InitSet.Instance.LoginUserType, defaultActiveUserName, md5(defaultActiveUserPassword), DateTime.Now);
         }
 
         public void InitUI()

@@ -57,6 +57,7 @@ namespace View.UI.fbarSecond
             this.btnImport.Tag = "2";
             this.btnImport.TextLeft = 46;
             this.btnImport.TextRightGap = 3;
+            this.btnImport.ButtonStatusChanged += new System.EventHandler(this.btnImport_ButtonStatusChanged);
             // 
             // btnExport
             // 
@@ -72,6 +73,7 @@ namespace View.UI.fbarSecond
             this.btnExport.Tag = "1";
             this.btnExport.TextLeft = 46;
             this.btnExport.TextRightGap = 3;
+            this.btnExport.ButtonStatusChanged += new System.EventHandler(this.btnExport_ButtonStatusChanged);
             // 
             // fbImprotExport
             // 

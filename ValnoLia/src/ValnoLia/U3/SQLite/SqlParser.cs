@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
 namespace ValnoLia.U3.SQLite
 {
 	/// <summary>
@@ -56,6 +58,17 @@ namespace ValnoLia.U3.SQLite
 			// Commas inside "--" comments become "$_$" so that splitting on "," does not break a
 			// column at a comment; they are restored as the remark and key are read.
 			txt_columns = ReplaceComma(txt_columns, "--");
+			// Commas inside parentheses become "$_$" as well, so that a type such as decimal(10,2)
+			// or a PRIMARY KEY(a,b) stays one chunk.
+			StringBuilder inParentheses = new StringBuilder();
+			int depth = 0;
+			foreach (char c in txt_columns)
+			{
+				if (c == '(') depth++;
+				if (c == ')') depth--;
+				inParentheses.Append(c == ',' && depth > 0 ? "$_$" : c.ToString());
+			}
+			txt_columns = inParentheses.ToString();
 
 			while (txt_columns.Length > 0)
 			{
@@ -72,9 +85,10 @@ namespace ValnoLia.U3.SQLite
 					txt_columns = "";
 				}
 
-				// On the first UNIQUE, FOREIGN KEY or PRIMARY KEY chunk the method returns, so no
-				// column after it is added; a PRIMARY KEY(...) chunk names the table's key.
-				if (curTxt.ToLower().IndexOf("unique") >= 0)
+				// On the first UNIQUE(...), FOREIGN KEY or PRIMARY KEY(...) chunk the method returns,
+				// so no column after it is added; a PRIMARY KEY(...) chunk names the table's key. A
+				// column declared UNIQUE or PRIMARY KEY itself is a column.
+				if (Regex.IsMatch(curTxt, @"unique\s*\(", RegexOptions.IgnoreCase))
 				{//不处理 唯一
 					return;
 				}
@@ -82,7 +96,7 @@ namespace ValnoLia.U3.SQLite
 				{
 					return;
 				}
-				if (curTxt.ToLower().IndexOf("primary key") >= 0)
+				if (Regex.IsMatch(curTxt, @"primary\s+key\s*\(", RegexOptions.IgnoreCase))
 				{
 					ParsePrimartKey(st, curTxt);
 					return;
@@ -105,6 +119,8 @@ namespace ValnoLia.U3.SQLite
 				sf.TableName = st.TableName;
 				ParseSQLiteField(sf, curTxt);
 				st.FieldList.Add(sf);
+				if (curTxt.ToLower().IndexOf("primary key") >= 0)
+					st.PrimaryKey = sf.FieldName;
 			}
 		}
 
@@ -198,7 +214,7 @@ namespace ValnoLia.U3.SQLite
 
 			sf.FieldName = fieldNameType[0].Trim();
 			if (fieldNameType.Length > 1)
-				sf.Type = fieldNameType[1];
+				sf.Type = fieldNameType[1].Replace("$_$", ",");
 			else
 				sf.Type = "";
 
