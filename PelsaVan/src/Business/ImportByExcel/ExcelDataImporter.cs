@@ -472,22 +472,6 @@ namespace PelsaVan.Business.ImportByExcel
                 allProtocolParam.P25List = new List<PelsaVan.SignalingStandard.P25>();
                 allProtocolParam.P25TList = new List<PelsaVan.SignalingStandard.P25T>();
 
-                // Defaults are loaded once per importer instance; each enabled setting below reads
-                // its own copy.
-                if (defTwoTone == null)
-                {
-                    defTwoTone = m_protocolBiz.GetTwoTone(defKeyID);
-                    defFiveTone = m_protocolBiz.GetFiveTone(defKeyID);
-                    defFiveToneFreqSets = m_protocolBiz.GetFiveToneFreqSets(defKeyID);
-                    defFiveToneRepeaterSetting = m_protocolBiz.GetFiveToneRepeaterSetting(defKeyID);
-                    defDMR = m_protocolBiz.GetDMR(defKeyID);
-                    defDMRRepeater = m_protocolBiz.GetDMRRepeater(defKeyID);
-                    defMDCUDC = m_protocolBiz.GetMDCUDC(defKeyID);
-                    defMDCRepeater = m_protocolBiz.GetMDCRepeater(defKeyID);
-                    defP25 = m_protocolBiz.GetP25(defKeyID);
-                    defP25T = m_protocolBiz.GetP25T(defKeyID);
-                }
-
                 for (int i = 0; i < dtProtocolList.Rows.Count; i++)
                 {
                     string enable = dtProtocolList.Rows[i][ImpHelper.BuildValidColName(ImpHelper.colProtocolList_Enable)].ToString();
